@@ -1,0 +1,12 @@
+namespace A
+{
+	/// <summary>
+	/// Adds nothing to LuminaireSelection; it is a distinct type that callers can test for.
+	/// </summary>
+	public sealed class DefaultLuminaireSelection:LuminaireSelection
+	{
+		public DefaultLuminaireSelection()
+		{
+		}
+	}
+}
