@@ -60,7 +60,7 @@ namespace Melvera.Internationalization
 		{
 			string path = System.Reflection.Assembly.GetExecutingAssembly().CodeBase;
 			if (path.StartsWith(FileUrl))
-				path = path.Remove(0, FileUrl.Length);
+				path = new Uri(path).LocalPath;
 
 			DirectoryInfo dir = new DirectoryInfo(path);
 			return dir.Parent.FullName;

@@ -67,7 +67,7 @@ namespace EULumdatReader.VALTAREL
         /// </summary>
         [XmlAttribute]
 		public long id { get; set; }
-		public string ProductName { get; set; }
+		public Nullable<string> ProductName { get; set; }
 		public string ProductOrderNo { get; set; }
 		public string ProductEanNo { get; set; }
 		public string ProductCatNo { get; set; }
@@ -77,11 +77,11 @@ namespace EULumdatReader.VALTAREL
 		public bool? ProductIsSet { get; set; }
 		public double? ProductClearance { get; set; }
 		public double? ProductGuarantee { get; set; }
-		public string ProductManufacturer { get; set; }
+		public Nullable<string> ProductManufacturer { get; set; }
 		public Image ProductManufacturerLogo { get; set; }
 		public string ProductDesignation { get; set; }
 		public ProductPath ProductPath { get; set; }
-		public string ProductDescription { get; set; }
+		public Nullable<string> ProductDescription { get; set; }
         /// <summary>
         /// Nullable and list members stay null when the element is absent, so readers must check
         /// before use.
