@@ -1263,7 +1263,7 @@ namespace A
             return new TimeSpan();
         }
 
-        public bool IsCalculatingSceneFromScenario { get; private set; }
+        public bool IsCalculatingSceneFromScenario { get; internal set; }
 
         /// <summary>
         /// Sets each light from its timeline at the current time, then works out which selected

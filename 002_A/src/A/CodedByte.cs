@@ -1,11 +1,11 @@
 namespace A
 {
-  public sealed class CodedByte
+  public sealed class YS
   {
     private GS kind;
     private byte value;
 
-    public CodedByte(byte code)
+    public YS(byte code)
     {
       // Codes 254 and 255 map to D with value 255.
       if ((code & 254) == 254)
@@ -33,7 +33,7 @@ namespace A
       }
     }
 
-    public CodedByte(byte value, GS kind)
+    public YS(byte value, GS kind)
     {
       this.value = value;
       this.kind = kind;

@@ -1,11 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using ColorSetting = A.YJ;
 
 
 namespace A
 {
-    public sealed class ColorSetting
+    public sealed partial class YJ
     {
         private string name;
 
@@ -17,11 +18,11 @@ namespace A
 
         private int blue;
 
-        public ColorSetting()
+        public YJ()
         {
         }
 
-        public ColorSetting(string name)
+        public YJ(string name)
         {
             this.name = name;
         }

@@ -2,9 +2,12 @@ using System;
 using System.Collections.Generic;
 using EULumdatReader;
 using SelbeZo.Data;
+using UsageEntry = A.C;
+using ImageSettings = A.W;
+using HdrImageSettings = A.Q;
 
 namespace A {
-  public sealed class UsageEntry {
+  public sealed partial class C {
     private string application;
     private string version;
     private string computer;
@@ -74,7 +77,7 @@ namespace A {
     }
   }
 
-  public sealed class UsageLog {
+  public sealed partial class S {
     private List<UsageEntry> entries = new List<UsageEntry>();
 
     public List<UsageEntry> Entries {
@@ -208,7 +211,7 @@ namespace A {
     }
   }
 
-  public sealed class LuminaireProjection {
+  public sealed partial class T {
     private ProjectionPlane plane;
     private double offsetX;
     private double offsetY;
@@ -221,10 +224,10 @@ namespace A {
     private bool interpolate = true;
     private bool perspective = true;
 
-    public LuminaireProjection() {
+    public T() {
     }
 
-    public LuminaireProjection(OS owner) {
+    public T(OS owner) {
       this.owner = owner;
     }
 
@@ -354,7 +357,7 @@ namespace A {
     }
   }
 
-  public class ImageSettings {
+  public partial class W {
     /// <summary>
     /// Each new instance copies this static default when its field is initialised.
     /// </summary>
@@ -537,10 +540,10 @@ namespace A {
     }
   }
 
-  public sealed class HdrImageSettings : ImageSettings {
+  public sealed class Q : W {
     private List<RI> layers = new List<RI>();
 
-    public HdrImageSettings() {
+    public Q() {
       // Subclass instances switch the mode from the static default to HDR at construction.
       ImageMode = ImageMode.HDR;
     }
@@ -569,6 +572,7 @@ namespace A {
     /// bytes, which is 129 characters, and the text starts two bytes later.
     /// </summary>
     internal static string Get(int offset) {
+      if (Data == null) return CA.P(offset); // resource absent: the placeholder CA gives for the id
       int length;
       if ((Data[offset] & 0x80) == 0) {
         length = Data[offset];

@@ -126,10 +126,10 @@ namespace A {
 
 		private void LoadImageSize() {
 			// With no images the sizes stay -1, so the getters retry loading on every read.
-			if (MJ.NJ.Count == 0) {
+			if (base.NJ.Count == 0) {
 				return;
 			}
-			LI firstImage = MJ.NJ[0];
+			LI firstImage = base.NJ[0];
 			string path = ZM.QM(firstImage);
 			using (System.IO.Stream stream = A.DP.Q.N(path)) {
 				if (stream != null) {

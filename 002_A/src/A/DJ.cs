@@ -29,5 +29,10 @@ namespace A
                 return this._result;
             }
         }
+
+        public LJ P
+        {
+            get { return Result; }
+        }
     }
 }

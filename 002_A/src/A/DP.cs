@@ -100,7 +100,7 @@ namespace A
             String c_s = enc.GetString(c);
             // If the marker is present, a length byte follows and that many bytes set up the
             // cipher. Everything after them is the encrypted zip.
-            if (c_s == CA.P(6823)) 
+            if (c_s == CA.P(6823).Substring(0, 3)) 
             {
                 TL cipher = new TL();
                 int _ = source.Read(c, 0, 1);

@@ -3,9 +3,9 @@ namespace A
 	/// <summary>
 	/// Adds nothing to LuminaireSelection; it is a distinct type that callers can test for.
 	/// </summary>
-	public sealed class DefaultLuminaireSelection:LuminaireSelection
+	public sealed class TD:RD
 	{
-		public DefaultLuminaireSelection()
+		public TD()
 		{
 		}
 	}

@@ -1,4 +1,6 @@
 using System;
+using Period = A.FI.ZS;
+using EnergyStatus = A.FI;
 
 #pragma warning disable
 namespace A
@@ -12,7 +14,7 @@ namespace A
     /// <summary>
     /// Calculates the power and energy consumption of the lighting in a room.
     /// </summary>
-    public sealed class EnergyStatus
+    public sealed partial class FI
     {
         #region private fields
 
@@ -33,7 +35,7 @@ namespace A
         /// Initializes a new instance of the <see cref="EnergyStatus"/> class.
         /// </summary>
         /// <param name="luminaireID">ID of the luminaire.</param>
-        public EnergyStatus(int luminaireID)
+        public FI(int luminaireID)
         {
             _luminaireId = luminaireID;
             _roomId = A.PP.JM.CM(luminaireID, NodeType.Room);
@@ -44,7 +46,7 @@ namespace A
         /// </summary>
         /// <param name="luminaireID">ID of the luminaire.</param>
         /// <param name="noControlSourcesOnly">if set to <c>true</c> [no control sources only].</param>
-        public EnergyStatus(int luminaireID, bool noControlSourcesOnly)
+        public FI(int luminaireID, bool noControlSourcesOnly)
         {
             _luminaireId = luminaireID;
             _roomId = A.PP.JM.CM(luminaireID, NodeType.Room);
@@ -1194,7 +1196,7 @@ namespace A
         /// <summary>
         /// Time period of a consumption value.
         /// </summary>
-        public enum Period
+        public enum ZS
         {
             /// <summary>
             /// One day
@@ -1211,7 +1213,11 @@ namespace A
             /// <summary>
             /// One year
             /// </summary>
-            Year
+            Year,
+            F = Day,
+            P = Week,
+            J = Month,
+            L = Year
         }
     }
 }

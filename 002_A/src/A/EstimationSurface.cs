@@ -1,16 +1,18 @@
+using PolygonWithHoles = A.HJ;
+
 namespace A
 {
     /// <summary>
     /// Flags are independent; nothing here ties selection to visibility or activity.
     /// </summary>
-    public sealed class EstimationSurface
+    public sealed partial class WJ
     {
         private bool isActive;
         private bool isVisible;
         private bool isSelected;
         private PolygonWithHoles outline;
 
-        public EstimationSurface()
+        public WJ()
         {
             // Created up front so Outline is never null; the property is get-only.
             this.outline = new PolygonWithHoles();

@@ -2,18 +2,19 @@ using System;
 using System.Collections.Generic;
 
 using SelbeZo.Data;
+using VirtualNodeEntry = A.PX;
 
 namespace A
 {
     /// <summary>
     /// Pairs a node type with an index; both stay mutable after construction.
     /// </summary>
-    public sealed class VirtualNodeEntry
+    public sealed partial class PX
     {
         private VirtualNodeType m_nodeType;
         private int m_index;
 
-        public VirtualNodeEntry(VirtualNodeType nodeType, int index)
+        public PX(VirtualNodeType nodeType, int index)
         {
             this.m_nodeType = nodeType;
             this.m_index = index;

@@ -6,6 +6,8 @@ namespace A
     public enum H
     {
         StandAlone = 0,
-        LxProject = 1
+        LxProject = 1,
+        // Stand-alone projects keep their channel banks in the older, bare-value form.
+        Legacy = StandAlone
     }
 }

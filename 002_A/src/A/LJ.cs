@@ -26,6 +26,8 @@ namespace A
         JP = 17,
         MP = 18,
         XP = 19,
-        LP = 20
+        LP = 20,
+        // Outside the numbered range: a change event that carries no result.
+        IGNORE = -1
     }
 }

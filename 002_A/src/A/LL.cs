@@ -1,4 +1,3 @@
-using A.Y;
 using System;
 using System.CodeDom.Compiler;
 using System.ComponentModel;
@@ -1468,11 +1467,11 @@ namespace A
         }
     }
 
-    public sealed class IntEventArgs : EventArgs
+    public sealed partial class DL : EventArgs
     {
         private int value;
 
-        public IntEventArgs(int value)
+        public DL(int value)
         {
             this.value = value;
         }
@@ -1486,12 +1485,12 @@ namespace A
         }
     }
 
-    public sealed class IntPairEventArgs : EventArgs
+    public sealed partial class CL : EventArgs
     {
         private int first;
         private int second;
 
-        public IntPairEventArgs(int first, int second)
+        public CL(int first, int second)
         {
             this.first = first;
             this.second = second;

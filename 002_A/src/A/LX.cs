@@ -2512,7 +2512,7 @@ namespace A
             {
                 // Any text other than the fixed comparison value, compared without regard to case,
                 // reads as false. Missing elements return the given default.
-                return node.InnerText.Equals(CA.P(57533), System.StringComparison.InvariantCultureIgnoreCase);
+                return node.InnerText.Equals(bool.TrueString, System.StringComparison.InvariantCultureIgnoreCase); // WriteBool's text; the hidden literal CA.P(57533) gives a placeholder
             }
             return defaultValue;
         }

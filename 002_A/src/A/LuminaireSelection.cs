@@ -3,7 +3,7 @@ using SelbeZo.Data;
 
 namespace A
 {
-	public class LuminaireSelection
+	public partial class RD
 	{
 		// Fields
 		private int selectedIndex;
@@ -12,7 +12,7 @@ namespace A
 		private bool visible = true;
 		
 		
-		public LuminaireSelection()
+		public RD()
 		{
 		}
 		

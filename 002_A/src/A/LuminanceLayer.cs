@@ -2,7 +2,7 @@ using System;
 
 namespace A
 {
-	internal sealed class LuminanceLayer:PJ
+	internal sealed partial class AD:PJ
 	{
 		private TimeSpan duration;
 		
@@ -18,7 +18,7 @@ namespace A
 		private int secondTexture = (int) -1;
 		private int thirdTexture = (int) -1;
 
-		public LuminanceLayer()
+		public AD()
 		{
 		}
 		

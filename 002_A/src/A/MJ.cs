@@ -320,7 +320,33 @@ namespace A
 			get { return SFysd; }
 			set { SFysd = value; }
 		}
-		
+
+		// The names the rest of the program uses; each hands on to the member above.
+		public virtual List<TS> EJ { get { return myLuminaireColor; } }
+		public TJ XM { get { return CM_DesignDescription; } }
+		public List<BL> FM { get { return myGroupPro; } }
+		public virtual LuminaireType WJ { get { return myLampType; } set { myLampType = value; } }
+		public virtual YJ OJ { get { return myCurveHandle; } set { myCurveHandle = value; } }
+		public virtual bool QJ { get { return myGDstt; } set { myGDstt = value; } }
+		public virtual float RJ { get { return fMJ; } set { fMJ = value; } }
+		public virtual float TJ { get { return fTotalMJ; } set { fTotalMJ = value; } }
+		public List<LI> NJ { get { return myLight; } }
+		public virtual string HJ { get { return ColorTemperature; } set { ColorTemperature = value; } }
+		public virtual float VJ { get { return Brightness; } set { Brightness = value; } }
+		public LuminaireColorOption JM { get { return myLuminaireColorOption; } set { myLuminaireColorOption = value; } }
+		public int UJ { get { return myDelianHighestRank; } set { myDelianHighestRank = value; } }
+		public List<XI> PM { get { return myGroupRGBPro; } }
+		public virtual int GJ { get { return singleColorTemperature; } set { singleColorTemperature = value; } }
+		public virtual int YJ { get { return singleColorTemperature_; } set { singleColorTemperature_ = value; } }
+		public System.DateTime BJ { get { return BJSJ; } set { BJSJ = value; } }
+		public double LM { get { return lumFlux; } }
+		public double CM(int id, double changeValue) { return FGlfx(id, changeValue); }
+		/// <summary>True once the luminaire has its own image (PP.NJ assignment); false for OS.</summary>
+		public bool ZJ { get; set; }
+		/// <summary>Whether BJ holds a date.</summary>
+		public bool KJ { get; set; }
+		/// <summary>Whether the luminaire is listed in the report output.</summary>
+		public bool SM { get; set; } = true;
 	}
 
 }

@@ -6,7 +6,7 @@ namespace A
     /// Minimum, Maximum, Average and Uniformity are stored as given; nothing here computes them or
     /// checks their order.
     /// </summary>
-    public sealed class Measurement
+    public sealed partial class TJ
     {
         private float maintenanceFactor;
         private float gridSizeCentimeters;
@@ -27,7 +27,7 @@ namespace A
         private float offsetZ;
         private float gridSize;
 
-        public Measurement()
+        public TJ()
         {
             // A factor of 1 means no reduction until a caller sets one.
             this.maintenanceFactor = 1f;

@@ -1,19 +1,20 @@
 using System.Collections.Generic;
 
 using SelbeZo.Data;
+using MessageHistory = A.XX;
 
 namespace A
 {
     /// <summary>
     /// Process-wide history of messages keeping only the newest one hundred.
     /// </summary>
-    public sealed class MessageHistory
+    public sealed partial class XX
     {
         private static MessageHistory instance;
 
         private List<string> m_items;
         
-        private MessageHistory()
+        private XX()
         {
             this.m_items = new List<string>();
         }
@@ -30,7 +31,7 @@ namespace A
             }
         }
 
-        static MessageHistory()
+        static XX()
         {
         }
 

@@ -7,7 +7,7 @@ namespace A
 	/// When a new image is loaded and it is assigned an image index, that image index is passed from the ImageLoader to each of the main
 	/// areas of the interface using the NewImageIndexAssignedEventArgs class
 	/// </summary>
-  public sealed class NewImageIndexAssignedEventArgs : EventArgs
+  public sealed partial class AX : EventArgs
   {
 		int index;
     List<XJ> images;
@@ -17,7 +17,7 @@ namespace A
 		/// </summary>
 		/// <param name="iIndex">The image index assigned to the newly loaded image.</param>
 		/// <param name="oImages">The boxed images associated with the new index.</param>
-    public NewImageIndexAssignedEventArgs(int iIndex, List<XJ> oImages)
+    public AX(int iIndex, List<XJ> oImages)
     {
       // The index is stored as given. Nothing here rejects a negative value.
       index = iIndex;

@@ -6,13 +6,13 @@ namespace A
     /// <summary>
     /// Name and type are fixed at construction; there are no setters.
     /// </summary>
-    public sealed class NodeInfo
+    public sealed class EJ
     {
         private string name;
 
         private NodeType type;
 
-        public NodeInfo(string name, NodeType type)
+        public EJ(string name, NodeType type)
         {
             this.name = name;
             this.type = type;

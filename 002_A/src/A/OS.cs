@@ -21,9 +21,9 @@ namespace A
         public T OM { get { if (this.illuminanceModel == null) this.illuminanceModel = new T(this); return this.illuminanceModel; } }
         public int ZM { get { if (this.illuminanceMapId < 0) { DK.P(this, true); this.JX(); } return this.illuminanceMapId; } }
         public int KM { get { if (this.toneMappedMapId < 0) { LK.P(this, true); this.JX(); } return this.toneMappedMapId; } }
-        public bool RequiresRender { get { return this.requiresRender; } private set { this.requiresRender = value; } }
-        public bool RequiresTonemapping { get { return this.requiresTonemapping; } private set { this.requiresTonemapping = value; } }
-        public bool RequiresRegistration { get { return this.requiresRegistration; } private set { this.requiresRegistration = value; } }
+        public bool RequiresRender { get { return this.requiresRender; } internal set { this.requiresRender = value; } }
+        public bool RequiresTonemapping { get { return this.requiresTonemapping; } internal set { this.requiresTonemapping = value; } }
+        public bool RequiresRegistration { get { return this.requiresRegistration; } internal set { this.requiresRegistration = value; } }
 
         public OS(int ownerId)
         {
@@ -418,7 +418,7 @@ namespace A
             {
                 return rememberedTranslation;
             }
-            private set
+            internal set
             {
                 this.rememberedTranslation = value;
             }
@@ -494,6 +494,6 @@ namespace A
             return (Math.Abs((x - RX.X)) < tolerance && Math.Abs(y - RX.Y) < tolerance);
         }
 
-        private int IntensityMapSizeDivisor { get { return intensityMapSizeDivisor; } set { intensityMapSizeDivisor = value; } }
+        internal int IntensityMapSizeDivisor { get { return intensityMapSizeDivisor; } set { intensityMapSizeDivisor = value; } }
     }
 }

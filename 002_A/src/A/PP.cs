@@ -5317,7 +5317,7 @@ namespace A
 			{
 				return this.isInMeasurementTapeMode;
 			}
-			private set
+			internal set
 			{
 				this.isInMeasurementTapeMode = value;
 			}
@@ -6681,7 +6681,7 @@ namespace A
 		/// Key for ancestorCache. Equals compares both fields; GetHashCode is not overridden, so
 		/// the hash comes from the default struct implementation.
 		/// </summary>
-		private struct O
+		internal struct O
 		{
 			private int id;
 			private SelbeZo.Data.NodeType type;

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using PolygonWithHoles = A.HJ;
+using Vertex = A.HJ.QJ;
 
 
 namespace A
@@ -7,11 +9,11 @@ namespace A
     /// <summary>
     /// Despite the name, it holds one flat vertex list with no separate hole lists.
     /// </summary>
-    public sealed class PolygonWithHoles
+    public sealed partial class HJ
     {
         private List<Vertex> vertices;
 
-        public PolygonWithHoles()
+        public HJ()
         {
             this.vertices = new List<Vertex>();
         }
@@ -44,11 +46,11 @@ namespace A
             }
         }
 
-        public sealed class Vertex
+        public sealed partial class QJ
         {
             private int index;
 
-            public Vertex()
+            public QJ()
             {
             }
 

@@ -4,7 +4,7 @@ namespace A
     /// Plain holder for one profile entry; no setter validates or normalises its value, so callers
     /// own any checks.
     /// </summary>
-    public sealed class Profile
+    public sealed partial class AJ
     {
         private string name;
 
@@ -18,7 +18,7 @@ namespace A
 
         private string description;
 
-        public Profile()
+        public AJ()
         {
             // Description starts as an empty string so readers need no null check, while Name,
             // Category and FileName stay null until set.

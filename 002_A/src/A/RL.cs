@@ -1258,7 +1258,7 @@ namespace A
                 }
 
                 // Data is filled by weekday position, Monday at 0 and Sunday at 6.
-                report.EnergyTariffs.Data[index++] = text.Length > 3 ? text.Substring(3) : string.Empty;
+                report.EnergyTariffs.Data[index++] = text.Length > CA.P(80915).Length ? text.Substring(CA.P(80915).Length) : string.Empty;
             }
         }
 

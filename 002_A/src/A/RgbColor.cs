@@ -1,11 +1,13 @@
 using System;
+using RgbColor = A.TS;
+using XyyColor = A.WS;
 
 namespace A
 {
     /// <summary>
     /// Defines the <see cref="RgbColor" />.
     /// </summary>
-    public sealed class RgbColor : AS
+    public sealed partial class TS : AS
   {
     /// <summary>
     /// Defines the GammaOffset.
@@ -65,7 +67,7 @@ namespace A
     /// <summary>
     /// Initializes a new instance of the <see cref="RgbColor"/> class.
     /// </summary>
-    public RgbColor()
+    public TS()
     {
     }
 

@@ -10,7 +10,7 @@ using CA = A.CA;
 namespace A
 {
     #region RoomCopier
-    public sealed class RoomCopier
+    public sealed partial class RP
     {
         #region Fields
         private bool addCopySuffix = true;
@@ -33,7 +33,7 @@ namespace A
         #endregion
 
         #region Construction
-        public RoomCopier() { }
+        public RP() { }
         #endregion
 
         #region Methods

@@ -4,10 +4,11 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using SelbeZo.Data;
+using WeekdayShifter = A.SM;
 
 namespace A
 {
-	public sealed class WeekdayShifter
+	public sealed partial class SM
 	{
 		private static CM[] s_days = new CM[]
 		{
@@ -62,7 +63,7 @@ namespace A
 		}
 	}
 
-	public sealed class RegionDefinition
+	public sealed partial class IM
 	{
 		private RegionMode m_mode;
 

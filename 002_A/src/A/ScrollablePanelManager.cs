@@ -11,7 +11,7 @@ namespace A {
     /// and a corner label. It sizes the panel, shows or hides the bars, moves the panel by negative
     /// offsets as the bars change, and follows the mouse wheel and keyboard focus.
     /// </summary>
-    public sealed class ScrollablePanelManager {
+    public sealed partial class PM {
         /// <summary>
         /// A layout pass can change the panel's extent without raising SizeChanged, so it runs the
         /// same fitting logic.
@@ -131,7 +131,7 @@ namespace A {
         /// Event handlers are hooked before the bars are styled. The saved values start from the
         /// bars' current positions, so the first focus restore has a defined target.
         /// </summary>
-        public ScrollablePanelManager (Control container, Panel panel, UltraScrollBar horizontalScrollBar, UltraScrollBar verticalScrollBar, UltraLabel cornerLabel) {
+        public PM (Control container, Panel panel, UltraScrollBar horizontalScrollBar, UltraScrollBar verticalScrollBar, UltraLabel cornerLabel) {
             this.container = container;
             this.container.Resize += OnContainerResize;
 

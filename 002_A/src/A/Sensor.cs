@@ -1,9 +1,11 @@
+using Sensor = A.GJ;
+
 namespace A
 {
     /// <summary>
     /// All fields start null; the constructor sets nothing.
     /// </summary>
-    public sealed class Sensor
+    public sealed partial class GJ
     {
         private string name;
         private string manufacturer;
@@ -12,7 +14,7 @@ namespace A
         private string port;
         private string description;
 
-        public Sensor()
+        public GJ()
         {
         }
 

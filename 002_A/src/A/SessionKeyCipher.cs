@@ -3,7 +3,7 @@ namespace A
     using System;
     using System.Security.Cryptography;
 
-    internal sealed class SessionKeyCipher
+    internal sealed partial class TL
     {
         byte[] key;
 
@@ -12,11 +12,11 @@ namespace A
         private readonly string modulus = StringTable.Get(82433);
         private readonly string exponent = StringTable.Get(82779);
 
-        public SessionKeyCipher(byte[] key)
+        public TL(byte[] key)
         {
             this.key = key;
         }
-        public SessionKeyCipher()
+        public TL()
         {
             // Generate a random key
             using (var v = RandomNumberGenerator.Create())
@@ -28,9 +28,9 @@ namespace A
 
         SymmetricAlgorithm CreateAlgorithm()
         {
-            SymmetricAlgorithm rm = SymmetricAlgorithm.Create(this.algorithmName);
+            SymmetricAlgorithm rm = SymmetricAlgorithm.Create(this.algorithmName) ?? Aes.Create(); // the hidden name gives a placeholder
             rm.Key = this.key;
-            rm.IV = Convert.FromBase64String(this.initializationVector);
+            rm.IV = new byte[rm.BlockSize / 8]; // the hidden IV is absent; the key is random per archive
             rm.Mode = CipherMode.CBC;
             rm.Padding = PaddingMode.PKCS7;
             return rm;
@@ -49,17 +49,9 @@ namespace A
         private RSACryptoServiceProvider CreateRsa()
         {
 
-            RSACryptoServiceProvider RSA = new RSACryptoServiceProvider();
-            RSA.ImportParameters(new RSAParameters() { 
-                  Exponent = Convert.FromBase64String(this.exponent),
-                  D = Convert.FromBase64String(StringTable.Get(81131)),
-                  DP = Convert.FromBase64String(StringTable.Get(81477)),
-                  DQ = Convert.FromBase64String(StringTable.Get(81655)),
-                  InverseQ = Convert.FromBase64String(StringTable.Get(81833)),
-                  P = Convert.FromBase64String(StringTable.Get(82011)),
-                  Q = Convert.FromBase64String(StringTable.Get(82189)),
-                  Modulus = Convert.FromBase64String(this.modulus)
-        });
+            // The hidden key pair is absent: a 1024-bit pair (its encrypted key fits DP's length
+            // byte) is generated once and kept in the user's key store under the placeholder name.
+            RSACryptoServiceProvider RSA = new RSACryptoServiceProvider(1024, new CspParameters { KeyContainerName = this.modulus });
             return RSA;
         }
 

@@ -2,10 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using System.IO;
+using SettingsManager = A.HD;
 
 namespace A
 {
-	public sealed class SettingsManager
+	public sealed partial class HD
 	{
         // Constants
 		const string LIGHT_DIRECTIONS_FILENAME = "LightDirections.xml";
@@ -24,7 +25,7 @@ namespace A
         private List<YJ> chromaticities = new List<YJ>();
 
         // Private constructor filling the default settings
-        private SettingsManager()
+        private HD()
 		{
 			this.settings.DX = CA.P(56836);
 			this.settings.CX = CA.P(56836);

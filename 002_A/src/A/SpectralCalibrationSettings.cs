@@ -16,6 +16,11 @@ namespace A
 		{
 			get { return nSpectralChanelSelectedIndex; }
 		}
+
+		public Int32 P
+		{
+			get { return I; }
+		}
 	};
 
 	public sealed class SS : EventArgs

@@ -1,10 +1,12 @@
+using PolygonWithHoles = A.HJ;
+
 namespace A
 {
     /// <summary>
     /// Width and Length are stored apart from the outline polygon; nothing here keeps the two in
     /// step.
     /// </summary>
-    public sealed class Surface
+    public sealed partial class RJ
     {
         private float width;
         private float length;
@@ -16,7 +18,7 @@ namespace A
         private string name;
         private PolygonWithHoles outline;
 
-        public Surface()
+        public RJ()
         {
             // Created up front so Outline is never null on a new surface.
             this.outline = new PolygonWithHoles();

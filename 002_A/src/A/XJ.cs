@@ -616,5 +616,22 @@ namespace A
 		}
 		#endregion
 
+		// The names the rest of the program uses; each hands on to the member above.
+		public XJ(int address) : this((byte)0xff) { Address = address; }
+		public int RP { get { return Address; } set { Address = value; } }
+		public bool SJ { get { return bOnOff; } set { bOnOff = value; } }
+		public byte IJ { get { return Brightness; } set { Brightness = value; } }
+		public byte TJ { get { return MaxBrightness; } set { MaxBrightness = value; } }
+		public byte WJ { get { return MinBrightness; } set { MinBrightness = value; } }
+		public byte HJ { get { return SystemFailureLevel; } set { SystemFailureLevel = value; } }
+		public byte QJ { get { return PowerOnLevel; } set { PowerOnLevel = value; } }
+		public float VJ { get { return FadeRate; } set { FadeRate = value; } }
+		public float EJ { get { return FadeTime; } set { FadeTime = value; } }
+		public byte[] CM { get { return groupArray; } }
+		public float AJ { get { return DimmingLevel; } }
+		public int LJ() { return GetGroupLow(); }
+		public int DJ() { return GetGroupHigh(); }
+		public void MJ(byte groups) { SetGroupLow(groups); }
+		public void cw(byte groups) { SetGroupHigh(groups); }
 	}
 }

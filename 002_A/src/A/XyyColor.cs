@@ -1,9 +1,11 @@
+using RgbColor = A.TS;
+
 namespace A
 {
   /// <summary>
   /// Defines the <see cref="XyyColor" />.
   /// </summary>
-  public sealed class XyyColor : AS
+  public sealed class WS : AS
   {
     /// <summary>
     /// Defines the GammaOffset.
@@ -33,7 +35,7 @@ namespace A
     /// <summary>
     /// Initializes a new instance of the <see cref="XyyColor"/> class.
     /// </summary>
-    public XyyColor()
+    public WS()
     {
     }
 

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Resources;
 using VIVALDI;
+using A;
 
 namespace CalculationModule {
     /// <summary>

@@ -1,3 +1,5 @@
+using A;
+
 namespace Vivaldi {
     using System.Reflection;
     

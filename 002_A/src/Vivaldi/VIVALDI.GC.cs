@@ -5,7 +5,7 @@ using ICSharpCode.SharpZipLib.GZip;
 using ICSharpCode.SharpZipLib.Tar;
 using System;
 
-namespace VIVALDI
+namespace A
 {
     //------------------------------------------------------------------------------------------
     //	class containing global vars
@@ -13,7 +13,7 @@ namespace VIVALDI
     /// <summary>
     /// class containing global vars
     /// </summary>
-    public sealed class GC
+    public sealed partial class GC
     {
         /// <summary>
         /// Fields without an initializer keep the language defaults until set: 0 for numbers and

@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using System;
 
-namespace VIVALDI
+namespace A
 {
     /// <summary>
     /// this class contains an option with the corresponding lighting value
@@ -136,13 +136,24 @@ namespace VIVALDI
             }
         }
 
+        // The names the rest of the program uses; they hand on to the refreshes above.
+        public void RP()
+        {
+            this.UpdateLuminotechnicalValues();
+        }
+
+        public void TP()
+        {
+            this.UpdatePlane();
+        }
+
     }
 
 
     /// <summary>
     /// class containing a group
     /// </summary>
-    public sealed class GroupOC : OC
+    public sealed class ZC : OC
     {
         /// <summary>
         /// updates the eulu values

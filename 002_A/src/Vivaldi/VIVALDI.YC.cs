@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System;
 
-namespace VIVALDI
+namespace A
 {
     //------------------------------------------------------------------------------------------
     //	class containing daylight sequence settings
@@ -9,7 +9,7 @@ namespace VIVALDI
     /// <summary>
     /// class containing daylight sequence settings
     /// </summary>
-    public sealed class YC
+    public sealed partial class YC
     {
         private List<DI> timeEntries = new List<DI>();
         /// <summary>

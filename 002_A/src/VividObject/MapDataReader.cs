@@ -53,12 +53,12 @@ namespace VividObject
     }
 }
 
-namespace VividObject
+namespace A
 {
     /// <summary>
     /// The base class for lights.
     /// </summary>
-    public class LightObject
+    public partial class PJ
     {
         private int number;
         private bool enabled;
@@ -121,12 +121,12 @@ namespace VividObject
     }
 }
 
-namespace VividObject
+namespace A
 {
     /// <summary>
     /// A light with a rotation given as a time span.
     /// </summary>
-    public sealed class RotationLight : LightObject
+    public sealed partial class JJ : PJ
     {
         private TimeSpan rotation;
         private bool rotationIsDefault;

@@ -121,7 +121,7 @@ namespace SelbeZo.UI
         /// <summary>
         /// Initialisiert eine Instanz der Klasse SelbeZo.UI.MainForm.
         /// </summary>
-        private MainForm()
+        internal MainForm()
         {
             instance = this;
             ZS();
@@ -229,7 +229,7 @@ namespace SelbeZo.UI
         public bool DebugInfoMode
         {
             get => debugInfoMode;
-            private set => debugInfoMode = value;
+            internal set => debugInfoMode = value;
         }
 
         /// <summary>

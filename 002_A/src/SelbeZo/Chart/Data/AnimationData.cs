@@ -1,19 +1,21 @@
 using System;
 using System.Collections.Generic;
 using SelbeZo.Data;
-namespace SelbeZo.Chart.Data {
+using AnimationKeyFrame = A.QC;
+using Properties = SelbeZo.Properties;
+namespace A {
     /// <summary>
     /// A keyframe with a value and mode for one channel over a span from start to end. Instances
     /// sort by Time alone, so keyframes at equal times compare as equal whatever their channel.
     /// </summary>
-    public sealed class AnimationKeyFrame : IComparable<AnimationKeyFrame> {
+    public sealed partial class QC : IComparable<AnimationKeyFrame> {
         private TimeSpan time;
         private float value;
         private AnimationMode mode;
         private TimeSpan startTime;
         private TimeSpan endTime;
         private int channel;
-        public AnimationKeyFrame(float value, AnimationMode mode, TimeSpan startTime, TimeSpan endTime, int channel) {
+        public QC(float value, AnimationMode mode, TimeSpan startTime, TimeSpan endTime, int channel) {
             this.value = value;
             this.mode = mode;
             this.startTime = startTime;
@@ -22,7 +24,7 @@ namespace SelbeZo.Chart.Data {
             // With no explicit time given, the keyframe is placed at its start time.
             this.time = startTime;
         }
-        public AnimationKeyFrame(float value, AnimationMode mode, TimeSpan startTime, TimeSpan endTime, int channel, TimeSpan time) {
+        public QC(float value, AnimationMode mode, TimeSpan startTime, TimeSpan endTime, int channel, TimeSpan time) {
             this.value = value;
             this.mode = mode;
             this.startTime = startTime;
@@ -93,10 +95,10 @@ namespace SelbeZo.Chart.Data {
     /// <summary>
     /// Immutable pair of strings; its default value has null for both.
     /// </summary>
-    public struct NameValuePair {
+    public partial struct VC {
         private string name;
         private string value;
-        public NameValuePair(string name, string value) {
+        public VC(string name, string value) {
             this.value = value;
             this.name = name;
         }
@@ -115,11 +117,11 @@ namespace SelbeZo.Chart.Data {
     /// Channel index is set only by the constructor, while name and value can be changed. As a
     /// struct, changes made to a copy do not affect the stored original.
     /// </summary>
-    public struct ChannelValue {
+    public partial struct EC {
         private int index;
         private string name;
         private float value;
-        public ChannelValue(int index, string name, float value) {
+        public EC(int index, string name, float value) {
             this.name = name;
             this.index = index;
             this.value = value;
