@@ -142,7 +142,7 @@ namespace SelbeZo.Output
                     if (doc is SelbeZo.Output.Documents.FullReport)
                     {
                         var fullReportDoc = doc as SelbeZo.Output.Documents.FullReport;
-                        Pdf.Info.Producer = "VIVALDI " + fullReportDoc.VivaldiVersion;
+                        Pdf.Info.Elements.SetString("/Producer", "VIVALDI " + fullReportDoc.VivaldiVersion);
                         Pdf.Info.Creator = "VIVALDI " + fullReportDoc.VivaldiVersion;
                     }
                     // The target file is opened only here, after generation and parsing have

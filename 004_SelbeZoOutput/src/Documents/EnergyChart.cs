@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Infragistics.Documents.Reports.Graphics;
-using SelbeZo.Output.Components;
 using SelbeZo.Output.Data;
-using SelbeZo.Output.Document;
-using SelbeZo.Output.Reports;
 
 namespace SelbeZo.Output.Documents
 {

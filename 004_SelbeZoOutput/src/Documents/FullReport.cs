@@ -1357,7 +1357,7 @@ namespace SelbeZo.Output.Documents {
                                 g.Margins.Top = mm(4);
                             }
 
-                            IGridColumn col = g.AddColumn();
+                            col = g.AddColumn();
                             col.Width = new FixedWidth(mm(14.4));
                             col.Margins.Right = mm(Stylesheet.TableSpacing);
                             for (int j = 0; j < 11; j++) {
