@@ -1,0 +1,51 @@
+// Stand-in for the Infragistics control library: the masked text editor (Infragistics.Win.UltraWinMaskedEdit).
+using System;
+using Infragistics.Win.UltraWinEditors;
+
+namespace Infragistics.Win.UltraWinMaskedEdit
+{
+    public enum EditAsType { UseSpecifiedMask, String, Time, TimeSpan, Double, Integer, Date }
+    public enum MaskedEditTabNavigation { NextControl, NextSection }
+
+    // A text box whose Value follows the text (a TimeSpan when edited as a time), raising ValueChanged.
+    public class UltraMaskedEdit : UltraWinEditorMaskedControlBase
+    {
+        object value;
+        bool showing;
+
+        public EditAsType EditAs { get; set; }
+        public string InputMask { get; set; } = string.Empty;
+        public object MinValue { get; set; }
+        public object MaxValue { get; set; }
+        public bool NonAutoSize { get; set; }
+        public bool ShowSpinButtons { get; set; }
+        public new int Padding { get; set; }
+        public event EventHandler ValueChanged;
+
+        public object Value
+        {
+            get { return value ?? (Nullable ? null : Text); }
+            set
+            {
+                if (Equals(this.value, value)) return;
+                this.value = value;
+                if (!showing) { showing = true; try { Text = value == null ? string.Empty : value.ToString(); } finally { showing = false; } }
+                OnValueChanged(EventArgs.Empty);
+            }
+        }
+
+        protected virtual void OnValueChanged(EventArgs e) { ValueChanged?.Invoke(this, e); }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            base.OnTextChanged(e);
+            if (showing) return;
+            TimeSpan t;
+            object v = Text;
+            if ((EditAs == EditAsType.Time || EditAs == EditAsType.TimeSpan) && TimeSpan.TryParse(Text, out t)) v = t;
+            else if (Text.Length == 0 && Nullable) v = null;
+            showing = true;
+            try { Value = v; } finally { showing = false; }
+        }
+    }
+}
