@@ -7,7 +7,7 @@ namespace A
     /// Holds the per-scene light states and their day-long timelines, keeps them in step with node,
     /// luminaire, control group and sequence changes, and raises events so the views refresh.
     /// </summary>
-    public sealed class CC
+    public sealed partial class CC
     {
         // The instance of this singleton.
         private static CC instance;

@@ -6,7 +6,7 @@ namespace A
 	/// <summary>
 	/// Step of a daylight sequence (YC.C): its id, time, text and images.
 	/// </summary>
-	public sealed class DI
+	public sealed partial class DI
 	{
 		private List<LI> images = new List<LI>();
 

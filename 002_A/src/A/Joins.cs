@@ -228,7 +228,8 @@ namespace A
 
     public sealed partial class SM
     {
-        public static CM J(CM days) => ShiftForward(days);
+        // The day before: spans from the previous day that run past midnight.
+        public static CM J(CM days) => ShiftBackward(days);
     }
 
     public partial class PJ
@@ -362,9 +363,10 @@ namespace A
     {
         // The start and language settings that the readable class lacks. The default language's text
         // is hidden (id 56836); the code's own plain-text default, YI.F, stands in for it.
-        private string language = YI.F;
-        public string DX { get => language; set => language = value == CA.P(56836) ? YI.F : value; }
-        public string CX { get; set; } = "";
+        private string language = YI.F, startLanguage = "";
+        public string DX { get => language; set => language = Language(value); }
+        public string CX { get => startLanguage; set => startLanguage = Language(value); }
+        private static string Language(string name) => name == CA.P(56836) ? YI.F : name;
         public bool RX { get; set; }
         public string TX { get; set; } = "";
         public string FX { get; set; } = "";

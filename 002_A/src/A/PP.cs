@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace A
 {
-    internal sealed class PP
+    internal sealed partial class PP
 	{
         /// <summary>
         /// Single shared instance, created on first use of JM and reset by MM.

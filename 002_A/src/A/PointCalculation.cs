@@ -4,7 +4,7 @@ namespace A {
 	/// <summary>
 	/// Data holder for a node with id and parent id.
 	/// </summary>
-	public sealed class KL {
+	public sealed partial class KL {
 		public static readonly int F = 1;
 		
 		private int id;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace A
 {
-	public sealed class CS : EventArgs
+	public sealed partial class CS : EventArgs
 	{
 		Int32 nSpectralChanelSelectedIndex;
 
@@ -23,7 +23,7 @@ namespace A
 		}
 	};
 
-	public sealed class SS : EventArgs
+	public sealed partial class SS : EventArgs
 	{
 		List<Int32> mIndices;
 		List<EJ> mEntries;
@@ -49,7 +49,7 @@ namespace A
 		}
 	};
 
-	public sealed class IS : EventArgs
+	public sealed partial class IS : EventArgs
 	{
 		Int32 nFirstValue;
 		Int32 nSecondValue;

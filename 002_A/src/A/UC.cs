@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace A
 {
-	public sealed class UC
+	public sealed partial class UC
 	{
 		public UC()
 		{

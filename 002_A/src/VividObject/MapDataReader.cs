@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using LogicNP.CryptoLicensing;
 using VividConfig;
-using VividMap;
 
 namespace VividObject
 {

@@ -15,6 +15,12 @@ namespace SelbeZo.UI.Dialogs
   {
     public delegate void CancelHandler();
     public CancelHandler OnCancel;
+    // The names the core (RL) uses for these members.
+    public delegate void ES();
+    public ES O { get { return OnCancel == null ? null : new ES(OnCancel); } set { OnCancel = value == null ? null : new CancelHandler(value); } }
+    public void FP(float range, float finalValue, string newStatus) { SetProgress(range, finalValue, newStatus); }
+    public void PP(string title) { Finalize(title); }
+    public void U(string title) { ShowModal(title); }
 
     private System.ComponentModel.IContainer components;
     private UltraProgressBar ultraProgressBarEx1;
