@@ -344,7 +344,7 @@ namespace A
                 {
                     if (archive.GetEntry(k) != null)
                     {
-                        bool _ = archive.Delete(k);
+                        archive.Delete(k);
                     }
                     if (v.State == EntryState.FromFile || v.State == EntryState.FromStream)
                     {

@@ -32,11 +32,11 @@ namespace A
     internal static class PG { internal static void P(MainForm form, bool value) { form.DebugInfoMode = value; } }
     internal static class MK { internal static void P(OutputProgress.CancelHandler handler) { handler(); } }
 
-    // Ruler: WW/RR the start value V0, TW/AR the end value V1, RW/TR the marked value V, AW/WR the
-    // direction.
-    internal static class WW { internal static double P(Ruler ruler) { return ruler.V0; } }
+    // Ruler: TW/RR the start value V0, WW/AR the end value V1, RW/TR the marked value V, AW/WR the
+    // direction (Ruler_Paint swaps the ends with swap = WW; AR(TW); RR(swap)).
+    internal static class WW { internal static double P(Ruler ruler) { return ruler.V1; } }
     internal static class RR { internal static void L(Ruler ruler, double value) { ruler.V0 = value; } }
-    internal static class TW { internal static double P(Ruler ruler) { return ruler.V1; } }
+    internal static class TW { internal static double P(Ruler ruler) { return ruler.V0; } }
     internal static class AR { internal static void L(Ruler ruler, double value) { ruler.V1 = value; } }
     internal static class RW { internal static double? P(Ruler ruler) { return ruler.V; } }
     internal static class TR { internal static void L(Ruler ruler, double? value) { ruler.V = value; } }

@@ -8,7 +8,7 @@ namespace A
     /// Holds QC items and a scale factor D. L is the largest W among the items, or 0 when the list
     /// is empty or every W is at most 0.
     /// </summary>
-    public sealed class ZI
+    public sealed partial class ZI
     {
         private float factor;
         private System.Collections.Generic.List<QC> items = new System.Collections.Generic.List<QC>();

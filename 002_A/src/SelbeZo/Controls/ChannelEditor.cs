@@ -234,5 +234,36 @@ namespace SelbeZo.Controls
         }
 
         #endregion
+
+        #region IChannelEditor Member
+
+        private NumericEditorEx.DisplayStyle displayStyle;
+
+        /// <summary>
+        /// Percent shows the value 0..1 as percent, Integer as 0..255, Kelvin as it is.
+        /// </summary>
+        public NumericEditorEx.DisplayStyle DisplayStyle
+        {
+            get { return this.displayStyle; }
+            set
+            {
+                this.displayStyle = value;
+                this.NumericEditorEx1.L = (NumericEditorEx.EI)value;
+            }
+        }
+
+        public event EventHandler ChannelAdjustmentChanged { add { this.ValueChanged += value; } remove { this.ValueChanged -= value; } }
+
+        public float KelvinLowValue { get { return this.Minimum; } set { this.Minimum = value; } }
+
+        public float KelvinHighValue { get { return this.Maximum; } set { this.Maximum = value; } }
+
+        public bool VGroupMember { get { return this.Enabled; } set { this.Enabled = value; } }
+
+        public bool ClampVisible { get { return this.Visible; } set { this.Visible = value; } }
+
+        public int ClampLeft { get { return this.Left; } set { this.Left = value; } }
+
+        #endregion
     }
 }

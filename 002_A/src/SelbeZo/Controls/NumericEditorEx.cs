@@ -216,5 +216,82 @@ namespace SelbeZo.Controls
             P = 1,
             J = 2,
         }
+
+        // Names the panels use for the members above.
+        private NumericEditorEx.ValueTypes valueType;
+
+        public static NumericEditorEx Create()
+        {
+            return new NumericEditorEx();
+        }
+
+        public float Float { get { return D; } set { D = value; } }
+
+        public float CurrentValue { get { return D; } set { D = value; } }
+
+        public float Minimum { get { return C; } set { C = value; } }
+
+        public float Maximum { get { return S; } set { S = value; } }
+
+        public NumericEditorEx.RuntimeMode Mode { get { return (NumericEditorEx.RuntimeMode)L; } set { L = (NumericEditorEx.EI)value; } }
+
+        /// <summary>
+        /// Percentage edits 0..1 as percent (mode F), DimmerColor 0..1 as 0..255 (mode P) and
+        /// Angle360 whole degrees 0..360 as they are (mode J).
+        /// </summary>
+        public NumericEditorEx.ValueTypes ValueType
+        {
+            get
+            {
+                return valueType;
+            }
+            set
+            {
+                valueType = value;
+                L = value == NumericEditorEx.ValueTypes.DimmerColor ? NumericEditorEx.EI.P : value == NumericEditorEx.ValueTypes.Angle360 ? NumericEditorEx.EI.J : NumericEditorEx.EI.F;
+                if (value == NumericEditorEx.ValueTypes.Angle360)
+                {
+                    S = 360;
+                }
+            }
+        }
+
+        /// <summary>
+        /// The modes of EI under the names the channel editors use: Ratio is F, Byte is P and
+        /// ColorTemperature is J.
+        /// </summary>
+        public enum RuntimeMode : int
+        {
+            Ratio = 0,
+            Byte = 1,
+            ColorTemperature = 2,
+        }
+
+        public enum ValueTypes
+        {
+            Percentage,
+            DimmerColor,
+            Angle360,
+        }
+
+        /// <summary>
+        /// Older names of ValueTypes.
+        /// </summary>
+        public static class ValueKind
+        {
+            public const NumericEditorEx.ValueTypes Percent = NumericEditorEx.ValueTypes.Percentage;
+            public const NumericEditorEx.ValueTypes Angle360 = NumericEditorEx.ValueTypes.Angle360;
+        }
+
+        /// <summary>
+        /// How a channel editor shows its value: Percent (mode F), Integer (mode P) or Kelvin
+        /// (mode J, the value as it is).
+        /// </summary>
+        public enum DisplayStyle
+        {
+            Percent = 0,
+            Integer = 1,
+            Kelvin = 2,
+        }
     }
 }

@@ -537,5 +537,63 @@ namespace SelbeZo.Controls
    this.BarHeight = this.ClientRectangle.Height;
    this.UpdateBar();
   }
+
+  // Names the mapping panel uses for the members above: luminances Lwa (adaptation, the lower
+  // end) and LWhiteUpper (white, the upper end), Lmin and Lmax their decimal logarithms.
+  public Color MarkerColor
+  {
+   get { return this.BarColor; }
+   set { this.BarColor = value; }
+  }
+
+  public int MarkerHeight
+  {
+   get { return this.TipHeight; }
+   set { this.TipHeight = value; }
+  }
+
+  public int MarkerWidth { get; set; }
+
+  public float MinimumLuminance
+  {
+   get { return this.Min; }
+   set { this.Min = value; }
+  }
+
+  public float MaximumLuminance
+  {
+   get { return this.Max; }
+   set { this.Max = value; }
+  }
+
+  public float Lwa
+  {
+   get { return this.Lower; }
+   set { this.Lower = value; }
+  }
+
+  public float LWhiteUpper
+  {
+   get { return this.Upper; }
+   set { this.Upper = value; }
+  }
+
+  public float Lmin
+  {
+   get { return this.LowerLog; }
+   set { this.LowerLog = value; }
+  }
+
+  public float Lmax
+  {
+   get { return this.UpperLog; }
+   set { this.UpperLog = value; }
+  }
+
+  public event EventHandler<EventArgs> CanvasUpdated
+  {
+   add { this.BarChanged += value; }
+   remove { this.BarChanged -= value; }
+  }
  }
 }

@@ -188,5 +188,39 @@ namespace SelbeZo.Controls
 			this.Paint	+=	new	System.Windows.Forms.PaintEventHandler(this.Ruler_Paint);
 			this.ResumeLayout(false);
 		}
+		// Names the panels use for the members above.
+		/// <summary>
+		/// Label spacing as the panels name it: Sparse is the horizontal ruler (WP.F), Fine the
+		/// vertical one (WP.P).
+		/// </summary>
+		public	enum	DegreeSpacings
+		{
+			Sparse,
+			Fine
+		}
+		public	DegreeSpacings	DegreesPerLabel
+		{
+			get	{return	(DegreeSpacings)(int)Direction;}
+			set	{Direction	=	(Ruler.WP)(int)value;}
+		}
+		public	double	RangeMin
+		{
+			get	{return	V0;}
+			set	{V0	=	value;}
+		}
+		public	double	RangeMax
+		{
+			get	{return	V1;}
+			set	{V1	=	value;}
+		}
+		public	Nullable<double>	ShowValue
+		{
+			get	{return	V;}
+			set	{V	=	value;}
+		}
+		public	void	SetRange(double	value0,	double	value1,	Nullable<double>	value	=	default(Nullable<double>))
+		{
+			C(value0,	value1,	value);
+		}
 	}
 }

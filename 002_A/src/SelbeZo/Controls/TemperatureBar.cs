@@ -396,5 +396,62 @@ namespace SelbeZo.Controls
 			this.Resize	+=	new	System.EventHandler(this.TemperatureBar_Resize);
 			this.ResumeLayout(false);
 		}
+		// Names the mapping panel uses for the members above.
+		public	int	Temperature
+		{
+			get	{return	EP;}
+			set	{EP	=	value;}
+		}
+		public	event	EventHandler<EventArgs>	Temperature_Changed
+		{
+			add	{JP	+=	value;}
+			remove	{JP	-=	value;}
+		}
+		public	int	MinimumTemperature
+		{
+			get	{return	HP;}
+			set	{HP	=	value;}
+		}
+		public	int	MaximumTemperature
+		{
+			get	{return	VP;}
+			set	{VP	=	value;}
+		}
+		public	Color	MarkerColor
+		{
+			get	{return	TP;}
+			set	{TP	=	value;}
+		}
+		public	string	LabelPrefix
+		{
+			get	{return	WP;}
+			set	{WP	=	value;}
+		}
+		public	string	LabelSuffix
+		{
+			get	{return	QP;}
+			set	{QP	=	value;}
+		}
+		public	int	MarkerWidth	{get;	set;}
+		public	int	MarkerHeight	{get;	set;}
+		public	bool	ShowMarks	{get;	set;}
+		/// <summary>
+		/// The marks of GP as TemperatureMark objects.
+		/// </summary>
+		public	TemperatureMark[]	Marks
+		{
+			get	{return	GP.Select(m	=>	new	TemperatureMark	{	Kelvin	=	m.D,	Label	=	m.L,	IsDefault	=	m.C	}).ToArray();}
+			set	{GP	=	value.Select(m	=>	new	A.TP(m.Kelvin,	m.Label,	m.IsDefault)).ToArray();	Invalidate();}
+		}
+	}
+	/// <summary>
+	/// A mark under a TemperatureBar: its temperature, its label (null or empty: the number is
+	/// shown) and whether it is drawn highlighted.
+	/// </summary>
+	public	class	TemperatureMark
+	{
+		public	int	Kelvin	{get;	set;}
+		public	string	Label	{get;	set;}
+		public	bool	IsDefault	{get;	set;}
 	}
 }

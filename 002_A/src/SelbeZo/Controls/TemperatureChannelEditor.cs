@@ -10,7 +10,7 @@ namespace SelbeZo.Controls
 	/// <summary>
 	/// Summary description for TemperatureChannelEditor.
 	/// </summary>
-	public class TemperatureChannelEditor : UserControl, A.WL
+	public class TemperatureChannelEditor : UserControl, A.WL, IChannelEditor
 	{
 		private System.ComponentModel.IContainer components = null;
 
@@ -324,5 +324,41 @@ namespace SelbeZo.Controls
 				this.Left = value;
 			}
 		}
+
+		#region IChannelEditor
+
+		private NumericEditorEx.DisplayStyle displayStyle = NumericEditorEx.DisplayStyle.Kelvin;
+
+		/// <summary>
+		/// Percent edits a ratio (mode F); Integer and Kelvin edit kelvin as they are (mode J).
+		/// </summary>
+		public NumericEditorEx.DisplayStyle DisplayStyle
+		{
+			get
+			{
+				return displayStyle;
+			}
+			set
+			{
+				displayStyle = value;
+				Mode = value == NumericEditorEx.DisplayStyle.Percent ? NumericEditorEx.EI.F : NumericEditorEx.EI.J;
+			}
+		}
+
+		public event System.EventHandler ChannelAdjustmentChanged { add { ValueChanged += value; } remove { ValueChanged -= value; } }
+
+		public Color ChannelColor { get { return TrackBarFillColor; } set { TrackBarFillColor = value; } }
+
+		public float KelvinLowValue { get { return Minimum; } set { Minimum = value; } }
+
+		public float KelvinHighValue { get { return Maximum; } set { Maximum = value; } }
+
+		public bool VGroupMember { get { return Enabled; } set { Enabled = value; } }
+
+		public bool ClampVisible { get { return Visible; } set { Visible = value; } }
+
+		public int ClampLeft { get { return Left; } set { Left = value; } }
+
+		#endregion
 	}
 }

@@ -140,5 +140,14 @@ namespace SelbeZo.Controls
                 this.Appearance.ForeColor = Color.Black;
             }
         }
+
+        // Names TemperatureChannelEditor uses for the members above.
+        public float fValue { get { return this.CurrentValue; } set { this.CurrentValue = value; } }
+
+        public float fMinValue { get { return this.Minimum; } set { this.Minimum = value; } }
+
+        public float fMaxValue { get { return this.Maximum; } set { this.Maximum = value; } }
+
+        public NumericEditorEx.EI nMode { get { return (NumericEditorEx.EI)this.Mode; } set { this.Mode = (NumericEditorEx.RuntimeMode)value; } }
     }
 }

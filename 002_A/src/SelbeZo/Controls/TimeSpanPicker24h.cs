@@ -574,5 +574,162 @@ namespace SelbeZo.Controls
         public void SP()
         {
         }
+
+        #region Names the panels use
+
+        private bool invalidEntry;
+        private RangeMode rangeMode;
+        private DisplayModes displayMode;
+        private TimeMode timeMode;
+
+        public static TimeSpanPicker24h Create()
+        {
+            return new TimeSpanPicker24h();
+        }
+
+        public TimeSpan TimeValue { get { return PP; } set { PP = value; } }
+
+        public TimeSpan TimeSpan { get { return PP; } set { PP = value; } }
+
+        /// <summary>
+        /// The time as PP gives it, read and set as a TimeSpan; setting null empties the box.
+        /// </summary>
+        public TimeOfDay Time
+        {
+            get { return new TimeOfDay(PP); }
+            set { NullableTime = value == null ? (TimeSpan?)null : value.Value; }
+        }
+
+        /// <summary>
+        /// Null empties the box (it then reads as empty until a time is set).
+        /// </summary>
+        public TimeSpan? NullableTime
+        {
+            get
+            {
+                return JP ? (TimeSpan?)null : PP;
+            }
+            set
+            {
+                if (value.HasValue)
+                {
+                    PP = value.Value;
+                    return;
+                }
+                bool nullable = N;
+                N = true;
+                current = minimum;
+                FP = null;
+                N = nullable;
+            }
+        }
+
+        public bool Empty { get { return JP; } }
+
+        public bool IsEmpty { get { return JP; } }
+
+        public bool AllowNull { get { return N; } set { N = value; } }
+
+        /// <summary>
+        /// Set by the panel when the time entered cannot be used.
+        /// </summary>
+        public bool InvalidEntryByUser { get { return invalidEntry; } set { invalidEntry = value; } }
+
+        public bool HasInvalidEntry { get { return invalidEntry; } }
+
+        public TimeSpan MinTime { get { return MP; } set { MP = value; } }
+
+        public TimeSpan MaxTime { get { return XP; } set { XP = value; } }
+
+        public TimeSpan MinTimeValue { get { return MP; } set { MP = value; } }
+
+        public TimeSpan MaxTimeValue { get { return XP; } set { XP = value; } }
+
+        public TimeSpan MinimumValue { get { return MP; } set { MP = value; } }
+
+        public TimeSpan MaximumValue { get { return XP; } set { XP = value; } }
+
+        public TimeSpan MinTimeSpan { get { return MP; } set { MP = value; } }
+
+        public TimeSpan MaxTimeSpan { get { return XP; } set { XP = value; } }
+
+        public KI Format { get { return LP; } set { LP = value; } }
+
+        /// <summary>
+        /// Seconds are shown and edited (precision P); the picker holds no finer step.
+        /// </summary>
+        public bool ShowMilliseconds { get { return LP == KI.P; } set { LP = value ? KI.P : KI.F; } }
+
+        public RangeMode Mode { get { return rangeMode; } set { rangeMode = value; } }
+
+        public DisplayModes DisplayMode { get { return displayMode; } set { displayMode = value; } }
+
+        public TimeMode LocalTimeMode { get { return timeMode; } set { timeMode = value; } }
+
+        /// <summary>
+        /// The time stays between MP and XP.
+        /// </summary>
+        public enum RangeMode
+        {
+            Between
+        }
+
+        public enum DisplayModes
+        {
+            Default,
+            Compact
+        }
+
+        public enum TimeMode
+        {
+            TimeOfDay,
+            TotalSeconds
+        }
+
+        /// <summary>
+        /// Names of the precisions KI used as Format.
+        /// </summary>
+        public static class DisplayFormat
+        {
+            public const KI HoursMinutes = KI.F;
+            public const KI HoursMinutesSeconds = KI.P;
+        }
+
+        public static class FormatType
+        {
+            public const KI HoursMinutes = KI.F;
+            public const KI HoursMinutesSeconds = KI.P;
+        }
+
+        /// <summary>
+        /// A time that the picker's Time gives and takes: it converts to and from TimeSpan, and
+        /// null stands for an empty box.
+        /// </summary>
+        public sealed class TimeOfDay
+        {
+            public readonly TimeSpan Value;
+
+            public TimeOfDay(TimeSpan value)
+            {
+                Value = value;
+            }
+
+            public static implicit operator TimeSpan(TimeOfDay time)
+            {
+                return ReferenceEquals(time, null) ? TimeSpan.Zero : time.Value;
+            }
+
+            public static implicit operator TimeOfDay(TimeSpan time)
+            {
+                return new TimeOfDay(time);
+            }
+
+            public override string ToString()
+            {
+                return Value.ToString();
+            }
+        }
+
+        #endregion
     }
 }

@@ -802,5 +802,63 @@ namespace SelbeZo.Controls
         }
 
         #endregion
+
+        #region Names the panels use
+
+        public static TrackBarEx Create()
+        {
+            return new TrackBarEx();
+        }
+
+        /// <summary>
+        /// The channel gradient runs from DrawChannelColor1 (black by default) at the low end to
+        /// the track colour at the high end.
+        /// </summary>
+        [System.ComponentModel.Category("Appearance")]
+        public Color TrackColor { get { return DrawChannelColor2; } set { DrawChannelColor2 = value; } }
+
+        [System.ComponentModel.Category("Appearance")]
+        public bool UseTrackColor { get { return DrawChannelWithGradientColors; } set { DrawChannelWithGradientColors = value; } }
+
+        [System.ComponentModel.Category("Appearance")]
+        public Color FillColor { get { return DrawChannelColor2; } set { DrawChannelColor2 = value; } }
+
+        [System.ComponentModel.Category("Appearance")]
+        public Color FrameColor { get { return DrawChannelColor1; } set { DrawChannelColor1 = value; } }
+
+        [System.ComponentModel.Category("Appearance")]
+        public bool IsFrameColorInverted { get; set; }
+
+        [System.ComponentModel.Category("Appearance")]
+        public Color SelectionColor { get; set; }
+
+        [System.ComponentModel.Category("Appearance")]
+        public Color ThumbFillColor { get; set; }
+
+        [System.ComponentModel.Category("Appearance")]
+        public Color ThumbBorderColor { get; set; }
+
+        [System.ComponentModel.Category("Appearance")]
+        public bool UseCustomDraw { get; set; }
+
+        /// <summary>
+        /// Shows or hides the highlighted range set by SetSelection or HighLightRegion.
+        /// </summary>
+        public bool ShowSelection
+        {
+            get { return _highlightRegion; }
+            set
+            {
+                _highlightRegion = value;
+                Invalidate();
+            }
+        }
+
+        public void SetSelection(int start, int end)
+        {
+            HighLightRegion(start, end);
+        }
+
+        #endregion
     }
 }

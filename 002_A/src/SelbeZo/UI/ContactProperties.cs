@@ -5,6 +5,8 @@ using VividMap;
 using VividMap.Operations;
 using VividConfig;
 using System.ComponentModel;
+using VividContact = A.GJ;
+using UIAreaPositioner = A.PM;
 
 namespace SelbeZo.UI
 {

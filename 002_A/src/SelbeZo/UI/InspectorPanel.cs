@@ -5,9 +5,13 @@ using System.Windows.Forms;
 using SelbeZo.Data;
 using Infragistics.Win.UltraWinTabControl;
 using SelbeZo.Util;
-using Resource = SelbeZo.UI.Localization.Resource;
+using Resource = SelbeZo.UI.Localizer;
 using Infragistics.Win;
-using SelbeZo.UI.Localization;
+using SceneElement = A.PJ;
+using LightControlElement = A.OC;
+using FacadeGroupElement = A.ZC;
+using FacadeBackgroundInstanceElement = A.AD;
+using RFile = A.KL;
 using Infragistics.Win.UltraWinTree;
 
 namespace SelbeZo.UI

@@ -9,10 +9,13 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinScrollBar;
 using SelbeZo.BL;
 using SelbeZo.Controls;
+using TimePeriod = A.QC;
+using WeekDays = A.CM;
+using PeriodSchedule = A.ZI;
 
 namespace SelbeZo.UI
 {
-  public class LocalSettings : System.Windows.Forms.UserControl, SelbeZo.BL.ISettingsPage
+  public partial class LocalSettings : System.Windows.Forms.UserControl, SelbeZo.BL.ISettingsPage
   {
     #region Private Variables
 
@@ -20,11 +23,11 @@ namespace SelbeZo.UI
 
     private int selectedPeriod;
 
-    private SelbeZo.BL.PeriodSchedule schedule;
+    private PeriodSchedule schedule;
 
     private bool _IsInitializing;
 
-    private SelbeZo.BL.PanelScroller scroller;
+    private A.PM scroller;
 
     //required for Windows UI Controls Designer
     private System.ComponentModel.IContainer components;
@@ -100,7 +103,7 @@ namespace SelbeZo.UI
       this.PowerHolidays.Enter += SelbeZo.BL.ControlHelper.SelectAllOnFocus;
       this.PowerHolidays.Click += SelbeZo.BL.ControlHelper.SelectAllOnFocus;
 
-      this.scroller = new SelbeZo.BL.PanelScroller(this, this.pnlDetails, this.ultraScrollBar1, this.ultraScrollBar2, this.lblTitle);
+      this.scroller = new A.PM(this, this.pnlDetails, this.ultraScrollBar1, this.ultraScrollBar2, this.lblTitle);
       this.scroller.MinimumWidth = 260;
     }
 
@@ -489,27 +492,27 @@ namespace SelbeZo.UI
 
       if (int.Parse((string)this.weekdaysController_0.Tag) == selectedPeriod)
       {
-        this.weekdaysController_0.SelectedDays = SelbeZo.BL.WeekDays.None;
+        this.weekdaysController_0.SelectedDays = WeekDays.None;
       }
 
       if (int.Parse((string)this.weekdaysController_1.Tag) == selectedPeriod)
       {
-        this.weekdaysController_1.SelectedDays = SelbeZo.BL.WeekDays.None;
+        this.weekdaysController_1.SelectedDays = WeekDays.None;
       }
 
       if (int.Parse((string)this.weekdaysController_2.Tag) == selectedPeriod)
       {
-        this.weekdaysController_2.SelectedDays = SelbeZo.BL.WeekDays.None;
+        this.weekdaysController_2.SelectedDays = WeekDays.None;
       }
 
       if (int.Parse((string)this.weekdaysController_3.Tag) == selectedPeriod)
       {
-        this.weekdaysController_3.SelectedDays = SelbeZo.BL.WeekDays.None;
+        this.weekdaysController_3.SelectedDays = WeekDays.None;
       }
 
       if (int.Parse((string)this.weekdaysController_4.Tag) == selectedPeriod)
       {
-        this.weekdaysController_4.SelectedDays = SelbeZo.BL.WeekDays.None;
+        this.weekdaysController_4.SelectedDays = WeekDays.None;
       }
 
       if (int.Parse((string)this.tsp0.Tag) == selectedPeriod)
@@ -585,14 +588,14 @@ namespace SelbeZo.UI
       this.tsp5.Time = null;
       this.tsp7.Time = null;
       this.tsp9.Time = null;
-      this.weekdaysController_0.SelectedDays = SelbeZo.BL.WeekDays.None;
-      this.weekdaysController_1.SelectedDays = SelbeZo.BL.WeekDays.None;
-      this.weekdaysController_2.SelectedDays = SelbeZo.BL.WeekDays.None;
-      this.weekdaysController_3.SelectedDays = SelbeZo.BL.WeekDays.None;
-      this.weekdaysController_4.SelectedDays = SelbeZo.BL.WeekDays.None;
+      this.weekdaysController_0.SelectedDays = WeekDays.None;
+      this.weekdaysController_1.SelectedDays = WeekDays.None;
+      this.weekdaysController_2.SelectedDays = WeekDays.None;
+      this.weekdaysController_3.SelectedDays = WeekDays.None;
+      this.weekdaysController_4.SelectedDays = WeekDays.None;
       // Each stored Index from 1 to 5 chooses a row of editors. An Index outside that range is not
       // shown.
-      foreach (SelbeZo.BL.TimePeriod data in this.schedule.Periods)
+      foreach (TimePeriod data in this.schedule.Periods)
       {
         if (data.Index == 1)
         {
@@ -619,9 +622,9 @@ namespace SelbeZo.UI
 
     private bool CheckTimeScheduleValidation()
     {
-      List<SelbeZo.BL.TimePeriod> list = new List<SelbeZo.BL.TimePeriod>();
+      List<TimePeriod> list = new List<TimePeriod>();
       this.CollectPeriods(list);
-      foreach (SelbeZo.BL.TimePeriod periodInfo in list)
+      foreach (TimePeriod periodInfo in list)
       {
         if (this.OverlapsOther(periodInfo, list))
         {
@@ -633,19 +636,19 @@ namespace SelbeZo.UI
 
     private bool IsOffPeakTimePeriodInvalidated()
     {
-      List<SelbeZo.BL.TimePeriod> periods = new List<SelbeZo.BL.TimePeriod>();
+      List<TimePeriod> periods = new List<TimePeriod>();
       // Returns true when any day has an uncovered stretch. Only complete rows take part, so a
       // half-filled row counts as no coverage.
       this.CollectPeriods(periods);
 
       // Walks the single-day flags by doubling, starting at Monday and stopping once past 64, so
       // each of the seven day bits is tested on its own.
-      for (SelbeZo.BL.WeekDays dayOfWeek = SelbeZo.BL.WeekDays.Monday; (int)dayOfWeek <= 64; dayOfWeek = (SelbeZo.BL.WeekDays)(2 * (int)dayOfWeek))
+      for (WeekDays dayOfWeek = WeekDays.Monday; (int)dayOfWeek <= 64; dayOfWeek = (WeekDays)(2 * (int)dayOfWeek))
       {
-        List<SelbeZo.BL.TimePeriod> pickedPeriods = new List<SelbeZo.BL.TimePeriod>();
+        List<TimePeriod> pickedPeriods = new List<TimePeriod>();
 
         // pick out days from multiSelectWeekdaysController.
-        foreach (SelbeZo.BL.TimePeriod period in periods)
+        foreach (TimePeriod period in periods)
         {
           if ((period.Weekdays & dayOfWeek) != 0)
           {
@@ -654,11 +657,11 @@ namespace SelbeZo.UI
             // 22:00-06:00 on Monday gives Monday 22:00-24:00.
             if (period.End > period.Begin)
             {
-              pickedPeriods.Add(new SelbeZo.BL.TimePeriod(0f, dayOfWeek, period.Begin, period.End, -1));
+              pickedPeriods.Add(new TimePeriod(0f, dayOfWeek, period.Begin, period.End, -1));
             }
             else
             {
-              pickedPeriods.Add(new SelbeZo.BL.TimePeriod(0f, dayOfWeek, period.Begin, TimeSpan.FromDays(1), -1));
+              pickedPeriods.Add(new TimePeriod(0f, dayOfWeek, period.Begin, TimeSpan.FromDays(1), -1));
             }
           }
           // This is the part after midnight of a period that started on the previous day. For
@@ -668,7 +671,7 @@ namespace SelbeZo.UI
           {
             if (period.Begin > period.End)
             {
-              pickedPeriods.Add(new SelbeZo.BL.TimePeriod(0f, dayOfWeek, TimeSpan.Zero, period.End, -1, period.Begin - TimeSpan.FromDays(1)));
+              pickedPeriods.Add(new TimePeriod(0f, dayOfWeek, TimeSpan.Zero, period.End, -1, period.Begin - TimeSpan.FromDays(1)));
             }
           }
         }
@@ -712,27 +715,27 @@ namespace SelbeZo.UI
     /// Adds only complete rows, in row order. Index is the position among the rows added, not the
     /// row number. With row 1 empty, row 2 gets Index 1.
     /// </summary>
-    private void CollectPeriods(List<SelbeZo.BL.TimePeriod> _periods)
+    private void CollectPeriods(List<TimePeriod> _periods)
     {
       if (this.IsPeriodComplete(1))
       {
-        _periods.Add(new SelbeZo.BL.TimePeriod(Convert.ToSingle(this.time0.Value), this.weekdaysController_0.SelectedDays, this.tsp0.TimeValue, this.tsp1.TimeValue, _periods.Count + 1));
+        _periods.Add(new TimePeriod(Convert.ToSingle(this.time0.Value), this.weekdaysController_0.SelectedDays, this.tsp0.TimeValue, this.tsp1.TimeValue, _periods.Count + 1));
       }
       if (this.IsPeriodComplete(2))
       {
-        _periods.Add(new SelbeZo.BL.TimePeriod(Convert.ToSingle(this.time1.Value), this.weekdaysController_1.SelectedDays, this.tsp2.TimeValue, this.tsp3.TimeValue, _periods.Count + 1));
+        _periods.Add(new TimePeriod(Convert.ToSingle(this.time1.Value), this.weekdaysController_1.SelectedDays, this.tsp2.TimeValue, this.tsp3.TimeValue, _periods.Count + 1));
       }
       if (this.IsPeriodComplete(3))
       {
-        _periods.Add(new SelbeZo.BL.TimePeriod(Convert.ToSingle(this.time2.Value), this.weekdaysController_2.SelectedDays, this.tsp4.TimeValue, this.tsp5.TimeValue, _periods.Count + 1));
+        _periods.Add(new TimePeriod(Convert.ToSingle(this.time2.Value), this.weekdaysController_2.SelectedDays, this.tsp4.TimeValue, this.tsp5.TimeValue, _periods.Count + 1));
       }
       if (this.IsPeriodComplete(4))
       {
-        _periods.Add(new SelbeZo.BL.TimePeriod(Convert.ToSingle(this.time3.Value), this.weekdaysController_3.SelectedDays, this.tsp6.TimeValue, this.tsp7.TimeValue, _periods.Count + 1));
+        _periods.Add(new TimePeriod(Convert.ToSingle(this.time3.Value), this.weekdaysController_3.SelectedDays, this.tsp6.TimeValue, this.tsp7.TimeValue, _periods.Count + 1));
       }
       if (this.IsPeriodComplete(5))
       {
-        _periods.Add(new SelbeZo.BL.TimePeriod(Convert.ToSingle(this.time4.Value), this.weekdaysController_4.SelectedDays, this.tsp8.TimeValue, this.tsp9.TimeValue, _periods.Count + 1));
+        _periods.Add(new TimePeriod(Convert.ToSingle(this.time4.Value), this.weekdaysController_4.SelectedDays, this.tsp8.TimeValue, this.tsp9.TimeValue, _periods.Count + 1));
       }
     }
 
@@ -746,27 +749,27 @@ namespace SelbeZo.UI
       this.schedule.Periods.Clear();
       if (this.IsPeriodComplete(1))
       {
-        SelbeZo.BL.TimePeriod periodInfo = new SelbeZo.BL.TimePeriod(Convert.ToSingle(this.time0.Value), this.weekdaysController_0.SelectedDays, this.tsp0.TimeValue, this.tsp1.TimeValue, this.schedule.Periods.Count + 1);
+        TimePeriod periodInfo = new TimePeriod(Convert.ToSingle(this.time0.Value), this.weekdaysController_0.SelectedDays, this.tsp0.TimeValue, this.tsp1.TimeValue, this.schedule.Periods.Count + 1);
         this.schedule.Periods.Add(periodInfo);
       }
       if (this.IsPeriodComplete(2))
       {
-        SelbeZo.BL.TimePeriod periodInfo = new SelbeZo.BL.TimePeriod(Convert.ToSingle(this.time1.Value), this.weekdaysController_1.SelectedDays, this.tsp2.TimeValue, this.tsp3.TimeValue, this.schedule.Periods.Count + 1);
+        TimePeriod periodInfo = new TimePeriod(Convert.ToSingle(this.time1.Value), this.weekdaysController_1.SelectedDays, this.tsp2.TimeValue, this.tsp3.TimeValue, this.schedule.Periods.Count + 1);
         this.schedule.Periods.Add(periodInfo);
       }
       if (this.IsPeriodComplete(3))
       {
-        SelbeZo.BL.TimePeriod periodInfo = new SelbeZo.BL.TimePeriod(Convert.ToSingle(this.time2.Value), this.weekdaysController_2.SelectedDays, this.tsp4.TimeValue, this.tsp5.TimeValue, this.schedule.Periods.Count + 1);
+        TimePeriod periodInfo = new TimePeriod(Convert.ToSingle(this.time2.Value), this.weekdaysController_2.SelectedDays, this.tsp4.TimeValue, this.tsp5.TimeValue, this.schedule.Periods.Count + 1);
         this.schedule.Periods.Add(periodInfo);
       }
       if (this.IsPeriodComplete(4))
       {
-        SelbeZo.BL.TimePeriod periodInfo = new SelbeZo.BL.TimePeriod(Convert.ToSingle(this.time3.Value), this.weekdaysController_3.SelectedDays, this.tsp6.TimeValue, this.tsp7.TimeValue, this.schedule.Periods.Count + 1);
+        TimePeriod periodInfo = new TimePeriod(Convert.ToSingle(this.time3.Value), this.weekdaysController_3.SelectedDays, this.tsp6.TimeValue, this.tsp7.TimeValue, this.schedule.Periods.Count + 1);
         this.schedule.Periods.Add(periodInfo);
       }
       if (this.IsPeriodComplete(5))
       {
-        SelbeZo.BL.TimePeriod periodInfo = new SelbeZo.BL.TimePeriod(Convert.ToSingle(this.time4.Value), this.weekdaysController_4.SelectedDays, this.tsp8.TimeValue, this.tsp9.TimeValue, this.schedule.Periods.Count + 1);
+        TimePeriod periodInfo = new TimePeriod(Convert.ToSingle(this.time4.Value), this.weekdaysController_4.SelectedDays, this.tsp8.TimeValue, this.tsp9.TimeValue, this.schedule.Periods.Count + 1);
         this.schedule.Periods.Add(periodInfo);
       }
     }
@@ -781,7 +784,7 @@ namespace SelbeZo.UI
       {
         case 1:
           {
-            if ((!Convert.IsDBNull(this.time0.Value)) && (this.weekdaysController_0.SelectedDays != SelbeZo.BL.WeekDays.None)
+            if ((!Convert.IsDBNull(this.time0.Value)) && (this.weekdaysController_0.SelectedDays != WeekDays.None)
                 && this.tsp0.IsEmpty != true && this.tsp1.IsEmpty != true)
               return true;
             else
@@ -789,7 +792,7 @@ namespace SelbeZo.UI
           }
         case 2:
           {
-            if ((!Convert.IsDBNull(this.time1.Value)) && (this.weekdaysController_1.SelectedDays != SelbeZo.BL.WeekDays.None)
+            if ((!Convert.IsDBNull(this.time1.Value)) && (this.weekdaysController_1.SelectedDays != WeekDays.None)
                 && this.tsp2.IsEmpty != true && this.tsp3.IsEmpty != true)
               return true;
             else
@@ -797,7 +800,7 @@ namespace SelbeZo.UI
           }
         case 3:
           {
-            if ((!Convert.IsDBNull(this.time2.Value)) && (this.weekdaysController_2.SelectedDays != SelbeZo.BL.WeekDays.None)
+            if ((!Convert.IsDBNull(this.time2.Value)) && (this.weekdaysController_2.SelectedDays != WeekDays.None)
                 && this.tsp4.IsEmpty != true && this.tsp5.IsEmpty != true)
               return true;
             else
@@ -805,7 +808,7 @@ namespace SelbeZo.UI
           }
         case 4:
           {
-            if ((!Convert.IsDBNull(this.time3.Value)) && (this.weekdaysController_3.SelectedDays != SelbeZo.BL.WeekDays.None)
+            if ((!Convert.IsDBNull(this.time3.Value)) && (this.weekdaysController_3.SelectedDays != WeekDays.None)
                 && this.tsp6.IsEmpty != true && this.tsp7.IsEmpty != true)
               return true;
             else
@@ -813,7 +816,7 @@ namespace SelbeZo.UI
           }
         case 5:
           {
-            if ((!Convert.IsDBNull(this.time4.Value)) && (this.weekdaysController_4.SelectedDays != SelbeZo.BL.WeekDays.None)
+            if ((!Convert.IsDBNull(this.time4.Value)) && (this.weekdaysController_4.SelectedDays != WeekDays.None)
                 && this.tsp8.IsEmpty != true && this.tsp9.IsEmpty != true)
               return true;
             else
@@ -828,9 +831,9 @@ namespace SelbeZo.UI
     /// Returns true if TheInfo shares time with any other period in TheInfos. Two entries are
     /// compared by reference, so two equal but separate entries still test against each other.
     /// </summary>
-    private bool OverlapsOther(SelbeZo.BL.TimePeriod TheInfo, List<SelbeZo.BL.TimePeriod> TheInfos)
+    private bool OverlapsOther(TimePeriod TheInfo, List<TimePeriod> TheInfos)
     {
-      foreach (SelbeZo.BL.TimePeriod period in TheInfos)
+      foreach (TimePeriod period in TheInfos)
       {
         if (!object.ReferenceEquals(period, TheInfo))
         {
@@ -881,7 +884,7 @@ namespace SelbeZo.UI
 
             // This checks the spill into the next day. If TheInfo runs on day D and ends at 03:00,
             // a period on D+1 that starts before 03:00 overlaps it.
-            foreach (SelbeZo.BL.WeekDays day in SelbeZo.BL.WeekDaysHelper.GetDays())
+            foreach (WeekDays day in SelbeZo.BL.WeekDaysHelper.GetDays())
             {
               if ((TheInfo.Weekdays & day) != 0)
               {
@@ -901,7 +904,7 @@ namespace SelbeZo.UI
       return false;
     }
 
-    private void ShowPeriod(UltraNumericEditor TheUltraNumericEditor, WeekdaysController TheWeekdaysController, TimeSpanPicker24h TheFromTimeSpan, TimeSpanPicker24h TheEndTimeSpan, SelbeZo.BL.TimePeriod TheInfo)
+    private void ShowPeriod(UltraNumericEditor TheUltraNumericEditor, WeekdaysController TheWeekdaysController, TimeSpanPicker24h TheFromTimeSpan, TimeSpanPicker24h TheEndTimeSpan, TimePeriod TheInfo)
     {
       TheUltraNumericEditor.Value = TheInfo.Value;
       TheWeekdaysController.SelectedDays = TheInfo.Weekdays;
@@ -1544,7 +1547,7 @@ namespace SelbeZo.UI
       resources.ApplyResources(this.weekdaysController_4, "weekdaysController_4");
       this.weekdaysController_4.Name = "weekdaysController_4";
       this.weekdaysController_4.Tag = "5";
-      this.weekdaysController_4.SelectedDays = SelbeZo.BL.WeekDays.None;
+      this.weekdaysController_4.SelectedDays = WeekDays.None;
       this.weekdaysController_4.IsDropDown = false;
       this.weekdaysController_4.SelectionChanged += new System.EventHandler(this.DateTimeRange_WeekdaySelectionChanged);
       // 
@@ -1593,7 +1596,7 @@ namespace SelbeZo.UI
       resources.ApplyResources(this.weekdaysController_3, "weekdaysController_3");
       this.weekdaysController_3.Name = "weekdaysController_3";
       this.weekdaysController_3.Tag = "4";
-      this.weekdaysController_3.SelectedDays = SelbeZo.BL.WeekDays.None;
+      this.weekdaysController_3.SelectedDays = WeekDays.None;
       this.weekdaysController_3.IsDropDown = false;
       this.weekdaysController_3.SelectionChanged += new System.EventHandler(this.DateTimeRange_WeekdaySelectionChanged);
       // 
@@ -1642,7 +1645,7 @@ namespace SelbeZo.UI
       resources.ApplyResources(this.weekdaysController_2, "weekdaysController_2");
       this.weekdaysController_2.Name = "weekdaysController_2";
       this.weekdaysController_2.Tag = "3";
-      this.weekdaysController_2.SelectedDays = SelbeZo.BL.WeekDays.None;
+      this.weekdaysController_2.SelectedDays = WeekDays.None;
       this.weekdaysController_2.IsDropDown = false;
       this.weekdaysController_2.SelectionChanged += new System.EventHandler(this.DateTimeRange_WeekdaySelectionChanged);
       // 
@@ -1691,7 +1694,7 @@ namespace SelbeZo.UI
       resources.ApplyResources(this.weekdaysController_1, "weekdaysController_1");
       this.weekdaysController_1.Name = "weekdaysController_1";
       this.weekdaysController_1.Tag = "2";
-      this.weekdaysController_1.SelectedDays = SelbeZo.BL.WeekDays.None;
+      this.weekdaysController_1.SelectedDays = WeekDays.None;
       this.weekdaysController_1.IsDropDown = false;
       this.weekdaysController_1.SelectionChanged += new System.EventHandler(this.DateTimeRange_WeekdaySelectionChanged);
       // 
@@ -1740,7 +1743,7 @@ namespace SelbeZo.UI
       resources.ApplyResources(this.weekdaysController_0, "weekdaysController_0");
       this.weekdaysController_0.Name = "weekdaysController_0";
       this.weekdaysController_0.Tag = "1";
-      this.weekdaysController_0.SelectedDays = SelbeZo.BL.WeekDays.None;
+      this.weekdaysController_0.SelectedDays = WeekDays.None;
       this.weekdaysController_0.IsDropDown = false;
       this.weekdaysController_0.SelectionChanged += new System.EventHandler(this.DateTimeRange_WeekdaySelectionChanged);
       // 

@@ -108,7 +108,7 @@ namespace SelbeZo.UI
             XP.Document = new PrintDocument();
             // StandardPrintController prints without the default progress dialog.
             XP.Document.PrintController = new StandardPrintController();
-            XP.Document.PrintPage += new PrintPageEventHandler(GC);
+            XP.Document.PrintPage += new PrintPageEventHandler(OnPrintPage);
             XP.Document.EndPrint += new PrintEventHandler(EC);
             if (XP.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
@@ -144,7 +144,7 @@ namespace SelbeZo.UI
         /// </summary>
         /// <param name="sender"></param>      
         /// <param name="e"></param>
-        private void GC(object sender, System.Drawing.Printing.PrintPageEventArgs e)
+        private void OnPrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
         {
             // The page collection is built once per print job on the first PrintPage call, using
             // the printer chosen in the dialog and Letter or A4 from the paper size, so every

@@ -9,9 +9,6 @@ using Infragistics.Win.UltraWinTabControl;
 using System.Security;
 using System.Security.Permissions;
 using LogicNP.CryptoLicensing;
-using MKLSerializerLib;
-using SelbeZo.Core;
-using SelbeZo.Misc;
 
 namespace SelbeZo.UI
 {

@@ -15,6 +15,11 @@ namespace SelbeZo.UI
     using SelbeZo.Controls;
     using SelbeZo.Data;
     using SelbeZo.UI.Dialogs;
+    using Scene = A.UC;
+    using SceneEntry = A.PJ;
+    using NodeInfo = A.KL;
+    using RegionShape = A.IM;
+    using NodeEventArgs = A.CS;
 
     /// <summary> 
     /// Create a Panel  for Displaying

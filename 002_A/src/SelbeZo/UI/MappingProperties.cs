@@ -6,7 +6,7 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using SelbeZo;
 using SelbeZo.Data;
-using SelbeZo.Graphics;
+using ExtraAbsoluteLuminanceControls = A.PM;
 using Infragistics.Win;
 using System.Globalization;
 using SelbeZo.UI;

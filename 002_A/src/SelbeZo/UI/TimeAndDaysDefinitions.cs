@@ -15,7 +15,7 @@ namespace SelbeZo.UI
 	/// <summary>
 	/// Summary description for TimeAndDaysDefinitions.
 	/// </summary>
-	public class TimeAndDaysDefinitions : System.Windows.Forms.UserControl, IVivaldianoUI
+	public partial class TimeAndDaysDefinitions : System.Windows.Forms.UserControl, IVivaldianoUI
 	{
 		/// <summary> 
 		/// Required designer variable.

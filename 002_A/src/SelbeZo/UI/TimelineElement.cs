@@ -13,7 +13,7 @@ using Infragistics.Win.UltraWinEditors;
 
 namespace SelbeZo.UI
 {
-  public class TimelineElement : UserControl
+  public partial class TimelineElement : UserControl
   {
     #region Constants
 

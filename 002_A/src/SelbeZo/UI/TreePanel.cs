@@ -3,23 +3,29 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinTree;
-using SelbeZo.UI.Views;
 using SelbeZo.Data;
 using Infragistics.Win;
 using System.Drawing;
 using SelbeZo.Controls;
 using Infragistics.Win.UltraWinEditors;
 using System.IO;
-using SelbeZo.UI.Database;
 using System.Xml;
 using System.Net;
 using System.Threading;
-using SelbeZo.License.Licensing.LicenseData;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinScrollBar;
-using VMath;
-using VMath.TextComponents;
-using SelbeZo.UI.Waiting;
+using VirtualNode = A.PX;
+using SceneNode = A.KL;
+using ScenePreset = A.PJ;
+using FacadeLuminaireScenePreset = A.OC;
+using SceneFacadeControlGroup = A.TD;
+using DaylightSequence = A.YC;
+using DaylightSequenceElement = A.DI;
+using SceneEventArgs = A.CS;
+using ObjectListChangedEventArgs = A.SS;
+using ControlGroupEventArgs = A.CL;
+using SceneDaylightEventArgs = A.DL;
+using DaylightSequenceEventArgs = A.IS;
 
 namespace SelbeZo.UI
 {
@@ -27,7 +33,7 @@ namespace SelbeZo.UI
     /// <summary>
     /// Контрол, предназначенный для работы с объектами сцены
     /// </summary>
-    public class TreePanel : UserControl
+    public partial class TreePanel : UserControl
     {
 
         /// <summary>
@@ -306,7 +312,7 @@ namespace SelbeZo.UI
         /// </summary>
         void AddGroupMembers(UltraTreeNode parent, int groupID)
         {
-            ControlGroup cg = Core.Scene.GetControlGroup(groupID);
+            A.RD cg = Core.Scene.GetControlGroup(groupID);
             if (cg != null)
             {
                 foreach (int id in cg.Members)
@@ -344,7 +350,7 @@ namespace SelbeZo.UI
         /// </summary>
         void AddSceneMembers(UltraTreeNode parent, int sceneID)
         {
-            Scene scene = Core.Scene.GetSceneNode(sceneID);
+            A.UC scene = Core.Scene.GetSceneNode(sceneID);
             if (scene != null)
             {
                 if (scene.FacadeControlGroupID != 0)
@@ -964,7 +970,7 @@ namespace SelbeZo.UI
         /// <summary>
         ///
         /// </summary>
-        void OnNodeAfterLabelEdit(object sender, NodeEventArgs e)
+        void OnNodeAfterLabelEdit(object sender, Infragistics.Win.UltraWinTree.NodeEventArgs e)
         {
             VirtualNode vNode = (VirtualNode)e.TreeNode.Tag;
 
@@ -2038,7 +2044,7 @@ namespace SelbeZo.UI
                 // is re-added, so a scene never shows two of them.
                 RemoveTreeNodesByType(t, VirtualNodeType.SceneDaylight);
 
-                Scene scene = Core.Scene.GetSceneNode(e.SetID);
+                A.UC scene = Core.Scene.GetSceneNode(e.SetID);
                 if (scene != null)
                 {
                     if (scene.FacadeControlGroupID != 0)

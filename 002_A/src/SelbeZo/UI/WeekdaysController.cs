@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace SelbeZo.UI
 {
-	public class WeekdaysController : UserControl, J
+	public partial class WeekdaysController : UserControl, J
 	{
 		[Browsable(true), Category("Misc")]
 		public event EventHandler SD;

@@ -41,6 +41,8 @@ namespace SelbeZo.UI.Dialogs
             // The cast relies on NumericType being Double.
             get { return (double) npLuminanceValue.Value; }
         } 
+
+        public double Luminance { get { return LuminanceValue; } }
         #endregion Properties
 
         #region Methods

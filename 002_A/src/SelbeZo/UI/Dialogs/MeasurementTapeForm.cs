@@ -126,6 +126,8 @@ namespace SelbeZo.UI.Dialogs
             get { return (double)numericEditor.Value; }
         }
 
+        public double Length { get { return LengthMeasured; } }
+
         /// <summary>
         /// numericEditor_KeyPress イベント。
         /// </summary>
@@ -202,6 +204,8 @@ namespace SelbeZo.UI.Dialogs
             // range.
             get { return (int)numericEditor.Value; }
         }
+
+        public int Count { get { return Num; } }
 
         /// <summary>
         /// numericEditor_KeyPress イベント。

@@ -1,0 +1,38 @@
+using A;
+
+namespace SelbeZo.UI
+{
+    /// <summary>
+    /// A node that can be put into a scene (a facade luminaire or group): adding it goes through
+    /// the scene controller A.CC.
+    /// </summary>
+    internal sealed class SceneItem
+    {
+        public SceneItem(int id)
+        {
+            Id = id;
+        }
+
+        public int Id { get; private set; }
+
+        public string Text
+        {
+            get
+            {
+                KL node = PP.JM.XM(Id);
+                return node == null ? string.Empty : node.Name;
+            }
+        }
+
+        /// <summary>Adds the node to the scene and, when placed by a drop, moves it to the drop point.</summary>
+        public void AddToScene(int sceneId, int nodeId, bool placed, ScenePlacement placement)
+        {
+            CC.RP.WP(sceneId, nodeId, true);
+            OS luminaire = PP.JM.EM(nodeId);
+            if (placed && placement != null && luminaire != null)
+            {
+                luminaire.IX = placement.Position;
+            }
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+
+namespace SelbeZo.UI
+{
+    internal sealed class SettingChangedEventArgs : EventArgs
+    {
+        public SettingChangedEventArgs(SettingType setting)
+        {
+            Setting = setting;
+        }
+
+        public SettingType Setting { get; private set; }
+    }
+}

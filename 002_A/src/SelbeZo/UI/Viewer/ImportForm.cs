@@ -1,0 +1,34 @@
+using System.Collections.Generic;
+using SelbeZo.Data;
+
+namespace SelbeZo.UI.Viewer
+{
+    /// <summary>
+    /// Imports a photometry file into the project as a facade luminaire library entry, read by
+    /// A.PP.FA (MainForm.3's importLDTFile; MainForm.ImportGard can hand on to Import).
+    /// </summary>
+    internal sealed class ImportForm
+    {
+        public static readonly ImportForm Instance = new ImportForm();
+
+        /// <summary>
+        /// Imports into the first facade, adding one when the project has none; returns the id of
+        /// the new library entry.
+        /// </summary>
+        public int Open(string fileName)
+        {
+            List<A.KL> facades = A.PP.JM.SM(A.KL.F, NodeType.Facade);
+            return Import(facades.Count > 0 ? facades[0].W : A.PP.JM.BX(), fileName);
+        }
+
+        /// <summary>
+        /// Imports into the facade (or its node) given; returns the id of the new library entry.
+        /// </summary>
+        public int Import(int facadeId, string fileName)
+        {
+            int entryId = A.PP.JM.NX(facadeId, NodeType.FacadeLuminaireLibraryEntry);
+            A.PP.JM.FA(entryId, fileName);
+            return entryId;
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+
+namespace SelbeZo.UI
+{
+    /// <summary>
+    /// What a drag inside the project tree carries: the parent of the dragged nodes and the nodes.
+    /// </summary>
+    public class XTreeData
+    {
+        public int ParentID { get; set; }
+
+        public List<A.PX> Nodes { get; set; }
+    }
+}
