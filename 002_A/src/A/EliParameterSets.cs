@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace A
 {
-	public sealed class LS
+	public sealed partial class LS
 	{
 
 		public LS()

@@ -12,6 +12,18 @@ namespace A
         public Rectangle Rectangle { get { return Bounds; } set { Bounds = value; } }
     }
 
+    /// <summary>NodeEventArgs of the view.</summary>
+    public sealed partial class CS
+    {
+        public int NodeId { get { return P; } }
+    }
+
+    /// <summary>A node dragged from the tree (DragNodeData.Items).</summary>
+    public sealed partial class PX
+    {
+        public int Id { get { return Index; } }
+    }
+
     /// <summary>SceneEntry: a member of a scene.</summary>
     public partial class PJ
     {
@@ -47,6 +59,8 @@ namespace A
             set { if (HorizontalScrollBar != null) HorizontalScrollBar.Value = System.Math.Max(HorizontalScrollBar.Minimum, System.Math.Min(HorizontalScrollBar.Maximum, value)); }
         }
 
+        public void SetScaleFactor(int top, bool refresh) { ScrollPanelTop(top, refresh); }
+
         public void ScrollPanelTop(int top, bool refresh)
         {
             if (VerticalScrollBar != null)
@@ -58,5 +72,14 @@ namespace A
                 Panel.Invalidate();
             }
         }
+    }
+
+    /// <summary>
+    /// The scene member of a facade background (VividAreaObject of the facade background
+    /// instance panel): its time of day.
+    /// </summary>
+    internal sealed partial class AD
+    {
+        public System.TimeSpan Rotation { get { return Duration; } set { Duration = value; } }
     }
 }

@@ -414,6 +414,9 @@ namespace A
         }
 
         [STAThread]
+        private static void Main(string[] args) { Run(args); }
+
+        [STAThread]
         private static void Run(string[] args)
         {
             XX.J.L(string.Format(CA.P(130826), H));

@@ -5,6 +5,7 @@ using Infragistics.Win.UltraWinEditors;
 using System.Windows.Forms;
 using Infragistics.Win.Misc;
 using SelbeZo.Data;
+using PropertyManager = A.PM;
 namespace SelbeZo.UI {
     /// <summary>
     /// 组件的属性窗口类

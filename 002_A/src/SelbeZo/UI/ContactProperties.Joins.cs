@@ -7,12 +7,3 @@ namespace SelbeZo.UI
         public void applySettings() { UpdateProjectFromForm(); }
     }
 }
-
-namespace A
-{
-    /// <summary>UIAreaPositioner.ScrollPanelLeft: where the scrolled panel starts.</summary>
-    public sealed partial class PM
-    {
-        public int ScrollPanelLeft { get => Panel.Left; set => Panel.Left = value; }
-    }
-}

@@ -13,6 +13,10 @@ using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinScrollBar;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinDock;
+using ObjectModifiedEventArgs = A.CL;
+using ConfigurationChangedEventArgs = A.DL;
+using DisplayModeEventArgs = System.EventArgs;
+using DisplayConfig = A.HD;
 
 
 #endregion
@@ -20,7 +24,7 @@ using Infragistics.Win.UltraWinDock;
 
 namespace SelbeZo.UI
 {
-    public class ControlPanel : UserControl
+    public partial class ControlPanel : UserControl
     {
         private System.ComponentModel.IContainer components;
         private UltraToolbarsManager toolbarConfigurationImages;

@@ -14,7 +14,7 @@ namespace SelbeZo.UI
 	/// Properties panel that lists one transition-time row per chosen lamp connection, plus a start
 	/// and an end picker, and creates a schedule from them.
 	/// </summary>
-	public class CreateDynamicSceneProperties : UserControl, A.J
+	public partial class CreateDynamicSceneProperties : UserControl, A.J
 	{
 		private sealed class PanelData
 		{

@@ -129,7 +129,7 @@ namespace SelbeZo.UI
 
             string text = Loc.Instance.GetString("Str2498") + " " + node_room.Name + " " + node.Name;
 
-            DockableControlPane pane = MainForm.instance.m_main_dock.PaneFromControl(this);
+            DockableControlPane pane = MainForm.LM.DX.PaneFromControl(this);
             if (pane != null)
             {
                 pane.Text = text;
@@ -154,6 +154,8 @@ namespace SelbeZo.UI
         /// Reapplies localized resources, then rebuilds the title so the prefix follows the current
         /// language.
         /// </summary>
+        public void PJP() { TranslateStrings(); }
+
         public void TranslateStrings()
         {
             this.SuspendLayout();

@@ -1,7 +1,6 @@
 // The ELI/LENI panels' own names for the project (EliLeniProperties, EliEvaluationPanel,
 // ConditionsProperties, LeniProperties, EliLeniStampPanel): each hands on to the core's node
 // tables (A.PP), settings (A.HD) and localiser (A.JS); the rest has no counterpart in the core.
-global using SceneItem = A.KL;
 global using HEventArgs = A.CS;
 global using ObjectChangedEventArgs = A.CS;
 global using PanelManager = A.PM;
@@ -16,16 +15,25 @@ using SelbeZo.Data;
 
 namespace A
 {
-    public sealed partial class KL
-    {
-        public int Id { get { return W; } }
-        public string Text { get { return O; } }
-    }
-
     public sealed partial class CS
     {
         public int ID { get { return P; } }
-        public int NodeId { get { return P; } }
+    }
+
+    /// <summary>AbstractProject.ActiveProject (EliLeniStampPanel).</summary>
+    internal sealed partial class PP
+    {
+        public event EventHandler<CS> ObjectBeforeChange { add { XP += value; } remove { XP -= value; } }
+        public event EventHandler<CS> ObjectAdded { add { MP += value; } remove { MP -= value; } }
+        public event EventHandler<EventArgs> ProjectLoaded { add { RJ += value; } remove { RJ -= value; } }
+        public int GetNodeID(int id, NodeType type) { return CM(id, type); }
+    }
+
+    /// <summary>ApplicationConfig.sInstance: a change of the settings.</summary>
+    public sealed partial class HD
+    {
+        public event EventHandler<DJ> MeasurementSystemChanged { add { DataChanged += value; } remove { DataChanged -= value; } }
+        public event EventHandler<DJ> ApplicationColorChanged { add { DataChanged += value; } remove { DataChanged -= value; } }
     }
 
     /// <summary>The scroll managers of the panels under their own member names.</summary>
@@ -209,7 +217,7 @@ namespace SelbeZo.UI
 
             public A.KL Node(int id) { return A.PP.JM.XM(id); }
             public SceneData Scene(int id) { return SceneData.Of(id); }
-            public List<A.KL> Scenes(int roomId, NodeType type) { return A.PP.JM.SM(roomId, type); }
+            public List<SceneItem> Scenes(int roomId, NodeType type) { return A.PP.JM.SM(roomId, type).ConvertAll(n => new SceneItem(n.W)); }
             public bool HasFocusCheckBoxScene(int id) { return A.PP.JM.LM(id) == NodeType.StaticScene; }
             public bool HasDiffusionCheckBoxScene(int id) { return A.PP.JM.LM(id) == NodeType.StaticScene; }
             public void SetStaticSceneFocus(int id, bool value) { Set(id, value, true); }
@@ -245,6 +253,98 @@ namespace SelbeZo.UI
         }
     }
 
+    /// <summary>The button backgrounds are not in the tree: blank images.</summary>
+    internal static class NormalButtonImage
+    {
+        public static Image Create() { return new Bitmap(16, 16); }
+    }
+
+    internal static class HotButtonImage
+    {
+        public static Image Create() { return new Bitmap(16, 16); }
+    }
+
+    /// <summary>The licence stand-in never validates: the build counts as expired.</summary>
+    internal static class CommonFunctions
+    {
+        public static bool IsExpired() { return true; }
+    }
+
+    internal static class I18NHelper
+    {
+        public static void ApplyLanguage(Control control) { A.JS.LocalizeControl(control); }
+    }
+
+    /// <summary>Gobo and player devices of the LENI properties: the program drives none.</summary>
+    internal sealed class MachineManager
+    {
+        public static readonly MachineManager MgrInstance = new MachineManager();
+
+        public event EventHandler<EventArgs> GoboMcConnected { add { } remove { } }
+        public event EventHandler<ParameterEventArgs> ParameterValueChanged { add { } remove { } }
+        public GOBO_MC_OSLight GetGoboMC(int index) { return null; }
+        public bool IsPlayerEnabled() { return false; }
+        public bool IsGoboEnabled() { return false; }
+    }
+
+    internal sealed class GOBO_MC_OSLight
+    {
+    }
+
+    internal sealed class ParameterEventArgs : EventArgs
+    {
+    }
+
+    /// <summary>The program never runs as a report generator.</summary>
+    internal static class SelbeZoApplication
+    {
+        public const bool ReportMode = false;
+    }
+
+    internal static class AbstractProject
+    {
+        public static A.PP ActiveProject { get { return A.PP.JM; } }
+    }
+
+    internal static class ApplicationConfig
+    {
+        public static A.HD sInstance { get { return A.HD.Instance; } }
+    }
+
+    internal enum ImagingFormat { BMP, JPG, TGA, TIFF }
+
+    /// <summary>The stamp's own store: no model is assigned to a node, images are saved as bitmaps.</summary>
+    internal sealed class CurrentProjectStore
+    {
+        public static readonly CurrentProjectStore sInstance = new CurrentProjectStore();
+        public event EventHandler<ProjectNodeAssignedEventArgs> ProjectNodeAssigned { add { } remove { } }
+        public readonly Settings SettingsProxy = new Settings();
+
+        public sealed class Settings
+        {
+            public ImagingFormat ImageFormat = ImagingFormat.BMP;
+        }
+    }
+
+    internal sealed class ProjectNodeAssignedEventArgs : EventArgs
+    {
+    }
+
+    internal sealed class SelbeZoResourceManager
+    {
+        public static readonly SelbeZoResourceManager Instance = new SelbeZoResourceManager();
+        public string GetString(string key) { return A.JS.GetLocalizedText(key); }
+    }
+
+    /// <summary>The stamp panel's tool images are not in the tree: blank images.</summary>
+    internal static class ImgIconStrip
+    {
+        public static readonly Image SaveBitmap = new Bitmap(32, 32);
+        public static readonly Image ImgSave_Small = new Bitmap(16, 16);
+        public static readonly Image Printer = new Bitmap(32, 32);
+        public static readonly Image Print_Small = new Bitmap(16, 16);
+    }
+
     internal static class GeneralFunc
     {
         /// <summary>The panels are not shared with another program.</summary>
@@ -264,5 +364,15 @@ namespace SelbeZo.UI
         {
             public static void ApplyResources(Control parent, Control control) { A.JS.LocalizeControl(parent, control); }
         }
+    }
+}
+
+namespace SelbeZo.Utility
+{
+    /// <summary>The check box images are not in the tree: blank images.</summary>
+    internal static class EditorImages
+    {
+        public static readonly Lazy<Image> CheckedOnSimpleImage = new Lazy<Image>(() => new Bitmap(16, 16));
+        public static readonly Lazy<Image> CheckedOnDoubleImage = new Lazy<Image>(() => new Bitmap(16, 16));
     }
 }

@@ -14,16 +14,7 @@ using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinTree;
 
-using SelbeZo.Common;
 using SelbeZo.Data;
-using SelbeZo.GDI;
-using SelbeZo.Parsers;
-using SelbeZo.UI.Views;
-using SelbeZo.Calc.Shaders;
-using SelbeZo.Parsers.Eulumdat;
-using SelbeZo.UI.Common;
-using SelbeZo.UI.Controls;
-using SelbeZo.UI.Custom;
 #endregion
 
 namespace SelbeZo.UI
@@ -62,6 +53,9 @@ namespace SelbeZo.UI
 
             }
         }
+
+        /// <summary>Applies the current language (the main form calls it on a language change).</summary>
+        public void PJP() { A.JS.LocalizeControl(this); }
 
         void SkinningPanelEnabled()
         {
@@ -300,14 +294,14 @@ namespace SelbeZo.UI
             this.StampPanel_Toolbars_Manager.DockWithinContainer = this;
             this.StampPanel_Toolbars_Manager.ShowFullMenusDelay = 500;
             this.StampPanel_Toolbars_Manager.Style = Infragistics.Win.UltraWinToolbars.ToolbarStyle.Office2003;
-            appearance1.Image = global::SelbeZo.UI.Properties.ImgIconStrip.SaveBitmap;
+            appearance1.Image = ImgIconStrip.SaveBitmap;
             Save.SharedProps.AppearancesLarge.Appearance = appearance1;
-            appearance2.Image = global::SelbeZo.UI.Properties.ImgIconStrip.ImgSave_Small;
+            appearance2.Image = ImgIconStrip.ImgSave_Small;
             Save.SharedProps.AppearancesSmall.Appearance = appearance2;
             Save.SharedProps.Caption = "Copy to clipboard";
-            appearance3.Image = global::SelbeZo.UI.Properties.ImgIconStrip.Printer;
+            appearance3.Image = ImgIconStrip.Printer;
             Print.SharedProps.AppearancesLarge.Appearance = appearance3;
-            appearance4.Image = global::SelbeZo.UI.Properties.ImgIconStrip.Print_Small;
+            appearance4.Image = ImgIconStrip.Print_Small;
             Print.SharedProps.AppearancesSmall.Appearance = appearance4;
             Print.SharedProps.Caption = "Copy to clipboard for printing";
             backgroundColorToolbar.SharedProps.Caption = "Export preview as "; 

@@ -8,7 +8,7 @@ using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
 
 using SelbeZo.Data;
-using SelbeZo.Language;
+using Appearance = Infragistics.Win.Appearance;
 
 
 namespace SelbeZo.UI {

@@ -5,11 +5,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 
 using SelbeZo.Data;
-using SelbeZo.Language;
 using SelbeZo.Properties;
-using SelbeZo.AA;
-using SelbeZo.Brokers;
-using SelbeZo.Utils;
 
 namespace SelbeZo.UI {
     /// <summary>

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using System.Drawing;
-using SelbeZo.Chart;
 using Infragistics.Win.Misc;
 using SelbeZo.Data;
-using SelbeZo_Dialoge;
 using SelbeZo;
 
 namespace SelbeZo.UI
@@ -20,7 +18,7 @@ namespace SelbeZo.UI
 		/// <summary>
 		/// Scroll-Verhalten
 		/// </summary>
-	    private SelbeZo.PanelScroller scrollProzedere;
+	    private PanelScroller scrollProzedere;
 
 		private System.ComponentModel.IContainer components;
 		private Infragistics.Win.UltraWinToolbars.UltraToolbarsManager toolbarsManager;
@@ -59,14 +57,14 @@ namespace SelbeZo.UI
 			energyAndCoInformationsControl1.AlleAktiv = true;
 
 			//Anti-Flackern im VLT nicht aktiv
-			if (!SelbeZo.Data.SelbeZo.Parameters.Anti_Flackern_Document)
+			if (!SelbeZo.Parameters.Anti_Flackern_Document)
 			{
 				this.Tooltips_Aktualisieren();
 			}
 
 			// Created after InitializeComponent because it needs the scroll bars and panels that
 			// are built there.
-			scrollProzedere = new SelbeZo.PanelScroller(this, PL_Enthalten, Horizontale_ScrollLeiste1, Vertikale_ScrollLeiste1, PL_Gewerke);
+			scrollProzedere = new PanelScroller(this, PL_Enthalten, Horizontale_ScrollLeiste1, Vertikale_ScrollLeiste1, PL_Gewerke);
 		}
 
 		protected override void OnLoad(EventArgs e)
@@ -75,7 +73,7 @@ namespace SelbeZo.UI
 
 			// Handlers are attached only when the anti-flicker parameter is off, so in that mode
 			// the panel does not follow document, selection or parameter changes.
-			if (!SelbeZo.Data.SelbeZo.Parameters.Anti_Flackern_Document)
+			if (!SelbeZo.Parameters.Anti_Flackern_Document)
 			{
 				SelbeZo.DocService.Current.BeforeSizeChanged += DocService_Current_BeforeSizeChanged;
 				SelbeZo.DocService.Current.BeforeSizeDeleted += DocService_Current_BeforeSizeDeleted;
@@ -486,6 +484,8 @@ namespace SelbeZo.UI
 		/// <summary>
 		/// Sprachen-Refresh
 		/// </summary>
+		public void PJP() { RefreshLanguage(); }
+
 		public void RefreshLanguage()
 		{
 			// Layout is suspended while resources, menus and tooltips change, so the panel is laid

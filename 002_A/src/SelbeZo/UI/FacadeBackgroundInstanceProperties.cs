@@ -3,6 +3,11 @@ using System.Windows.Forms;
 using VividObject;
 using VividMap;
 using VividMap.Operations;
+using VividConfig;
+using FloorBackgroundClass = A.UC;
+using VividAreaObject = A.AD;
+using BackgroundInstanceClass = A.DC;
+using UIAreaPositioner = A.PM;
 
 namespace SelbeZo.UI
 {

@@ -10,6 +10,14 @@ using Infragistics.Win.UltraWinScrollBar;
 using SelbeZo.Controls;
 using SelbeZo.Data;
 using SelbeZo.Documents;
+using Weekday = A.CM;
+using Scene = A.UC;
+using KnowledgeLevel = A.KL;
+using ElementEventArgs = A.CS;
+using DaylightElementEventArgs = A.IS;
+using CalculationPlane = A.LS;
+using MultipleScrollBarController = A.PM;
+using IESImportEventArgs = A.CS;
 
 namespace SelbeZo.UI
 {

@@ -9,5 +9,10 @@ namespace SelbeZo.UI
         {
             A.JS.LocalizeControl(control);
         }
+
+        public static void ApplyLanguage(System.Windows.Forms.Control control, Infragistics.Win.UltraWinToolbars.UltraToolbarsManager toolbars)
+        {
+            A.JS.LocalizeControl(control);
+        }
     }
 }

@@ -1,9 +1,6 @@
 using System;
 using System.Windows.Forms;
 using SelbeZo;
-using SelbeZo.Graphics;
-using I18N;
-using V3DPD;
 
 namespace SelbeZo.UI
 {

@@ -11,7 +11,7 @@ using Infragistics.Win.UltraWinScrollBar;
 using SelbeZo.Controls;
 using SelbeZo.Data;
 using SelbeZo.Properties;
-using SelbeZo.Resources;
+using UltraComponentResizer = A.PM;
 namespace SelbeZo.UI
 {
     public class LightDistributionProperties : UserControl, IAutoDrawFocus

@@ -4,6 +4,12 @@ using System.Windows.Forms;
 using System.Drawing;
 using SelbeZo.Data;
 using SelbeZo.Controls;
+using ControlGroup = A.RD;
+using SettingKind = SelbeZo.UI.SettingType;
+using ProjectNode = A.KL;
+using NodeEventArgs = A.CS;
+using FacadeNodeEventArgs = A.CL;
+using RgbColor = System.Drawing.Color;
 
 namespace SelbeZo.UI
 {
@@ -13,7 +19,7 @@ namespace SelbeZo.UI
 	/// AppSettings singletons, and Dispose removes those handlers, so every new subscription needs
 	/// a matching removal there.
 	/// </summary>
-	public class LuminaireController : System.Windows.Forms.UserControl
+	public partial class LuminaireController : System.Windows.Forms.UserControl
 	{
 		#region Fields
 		private int m_nFacadeID;
@@ -92,10 +98,10 @@ namespace SelbeZo.UI
 						(trNode!=null && trNode.Linked!=null && trNode.Linked.Value));
 				}
 			}
-			Facade trFacade = DataManager.Instance.GetFacade( m_nFacadeID );
+			A.UC trFacade = DataManager.Instance.GetFacade( m_nFacadeID );
 			if( trFacade != null )
 			{
-				foreach( FacadeLuminaire trLuminaire in trFacade.Luminaires )
+				foreach( A.PJ trLuminaire in trFacade.Luminaires )
 				{
 					if( trLuminaire.NodeID == m_nNodeID )
 					{
@@ -382,10 +388,10 @@ namespace SelbeZo.UI
 
 		private void UpdateChannels()
 		{
-			Facade trFacade = DataManager.Instance.GetFacade( m_nFacadeID );
+			A.UC trFacade = DataManager.Instance.GetFacade( m_nFacadeID );
 			if( trFacade != null )
 			{
-				foreach( FacadeLuminaire trLuminaire in trFacade.Luminaires )
+				foreach( A.PJ trLuminaire in trFacade.Luminaires )
 				{
 					if( trLuminaire.NodeID == m_nNodeID )
 					{
@@ -499,10 +505,10 @@ namespace SelbeZo.UI
 		{
 			if( m_bTunableWhite == true )
 			{
-				Facade trFacade = DataManager.Instance.GetFacade( m_nFacadeID );
+				A.UC trFacade = DataManager.Instance.GetFacade( m_nFacadeID );
 				if( trFacade != null )
 				{
-					foreach( FacadeLuminaire trLuminaire in trFacade.Luminaires )
+					foreach( A.PJ trLuminaire in trFacade.Luminaires )
 					{
 						if( trLuminaire.NodeID == m_nNodeID )
 						{
@@ -528,7 +534,7 @@ namespace SelbeZo.UI
 					Luminaire trLum = DataManager.Instance.GetLuminaire( m_nNodeID );
 					if( trLum != null )
 					{
-						FacadeLuminaire trTemp = new FacadeLuminaire();
+						A.PJ trTemp = new A.PJ();
 						// The cast assumes every slider in the RGBW layout is a ChannelEditor,
 						// which holds for the editors built in CreateChannels.
 						foreach( ChannelEditor trChannel in m_Channels )
@@ -738,10 +744,10 @@ namespace SelbeZo.UI
 						this.Width = 60;
 				}
 				
-				Facade trFacade = DataManager.Instance.GetFacade( m_nFacadeID );
+				A.UC trFacade = DataManager.Instance.GetFacade( m_nFacadeID );
 				if( trFacade != null )
 				{
-					foreach( FacadeLuminaire trLuminaire in trFacade.Luminaires )
+					foreach( A.PJ trLuminaire in trFacade.Luminaires )
 					{
 						if( trLuminaire.NodeID == m_nNodeID )
 						{

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using Infragistics.Documents.Reports.Report.Projection;
 using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinToolbars;
+using SelbeZo.Data;
 
 namespace SelbeZo.UI
 {
@@ -36,6 +37,9 @@ namespace SelbeZo.UI
         /// <summary>The menu bar's menus, and the tools of the main toolbar.</summary>
         private static readonly int[] MenuBarIDs = { 85241, 85311, 86123, 85781 };
         private static readonly int[] MainToolbarIDs = { 86358, 86383, 85263, 79015, 85590, 85941, 86032, 15612 };
+
+        private StatusStrip statusBar;
+        private ToolStripStatusLabel statusBarText;
 
         /// <summary>Title text (HS).</summary>
         private string S;
@@ -88,6 +92,8 @@ namespace SelbeZo.UI
         public UltraToolbarsManager UltraToolbarManager => toolbarsManager;
         public UltraDockManager DockManager => dockManager;
         public UltraDockManager Dockmanager => dockManager;
+        public bool IsBusy => opening;
+        public bool IsPresenting => DisplayMode == DisplayMode.Presentation;
 
         /// <summary>Subscribes the tool dispatcher of MainForm.2 (in MainForm.Joins.cs).</summary>
         partial void JoinToolDispatchers();
@@ -133,6 +139,12 @@ namespace SelbeZo.UI
             DisablePaintStub();
         }
 
+        /// <summary>The placement the constructor restores (EL) is stored as the window closes.</summary>
+        private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            SaveWindowPlacement();
+        }
+
         private void ZS()
         {
             components = new Container();
@@ -162,6 +174,8 @@ namespace SelbeZo.UI
             saveFileDialog1 = new SaveFileDialog();
             saveFileDialog2 = new SaveFileDialog();
             printDialog = new PrintDialog();
+            statusBar = new StatusStrip();
+            statusBarText = new ToolStripStatusLabel();
             SuspendLayout();
 
             // toolbarsManager: every tool once in Tools, then placed in the menus and toolbars.
@@ -230,7 +244,14 @@ namespace SelbeZo.UI
             outputPanel.Name = "outputPanel";
             mainPanel.Dock = DockStyle.Fill;
 
-            paintStubLabel.Dock = DockStyle.Fill;
+            statusBarText.Spring = true;
+            statusBarText.TextAlign = ContentAlignment.MiddleLeft;
+            statusBar.Items.Add(statusBarText);
+            statusBar.MinimumSize = new Size(0, 22);
+
+            // The paint stub lies behind everything, over the whole client area.
+            paintStubLabel.Bounds = new Rectangle(0, 0, 1200, 760);
+            paintStubLabel.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             paintStubLabel.Paint += PaintStubLabel_Paint;
 
             // dockManager: the tree on the left, properties and evaluations on the right, the
@@ -239,26 +260,37 @@ namespace SelbeZo.UI
             AddDockArea(DockedLocation.DockedRight, new Size(300, 200), controlPanel, energyPanel, evaluationPanel,
                 eliLeniStampPanel, eliEvaluationPanel, eliRequirementsPanel);
             AddDockArea(DockedLocation.DockedBottom, new Size(200, 220), timelinePanel, chartPanel, outputPanel);
+            // The ELI panes open on demand (WS, QS).
+            dockManager.PaneFromControl(eliLeniStampPanel).Close();
+            dockManager.PaneFromControl(eliEvaluationPanel).Close();
+            dockManager.PaneFromControl(eliRequirementsPanel).Close();
 
-            saveFileDialog2.Filter = A.CA.P(92334) + "|*" + A.CA.P(92334);
+            openFileDialog2.Multiselect = true;
 
-            AutoScaleDimensions = new SizeF(6F, 13F);
-            AutoScaleMode = AutoScaleMode.Font;
-            ClientSize = new Size(1280, 800);
+            ClientSize = new Size(1200, 760);
             Controls.Add(mainPanel);
-            Controls.Add(paintStubLabel);
             Controls.Add(toolbarsDockArea1);
             Controls.Add(toolbarsDockArea2);
             Controls.Add(toolbarsDockArea4);
             Controls.Add(toolbarsDockArea3);
+            Controls.Add(statusBar);
+            Controls.Add(paintStubLabel);
             dockManager.HostControl = this;
             Name = "MainForm";
             StartPosition = FormStartPosition.CenterScreen;
             Shown += MainForm_Shown;
+            FormClosing += MainForm_FormClosing;
             FormClosing += YS;
             toolbarsManager.EndInit();
             ResumeLayout(false);
             PerformLayout();
+        }
+
+        /// <summary>The min and max positions of WINDOWPLACEMENT, in Win32's field names.</summary>
+        private struct POINT
+        {
+            public int x;
+            public int y;
         }
 
         private void AddDockArea(DockedLocation location, Size size, params Control[] panels)

@@ -741,17 +741,17 @@ namespace SelbeZo.UI
             // Length must be set to the struct size before GetWindowPlacement. Win32 uses it to
             // validate the buffer.
             WINDOWPLACEMENT placement = default(WINDOWPLACEMENT);
-            placement.Length = Marshal.SizeOf(placement);
+            placement.length = Marshal.SizeOf(placement);
 
             bool result = GetWindowPlacement(Handle, ref placement);
 
             // NormalPosition holds the restored bounds even while the window is maximized or
             // minimized, so the stored size stays usable for restoring. Width and height come from
             // edges, for example Left 100 and Right 900 give a width of 800.
-            A.HD.W.H.SL = placement.NormalPosition.Left;
-            A.HD.W.H.IL = placement.NormalPosition.Top;
-            A.HD.W.H.AL = placement.NormalPosition.Right - placement.NormalPosition.Left;
-            A.HD.W.H.RL = placement.NormalPosition.Bottom - placement.NormalPosition.Top;
+            A.HD.W.H.SL = placement.rcNormalPosition.left;
+            A.HD.W.H.IL = placement.rcNormalPosition.top;
+            A.HD.W.H.AL = placement.rcNormalPosition.right - placement.rcNormalPosition.left;
+            A.HD.W.H.RL = placement.rcNormalPosition.bottom - placement.rcNormalPosition.top;
             // The state is stored separately from the bounds, so a maximized window reopens
             // maximized with the right restored size.
             A.HD.W.H.TL = WindowState;
@@ -772,26 +772,26 @@ namespace SelbeZo.UI
         [StructLayout(LayoutKind.Sequential)]
         private struct WINDOWPLACEMENT
         {
-            public int Length; // Länge der Struktur
+            public int length; // Länge der Struktur
 
             public int Flags; // Flags: WPF_SETMINPOSITION, WPF_RESTORETOMAXIMIZED
 
-            public int ShowCmd; // Zustand des Fensters
+            public int showCmd; // Zustand des Fensters
 
-            public Point MinPosition; // Minimalposition
+            public POINT ptMinPosition; // Minimalposition
 
-            public Point MaxPosition; // Maximalposition
+            public POINT ptMaxPosition; // Maximalposition
 
-            public RECT NormalPosition; // Koordinaten im normalen Zustand
+            public RECT rcNormalPosition; // Koordinaten im normalen Zustand
         }
 
         [StructLayout(LayoutKind.Sequential)]
         private struct RECT
         {
-            public int Left;
-            public int Top;
-            public int Right;
-            public int Bottom;
+            public int left;
+            public int top;
+            public int right;
+            public int bottom;
         }
     }
 }

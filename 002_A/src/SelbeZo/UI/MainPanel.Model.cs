@@ -49,7 +49,10 @@ namespace SelbeZo.UI
         public event EventHandler MeasuringStarted;
         public event EventHandler MeasuringEnded;
 
-        /// <summary>Hands the project's renames and plane results on to the view's events.</summary>
+        /// <summary>
+        /// Hands the project's renames, plane results, measuring tape mode (HI/EI: IJ, AJ) and
+        /// luminance picking (RI/WI: CJ, SJ) on to the view's events.
+        /// </summary>
         private void Attach()
         {
             PP project = PP.JM;
@@ -61,6 +64,10 @@ namespace SelbeZo.UI
             placements.Clear();
             project.DP += delegate(object sender, CS e) { Raise(NodeRenamed, e); };
             project.FJ += delegate(object sender, CS e) { if (NodeRefreshed != null) NodeRefreshed(this, new NodeRefreshEventArgs(e.P)); };
+            project.IJ += delegate(object sender, EventArgs e) { Raise(MeasuringStarted); };
+            project.AJ += delegate(object sender, EventArgs e) { Raise(MeasuringEnded); };
+            project.CJ += delegate(object sender, EventArgs e) { Raise(LuminancePickingStarted); };
+            project.SJ += delegate(object sender, EventArgs e) { Raise(LuminancePickingEnded); };
         }
 
         private void Raise(EventHandler<CS> handler, CS e)
@@ -147,7 +154,11 @@ namespace SelbeZo.UI
         /// <summary>The placement of a facade luminaire, the same object for the same luminaire.</summary>
         public ScenePlacement GetPlacement(int nodeId)
         {
-            OS luminaire = PP.JM.EM(nodeId);
+            return GetPlacement(PP.JM.EM(nodeId));
+        }
+
+        internal ScenePlacement GetPlacement(OS luminaire)
+        {
             if (luminaire == null)
             {
                 return null;
@@ -185,15 +196,24 @@ namespace SelbeZo.UI
             Raise(NodeChanged, new CS(roomId));
         }
 
-        public void NotifyChanged() { Raise(NodeChanged, new CS(PP.JM.GI())); }
+        /// <summary>A change made in the view; a scale set with the tape also ends tape mode.</summary>
+        public void NotifyChanged()
+        {
+            if (PP.JM.IsInMeasurementTapeMode)
+            {
+                PP.JM.EI();
+            }
+            Raise(NodeChanged, new CS(PP.JM.GI()));
+        }
+
         public void NotifySceneChanged() { Raise(SceneChanged, new CS(PP.JM.GI())); }
         public void NotifyUpdated(int nodeId) { Raise(NodeUpdated, new CS(nodeId)); }
         public void SelectCalculationArea(int planeId) { Raise(CalculationAreaSelected, new CS(planeId)); }
         public void CancelRegionEdit() { Raise(RegionEditCancelled); }
-        public void StartLuminancePicking() { Raise(LuminancePickingStarted); }
-        public void EndLuminancePicking() { Raise(LuminancePickingEnded); }
-        public void StartMeasuring() { Raise(MeasuringStarted); }
-        public void EndMeasuring() { Raise(MeasuringEnded); }
+        public void StartLuminancePicking() { PP.JM.RI(); }
+        public void EndLuminancePicking() { PP.JM.WI(); }
+        public void StartMeasuring() { PP.JM.HI(); }
+        public void EndMeasuring() { PP.JM.EI(); }
     }
 
     /// <summary>
@@ -210,7 +230,10 @@ namespace SelbeZo.UI
         public bool UseFixedSize { get; set; }
         public int FixedWidth { get; set; }
         public int FixedHeight { get; set; }
-        public bool IsPlanView { get; set; }
+        private bool planView;
+
+        /// <summary>The plan (the facade background) is shown while the measuring tape is out.</summary>
+        public bool IsPlanView { get { return planView || PP.JM.IsInMeasurementTapeMode; } set { planView = value; } }
         public bool IsOverview { get; set; }
 
         /// <summary>The size of the view's image: the last render, or the active room's image.</summary>
@@ -434,19 +457,6 @@ namespace SelbeZo.UI
                 }
             }
         }
-    }
-
-    /// <summary>What a node dragged from the tree carries.</summary>
-    internal sealed class DragNodeData
-    {
-        public DragNodeData(int nodeId, params KL[] items)
-        {
-            NodeId = nodeId;
-            Items = new List<KL>(items);
-        }
-
-        public int NodeId { get; private set; }
-        public List<KL> Items { get; private set; }
     }
 
     /// <summary>AppEnvironment.Current: the program settings the view reads (A.HD).</summary>

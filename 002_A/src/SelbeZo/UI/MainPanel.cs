@@ -20,12 +20,13 @@ namespace SelbeZo.UI
     using NodeInfo = A.KL;
     using RegionShape = A.IM;
     using NodeEventArgs = A.CS;
+    using DragNodeData = SelbeZo.UI.XTreeData;
 
     /// <summary> 
     /// Create a Panel  for Displaying
     /// 创建用于结果显示的面板 SelbeZo.UI.MainPanel 类
     /// </summary>
-    public class MainPanel : UserControl, Localization.ILocalizable
+    public partial class MainPanel : UserControl, Localization.ILocalizable
     {
         private System.ComponentModel.IContainer components;
         private MainViewport picBox;

@@ -585,7 +585,7 @@ namespace SelbeZo.UI {
         // seek, and it is cleared afterwards.
         MainForm.Instancia.IsPlaying = true;
 
-        RecordForm m = RecordForm.Create(index, timePicker.Time);
+        RecordForm m = new RecordForm(index, timePicker.Time);
         m.ShowDialog(MainForm.Instancia);
 
         MainForm.Instancia.IsPlaying = false;

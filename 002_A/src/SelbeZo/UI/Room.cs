@@ -7,7 +7,7 @@ namespace SelbeZo.UI
     /// A room or facade of the project as the view and the property panels read it: its image
     /// settings (A.W) under the room's node id.
     /// </summary>
-    internal sealed class Room
+    internal sealed partial class Room
     {
         private readonly int id;
         private readonly W settings;
@@ -21,6 +21,8 @@ namespace SelbeZo.UI
 
         public int Id { get { return id; } }
         public W Settings { get { return settings; } }
+        public TimelineSettings TimelineSettings { get { return new TimelineSettings(settings.XJ); } }
+        public TimelineSettings Timeline { get { return TimelineSettings; } }
         public IM Region { get { return settings.EP; } }
         public System.Drawing.Size ImageSize { get { return settings.UP; } }
         public ImageMode ImageMode { get { return settings.BP; } }
@@ -31,5 +33,7 @@ namespace SelbeZo.UI
         public bool IsEditingRegion { get; set; }
         public bool RegionChanged { get; set; }
         public bool DebugMode { get { return false; } }
+        /// <summary>The room's area in square metres (the area the energy figures are divided by).</summary>
+        public double AreaInMSquared { get { return settings.HJ.O; } }
     }
 }

@@ -27,8 +27,9 @@ namespace SelbeZo.UI
         /// <summary>Adds the node to the scene and, when placed by a drop, moves it to the drop point.</summary>
         public void AddToScene(int sceneId, int nodeId, bool placed, ScenePlacement placement)
         {
-            CC.RP.WP(sceneId, nodeId, true);
-            OS luminaire = PP.JM.EM(nodeId);
+            // A library entry comes back as a new facade luminaire, whose id the member holds.
+            PJ member = CC.RP.WP(sceneId, nodeId, true);
+            OS luminaire = member == null ? null : PP.JM.EM(member.QP);
             if (placed && placement != null && luminaire != null)
             {
                 luminaire.IX = placement.Position;

@@ -7,6 +7,8 @@ namespace SelbeZo.UI
         LengthUnit,
         WorkPlaneHeight,
         GridUnit,
-        ResultUnits
+        ResultUnits,
+        ChannelValueDisplay,
+        RgbChannelValueDisplay
     }
 }

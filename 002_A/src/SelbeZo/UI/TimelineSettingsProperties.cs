@@ -6,9 +6,10 @@ namespace SelbeZo.UI
     using System.Drawing.Drawing2D;
     using System.IO;
     using System.Windows.Forms;
+    using WeekDay = A.CM;
 
 
-    public class TimelineSettingsProperties : UserControl, IUltraLocalizerShadow
+    public partial class TimelineSettingsProperties : UserControl, IUltraLocalizerShadow
     {
         private System.ComponentModel.IContainer components;
         private Infragistics.Win.UltraWinScrollBar.UltraScrollBar BlindsheightScroll;
@@ -1016,7 +1017,7 @@ namespace SelbeZo.UI
             this.uiTimeAndDaysCtrl.Font = null;
             this.uiTimeAndDaysCtrl.MinimumSize = new System.Drawing.Size(0, 134);
             this.uiTimeAndDaysCtrl.Name = "uiTimeAndDaysCtrl";
-            this.uiTimeAndDaysCtrl.Mode = SelbeZo.Data.TimelineDefinition.Timeframe;
+            this.uiTimeAndDaysCtrl.TimelineDefinition = SelbeZo.Data.TimelineDefinition.Timeframe;
             this.uiTimeAndDaysCtrl.StartWeekDay = WeekDay.Monday;
             this.uiTimeAndDaysCtrl.StartOfDayOffset = System.TimeSpan.Parse("00:10:00");
             this.uiTimeAndDaysCtrl.EndOfDayOffset = System.TimeSpan.Parse("00:10:00");
@@ -1154,7 +1155,7 @@ namespace SelbeZo.UI
             }
             else if (this.uiTimeAndDaysCtrl.Visible)
             {
-                if (this.uiTimeAndDaysCtrl.Mode == SelbeZo.Data.TimelineDefinition.Duration)
+                if (this.uiTimeAndDaysCtrl.TimelineDefinition == SelbeZo.Data.TimelineDefinition.Duration)
                 {
                     _timeline.Mode = SelbeZo.Data.TimelineDefinition.Duration;
                     selectedState.IntervalStart = new System.TimeSpan(0, 0, 0);
@@ -1304,11 +1305,11 @@ namespace SelbeZo.UI
             _updatingMode = true;
             if (_timeline.Mode == SelbeZo.Data.TimelineDefinition.Timeframe)
             {
-                this.uiTimeAndDaysCtrl.Mode = SelbeZo.Data.TimelineDefinition.Timeframe;
+                this.uiTimeAndDaysCtrl.TimelineDefinition = SelbeZo.Data.TimelineDefinition.Timeframe;
             }
             else
             {
-                this.uiTimeAndDaysCtrl.Mode = SelbeZo.Data.TimelineDefinition.Duration;
+                this.uiTimeAndDaysCtrl.TimelineDefinition = SelbeZo.Data.TimelineDefinition.Duration;
             }
             this.uiTimeAndDaysCtrl.Duration = _timeline.Duration;
             _updatingMode = false;
@@ -1586,7 +1587,7 @@ namespace SelbeZo.UI
                 return;
             }
             this.SuspendLayout();
-            if (this.uiTimeAndDaysCtrl.Mode == SelbeZo.Data.TimelineDefinition.Duration)
+            if (this.uiTimeAndDaysCtrl.TimelineDefinition == SelbeZo.Data.TimelineDefinition.Duration)
             {
                 if (_compactView)
                 {

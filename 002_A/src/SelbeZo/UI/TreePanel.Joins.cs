@@ -32,6 +32,7 @@ namespace SelbeZo.UI
         public bool IsDragging { get; set; }
         public void AddToSelection(VirtualNodeType type, int id) { AddSelection(type, id); }
         public void RemoveFromSelection(VirtualNodeType type, int id) { RemoveSelection(type, id); }
+        public void Select(VirtualNodeType type, int id, bool forceUpdate) { SelectNode(type, id, forceUpdate); }
         public void InitDataBase() { Init(); }
         public void RefreshTreeView() { Init(); }
         /// <summary>The scene MainForm.2 shows.</summary>

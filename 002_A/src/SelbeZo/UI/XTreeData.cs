@@ -10,5 +10,9 @@ namespace SelbeZo.UI
         public int ParentID { get; set; }
 
         public List<A.PX> Nodes { get; set; }
+
+        // The view's names (MainPanel's DragNodeData): the folder dragged from and its nodes.
+        public int NodeId { get { return ParentID; } }
+        public List<A.PX> Items { get { return Nodes; } }
     }
 }

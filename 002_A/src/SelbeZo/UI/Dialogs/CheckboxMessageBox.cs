@@ -9,7 +9,7 @@ namespace SelbeZo.UI.Dialogs
 	/// A modal message box with OK, Cancel and a checkbox, shown only through the static Show
 	/// overloads.
 	/// </summary>
-	public class CheckboxMessageBox : System.Windows.Forms.Form
+	public partial class CheckboxMessageBox : System.Windows.Forms.Form
 	{
 		private CheckboxMessageBox()
 		{

@@ -13,7 +13,7 @@ namespace SelbeZo.UI.Dialogs
     /// If the result is ok, it contains a name without
     /// spaces or special characters.
     /// </summary>
-    public class ConfigurationForm : Form
+    public partial class ConfigurationForm : Form
     {
         private IContainer components;
         private UltraTextEditor ultraTextEditor_Name;

@@ -16,7 +16,7 @@ namespace SelbeZo.UI.Dialogs
     /// Lists saved panel configuration files (*.vlpc) in the settings folder so the caller can pick
     /// one to delete; this form deletes nothing itself.
     /// </summary>
-    public class DeletePanelConfigurationForm : Form
+    public partial class DeletePanelConfigurationForm : Form
     {
         private System.ComponentModel.IContainer components = null;
         private Infragistics.Win.Misc.UltraButton ultraButtonOk;

@@ -6,21 +6,18 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Globalization;
 
-using SelbeZo.Doc;
+using VSApp = A.HD;
 using SelbeZo.Data;
-using SelbeZo.Graphics3D.Extrusion;
+using EditorLanguage = A.VC;
 using SelbeZo.Util;
 using SelbeZo.Utils;
-using SelbeZo.Util.Tariff;
+using Tariff = A.QC;
 using SelbeZo.Controls;
-using SelbeZo.Controls.PresetControl;
-using SelbeZo.Controls.Bar.ChartAxisTickControl;
-using SelbeZo.PP;
+using ColorTemperatureInfo = A.YJ;
 
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinToolbars;
-using CustomControls;
 
 #endregion
 
@@ -73,7 +70,7 @@ namespace SelbeZo.UI.Dialogs
 				}
 			}
 
-			comboLanguage.Enabled = !this.DisallowLanguageChange;
+			comboLanguage.Enabled = !DisallowLanguageChange;
 
             FillDisplayModes();
 
@@ -1097,7 +1094,7 @@ namespace SelbeZo.UI.Dialogs
                 ValueListItem tItem = comboCity.Items.Add(k,v);
                 // The city selected here is the one stored in the product properties, not
                 // SelectedCity2 from the settings.
-                if (k.Equals(SelbeZo.PP.ProductPropertiesSetting.Instance.Properties.PersistenceProperties.CityCode))
+                if (k.Equals(ProductPropertiesSetting.Instance.Properties.PersistenceProperties.CityCode))
                 {
 					comboCity.SelectedItem = tItem;
 				}
@@ -1178,7 +1175,7 @@ namespace SelbeZo.UI.Dialogs
         /// </summary>
         private void comboBranding_ValueChanged(object sender, EventArgs e)
         {
-            SelbeZo.PP.ProductPropertiesSetting.Instance.Properties.Branding = (string)CE_Branding.Text;
+            ProductPropertiesSetting.Instance.Properties.Branding = (string)CE_Branding.Text;
         }
 
         #endregion

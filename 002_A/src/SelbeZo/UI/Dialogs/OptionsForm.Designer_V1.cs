@@ -1194,7 +1194,7 @@ namespace SelbeZo.UI.Dialogs
             this.buttonApplyBranding.UseFlatMode = Infragistics.Win.DefaultableBoolean.True;
             this.buttonApplyBranding.UseHotTracking = Infragistics.Win.DefaultableBoolean.True;
             this.buttonApplyBranding.UseOsThemes = Infragistics.Win.DefaultableBoolean.False;
-            this.buttonApplyBranding.Click += new System.EventHandler(this.LJ);
+            this.buttonApplyBranding.Click += new System.EventHandler(this.comboBranding_ValueChanged);
             appearance66.BorderAlpha = Infragistics.Win.Alpha.Transparent;
             appearance66.ForegroundAlpha = Infragistics.Win.Alpha.Transparent;
             appearance66.ImageBackground = ((System.Drawing.Image)(resources.GetObject("appearance66.ImageBackground")));

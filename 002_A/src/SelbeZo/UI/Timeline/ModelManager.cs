@@ -374,7 +374,7 @@ namespace SelbeZo.UI
       return instance;
     }
 
-    public VIVALDI.GC UserSettings
+    public A.GC UserSettings
     {
       get { return HD.W.H; }
     }

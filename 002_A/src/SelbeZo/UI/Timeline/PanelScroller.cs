@@ -13,5 +13,8 @@ namespace SelbeZo.UI
       : base(owner, panel, horizontal, vertical, corner)
     {
     }
+
+    /// <summary>The height above which the control panel stretches its controllers.</summary>
+    public int StretchThreshold { get; set; }
   }
 }

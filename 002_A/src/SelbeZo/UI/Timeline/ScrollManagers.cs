@@ -85,9 +85,14 @@ namespace SelbeZo.UI
       set { this.Minimum = value; }
     }
 
-    public void UpdateLayout()
+    public void UpdateLayout(int margin)
     {
-      this.manager.FitHeightToContent(0);
+      this.manager.FitHeightToContent(margin);
+    }
+
+    public void UpdateLayout(int margin, bool visibleOnly)
+    {
+      this.manager.FitHeightToContent(margin, visibleOnly);
     }
   }
 }

@@ -11,7 +11,7 @@ namespace SelbeZo.UI
   /// timelines) and the start day S. The output times of a timeline have no counterpart in the core
   /// and are kept beside it.
   /// </summary>
-  public sealed class TimelineSettings
+  public sealed partial class TimelineSettings
   {
     private sealed class OutputTimes
     {
@@ -61,6 +61,11 @@ namespace SelbeZo.UI
       get { return this.timeline.S; }
       set { this.timeline.S = value; }
     }
+
+    // The general properties page's names for the same values.
+    public CM StartDay { get { return this.StartWeekDay; } set { this.StartWeekDay = value; } }
+    public TimeSpan StartTime { get { return this.StartOfDayOffset; } set { this.StartOfDayOffset = value; } }
+    public TimeSpan EndTime { get { return this.EndOfDayOffset; } set { this.EndOfDayOffset = value; } }
 
     /// <summary>The span the timeline covers: the duration from zero, or the day from start to end.</summary>
     public TimeRange Range
