@@ -100,7 +100,7 @@ namespace SelbeZo.Output.Data
         }
         #endregion
 
-        public enum LuminaireType { WhiteOrColoured, RGB, VirtualRGB, TunableWhite }
+        public enum LuminaireType { WhiteOrColoured, RGB, VirtualRGB, TunableWhite, White = WhiteOrColoured, LightMixing = RGB, ColorCasting = VirtualRGB }
         LuminaireType type = LuminaireType.WhiteOrColoured;
         public LuminaireType Type
         {

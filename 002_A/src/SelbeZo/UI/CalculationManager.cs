@@ -15,6 +15,24 @@ namespace SelbeZo.UI
         public static CalculationManager Current { get { return current; } }
 
         public event EventHandler<NodeCalculatedEventArgs> NodeCalculated { add { } remove { } }
+        public event EventHandler<CalculationEventArgs> Started { add { } remove { } }
+        public event EventHandler<CalculationEventArgs> Finished { add { } remove { } }
+        public event EventHandler<DataEventArgs> ResultsChanged { add { } remove { } }
+    }
+
+    internal sealed class CalculationEventArgs : EventArgs
+    {
+    }
+
+    internal sealed class DataEventArgs : EventArgs
+    {
+    }
+
+    internal enum SettingsChangeKind { Licensing }
+
+    internal sealed class SettingsEventArgs : EventArgs
+    {
+        public SettingsChangeKind Kind { get; set; }
     }
 
     internal sealed class NodeCalculatedEventArgs : EventArgs

@@ -39,6 +39,7 @@ namespace SelbeZo
     internal static class Translator
     {
         public static string Translate(string key) { return A.JS.GetLocalizedText(key); }
+        public static void TranslateControl(Control control) { A.JS.LocalizeControl(control); }
     }
 
     internal static class LanguageResources

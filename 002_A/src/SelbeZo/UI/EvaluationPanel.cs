@@ -11,6 +11,7 @@ namespace SelbeZo.UI {
     using Infragistics.Win.UltraWinScrollBar;
     using Infragistics.Win.UltraWinToolbars;
     using SelbeZo.Data;
+    using NodeEventArgs = A.CS;
 
     /// <summary>
     /// Docked panel that shows one row per calculation surface of the room that holds the current

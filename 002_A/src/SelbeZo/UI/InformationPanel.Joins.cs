@@ -153,5 +153,8 @@ namespace SelbeZo.UI
     {
         /// <summary>The name the main form uses for relocalising the panel.</summary>
         public static void NJ(this InformationPanel panel) { panel.UpdateLanguageSpecificList(); }
+
+        /// <summary>The name the main form uses for showing a node's information.</summary>
+        public static void SetScene(this InformationPanel panel, int nodeId) { panel.SetSelectedNodeId(nodeId); }
     }
 }

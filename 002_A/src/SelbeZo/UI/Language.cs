@@ -8,6 +8,9 @@ namespace SelbeZo.UI
   {
     public static readonly Language Instance = new Language();
 
+    /// <summary>The translation of a text (the output panel's messages).</summary>
+    public static string Translate(string text) { return Localizer.GetString(text); }
+
     public readonly ProgramTimelineTexts ProgramTimeline = new ProgramTimelineTexts();
     public readonly MessageTexts Messages = new MessageTexts();
 

@@ -42,7 +42,7 @@ namespace SelbeZo.UI
     }
 
     /// <summary>AppSettings.Instance.Preferences: how the controller shows channel values.</summary>
-    internal sealed class AppSettings
+    internal sealed partial class AppSettings
     {
         public static readonly AppSettings Instance = new AppSettings();
 

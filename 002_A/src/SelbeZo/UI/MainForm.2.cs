@@ -5,6 +5,7 @@ using System.Windows.Forms;
 
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinDock;
+using PhotometricPlugInInfo = A.PX;
 
 namespace SelbeZo.UI
 {
@@ -31,6 +32,7 @@ namespace SelbeZo.UI
 		protected override void OnLoad(EventArgs p_EventArgs)
 		{
 			base.OnLoad(p_EventArgs);
+			JoinProjectCommands();
 
 			// A true result from the license check ends loading here, before any project events
 			// are wired, so none of the steps below run.

@@ -22,6 +22,8 @@ using ICSharpCode.SharpZipLib.GZip;
 using SelbeZo.Moduls;
 using SelbeZo.UI;
 using SelbeZoUI.UI.Viewer;
+using PathElement = A.PX;
+using ProjectCipher = A.TL;
 
 namespace SelbeZo.UI
 {

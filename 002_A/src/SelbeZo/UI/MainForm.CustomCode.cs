@@ -26,7 +26,6 @@ using Infragistics.Documents.Report.Text;
 using I18N;
 using SelbeZo.Attributes;
 using Layout = SelbeZo.UI.UIDescriptions.Layout;
-using Localization = SelbeZo.UI.UIDescriptions.Localization;
 using Cache3D = SelbeZo.UICache3D.UICache3D;
 
 using SelbeZo.Data;
@@ -42,6 +41,10 @@ using CryptoLicensing;
 
 namespace SelbeZo.UI
 {   
+    using Localization = SelbeZo.UI.UIDescriptions.Localization;
+    using SceneData = A.RD;
+    using ControlGroupData = A.KL;
+    using DisplayMode = SelbeZo.Data.DisplayMode;
     public partial class MainForm : Form
     {
         #region General Utility

@@ -75,10 +75,6 @@ namespace SelbeZo.UI
         private DisplayMode CurrentDisplayMode { get => DisplayMode; set => DisplayMode = value; }
 
         public int ImportScene(int roomId, string path) => addLightAimObjById(roomId, path);
-        // The light distribution and facade background panels' names for the view, its selection and edits.
-        public MainPanel SceneView => mainPanel;
-        internal SceneSelection Selection => SceneSelection.Current;
-        internal ViewActions ActionManager => ViewActions.Current;
         private void AddSubTool(string caption, string key, string parentMenuKey, bool isFirstInGroup) => WC(caption, key, parentMenuKey, isFirstInGroup);
         private bool QuerySaveChanges() => CanModDelProject();
         private void AddButtonTool(string caption, string key, string parentMenuKey, bool isFirstInGroup) => WC(caption, key, parentMenuKey, isFirstInGroup);

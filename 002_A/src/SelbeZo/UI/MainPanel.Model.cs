@@ -224,6 +224,8 @@ namespace SelbeZo.UI
     {
         private static readonly ResultRenderer current = new ResultRenderer();
         private Size lastSize = Size.Empty;
+        private ZM.Engine engine;
+        private bool rendering;
 
         public static ResultRenderer Current { get { return current; } }
 
@@ -251,9 +253,32 @@ namespace SelbeZo.UI
             return new ResultInfo(size.IsEmpty ? new Size(1, 1) : size);
         }
 
+        /// <summary>
+        /// A change of the engine's selection or mode (its event O) shows the view again; the
+        /// event the composition itself raises is not passed on.
+        /// </summary>
+        private void Attach()
+        {
+            if (engine != ZM.VJ)
+            {
+                engine = ZM.VJ;
+                engine.O += delegate(object sender, EventArgs e) { if (!rendering) Controller.Current.OnViewChanged(); };
+            }
+        }
+
         public Bitmap Render(int index)
         {
-            Bitmap image = ZM.VJ.JM(index);
+            Attach();
+            Bitmap image;
+            rendering = true;
+            try
+            {
+                image = ZM.VJ.JM(index);
+            }
+            finally
+            {
+                rendering = false;
+            }
             if (image == null)
             {
                 return null;
@@ -321,6 +346,7 @@ namespace SelbeZo.UI
             }
         }
 
+        internal void OnViewChanged() { if (ResultChanged != null) ResultChanged(this, new NodeRefreshEventArgs(-1)); }
         internal void OnResultAdded() { if (ResultAdded != null) ResultAdded(this, new ResultEventArgs()); }
         internal void OnResultRemoved() { if (ResultRemoved != null) ResultRemoved(this, new ResultEventArgs()); }
     }

@@ -11,10 +11,11 @@ using Infragistics.Win.UltraWinToolbars;
 
 using SelbeZo.Controls;
 using SelbeZo.Data;
+using Resources = SelbeZo.Properties.Resources;
 
 namespace SelbeZo.UI
 {
-	public class OutputPanel : UserControl
+	public partial class OutputPanel : UserControl
 	{
 		/// <summary>
 		/// The maximum number of checked time nodes per dynamic scene.

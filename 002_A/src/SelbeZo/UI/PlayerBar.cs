@@ -14,7 +14,7 @@ using Timer=System.Windows.Forms.Timer;
 using Application=System.Windows.Forms.Application;
 
 namespace SelbeZo.UI {
-  public class PlayerBar : UserControl, ILocalizable {
+  public partial class PlayerBar : UserControl, ILocalizable {
     private int index;
 
     private bool loop;

@@ -35,5 +35,7 @@ namespace SelbeZo.UI
         public bool DebugMode { get { return false; } }
         /// <summary>The room's area in square metres (the area the energy figures are divided by).</summary>
         public double AreaInMSquared { get { return settings.HJ.O; } }
+        /// <summary>The images are not scaled against a mesh.</summary>
+        public float MeshImageScalingFactor { get { return 1f; } }
     }
 }

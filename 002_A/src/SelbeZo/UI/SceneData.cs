@@ -1,7 +1,8 @@
 using System.Collections.Generic;
 
-namespace SelbeZo.UI
+namespace SelbeZo
 {
+    // In namespace SelbeZo (not SelbeZo.UI), so that it does not clash with the report's SceneData where both are imported.
     /// <summary>
     /// SceneData: what the panels keep per scene beside the core's scene (A.UC): the ELI/LENI
     /// choice of the scene, which the core does not hold.

@@ -1,0 +1,39 @@
+using SelbeZo.UI.Dialogs;
+
+namespace SelbeZo.UI
+{
+    /// <summary>
+    /// RecordManager.Instance: MainForm.2's recording of the lights (from the light controller)
+    /// into a new dynamic scene of the room (A.PP).
+    /// </summary>
+    internal sealed class RecordManager
+    {
+        public static readonly RecordManager Instance = new RecordManager();
+
+        public int CreateRecordScene(int nodeId)
+        {
+            return A.PP.JM.NX(ProjectManager.Instance.RoomOf(nodeId), Data.NodeType.DynamicScene);
+        }
+
+        /// <summary>A scene belongs to the one open project already.</summary>
+        public void AssignProject(int projectId, int sceneId)
+        {
+        }
+    }
+
+    internal static class RecordFromLxFormFactory
+    {
+        public static RecordFromLxForm Create(int sceneId)
+        {
+            return new RecordFromLxForm(sceneId);
+        }
+    }
+
+    internal static class DataSheetFactory
+    {
+        public static EliLeniDataSheet Create(int nodeId)
+        {
+            return new EliLeniDataSheet(nodeId);
+        }
+    }
+}
