@@ -1154,7 +1154,7 @@ namespace A
             // directly with the root element.
             System.Xml.XmlElement root = (System.Xml.XmlElement)document.FirstChild;
             int nextId = ReadInt(root, CA.P(48599));
-            foreach (System.Xml.XmlNode node in document.SelectNodes(CA.P(56781)))
+            foreach (System.Xml.XmlNode node in document.SelectNodes("//" + CA.P(8837)))
             {
                 // The next free id is one past the highest id attribute found on any node, or the
                 // stored counter if that is larger. For example, a stored counter of 40 and a
@@ -1163,7 +1163,7 @@ namespace A
                 nextId = System.Math.Max(int.Parse(node.Attributes[CA.P(1408)].Value) + 1, nextId);
             }
             A.PP.JM.FM = nextId;
-            System.Xml.XmlNode rootNode = root.SelectSingleNode(CA.P(56798));
+            System.Xml.XmlNode rootNode = root.SelectSingleNode(CA.P(9263) + "/" + CA.P(8837));
             // Top-level nodes are created with parent id 0.
             LoadNode((System.Xml.XmlElement)rootNode, 0);
             return needsSave;
@@ -1180,7 +1180,7 @@ namespace A
             settings.RL = ReadInt(root, CA.P(48689), 600);
             // The window state is stored as its enum name. A missing entry falls back to the given
             // default, and an unknown name throws.
-            settings.TL = (System.Windows.Forms.FormWindowState)System.Enum.Parse(typeof(System.Windows.Forms.FormWindowState), ReadString(root, CA.P(48714), CA.P(56817)));
+            settings.TL = (System.Windows.Forms.FormWindowState)System.Enum.Parse(typeof(System.Windows.Forms.FormWindowState), ReadString(root, CA.P(48714), settings.TL.ToString()));
         }
 
         public void TJ()
@@ -1308,7 +1308,7 @@ namespace A
             // The templates list is rebuilt from the file rather than merged with the existing
             // one.
             settings.MX.Clear();
-            foreach (System.Xml.XmlNode templateNode in root.SelectNodes(CA.P(56873)))
+            foreach (System.Xml.XmlNode templateNode in root.SelectNodes(CA.P(49924) + "/" + CA.P(1399)))
             {
                 settings.MX.Add(templateNode.InnerText);
             }
@@ -1345,7 +1345,7 @@ namespace A
             settings.ML = ReadBool(root, CA.P(50454), true);
             settings.XL = ReadInt(root, CA.P(50487), 180);
             // The stored text must name a member of the enum. Enum.Parse throws on anything else.
-            settings.HL = (SelbeZo.Data.InitialProjectSetupModes)System.Enum.Parse(typeof(SelbeZo.Data.InitialProjectSetupModes), ReadString(root, CA.P(50522), CA.P(17963)));
+            settings.HL = (SelbeZo.Data.InitialProjectSetupModes)System.Enum.Parse(typeof(SelbeZo.Data.InitialProjectSetupModes), ReadString(root, CA.P(50522), settings.HL.ToString()));
             settings.VL = ReadInt(root, CA.P(50561), 50);
         }
 
@@ -1524,7 +1524,7 @@ namespace A
 
             // Children are loaded after all of this node's own data, depth first, with this node's
             // id as their parent.
-            foreach (System.Xml.XmlElement child in element.SelectNodes(CA.P(56930)))
+            foreach (System.Xml.XmlElement child in element.SelectNodes(CA.P(50778) + "/" + CA.P(8837)))
             {
                 LoadNode(child, id);
             }
@@ -1681,9 +1681,9 @@ namespace A
                 record.U = ReadString(recordElement, CA.P(51393), CA.P(56974));
                 // Each date element is read from a child element. A record with no dates gets an
                 // empty FP list.
-                foreach (System.Xml.XmlElement dateElement in recordElement.SelectNodes(CA.P(56981)))
+                foreach (System.Xml.XmlElement dateElement in recordElement.SelectNodes(CA.P(51418) + "/" + CA.P(50818)))
                 {
-                    record.FP.Add(ReadDateTime(dateElement, CA.P(46080)));
+                    record.FP.Add(System.DateTime.Parse(dateElement.InnerText, CultureInfo.InvariantCulture));
                 }
                 records.P.Add(record);
             }
@@ -1719,7 +1719,7 @@ namespace A
             // element gives Size.Empty, so both defaults become 0.
             room.AJ = ReadInt(element, CA.P(51710), room.UP.Width);
             room.RJ = ReadInt(element, CA.P(51731), room.UP.Height);
-            room.QJ = (SelbeZo.Data.SizeMode)System.Enum.Parse(typeof(SelbeZo.Data.SizeMode), ReadString(element, CA.P(51754), CA.P(57002)));
+            room.QJ = (SelbeZo.Data.SizeMode)System.Enum.Parse(typeof(SelbeZo.Data.SizeMode), ReadString(element, CA.P(51754), room.QJ.ToString()));
             room.IJ = (SelbeZo.Data.LightingValueOption)System.Enum.Parse(typeof(SelbeZo.Data.LightingValueOption), ReadString(element, CA.P(51839), SelbeZo.Data.LightingValueOption.Luminance.ToString()));
             room.SJ = (SelbeZo.Data.LightingValueOption)System.Enum.Parse(typeof(SelbeZo.Data.LightingValueOption), ReadString(element, CA.P(51876), SelbeZo.Data.LightingValueOption.Luminance.ToString()));
             room.LJ = ReadFloat(element, CA.P(51781));
@@ -1736,7 +1736,7 @@ namespace A
                 room.UP = new System.Drawing.Size(room.UP.Width & -4, room.UP.Height & -4);
             }
 
-            foreach (System.Xml.XmlElement counterElement in element.SelectNodes(CA.P(57015)))
+            foreach (System.Xml.XmlElement counterElement in element.SelectNodes(CA.P(51913) + "/" + CA.P(1399)))
             {
                 SelbeZo.Data.NodeType type = (SelbeZo.Data.NodeType)System.Enum.Parse(typeof(SelbeZo.Data.NodeType), counterElement.GetAttribute(CA.P(41101)));
                 int count = int.Parse(counterElement.InnerText);
@@ -1825,7 +1825,7 @@ namespace A
             // The point list is replaced, not appended to, so reloading into an existing region
             // does not duplicate points.
             region.C.Clear();
-            foreach (System.Xml.XmlElement pointElement in element.SelectNodes(CA.P(57056)))
+            foreach (System.Xml.XmlElement pointElement in element.SelectNodes(CA.P(52076) + "/" + CA.P(1399)))
             {
                 int x = ReadInt(pointElement, CA.P(14929));
                 int y = ReadInt(pointElement, CA.P(56778));
@@ -1845,13 +1845,13 @@ namespace A
             {
                 luminaire.RJ = ReadFloat(element, CA.P(52125));
                 luminaire.TJ = ReadFloat(element, CA.P(52136));
-                foreach (System.Xml.XmlElement fileElement in element.SelectNodes(CA.P(57081)))
+                foreach (System.Xml.XmlElement fileElement in element.SelectNodes(CA.P(52161) + "/" + CA.P(53843)))
                 {
                     LI file = new LI();
                     LoadFileReference(fileElement, file);
                     luminaire.NJ.Add(file);
                 }
-                luminaire.WJ = (SelbeZo.Data.LuminaireType)System.Enum.Parse(typeof(SelbeZo.Data.LuminaireType), ReadString(element, CA.P(8801), CA.P(57106)));
+                luminaire.WJ = (SelbeZo.Data.LuminaireType)System.Enum.Parse(typeof(SelbeZo.Data.LuminaireType), ReadString(element, CA.P(8801), luminaire.WJ.ToString()));
                 luminaire.JM = (SelbeZo.Data.LuminaireColorOption)System.Enum.Parse(typeof(SelbeZo.Data.LuminaireColorOption), ReadString(element, CA.P(52208)));
                 if (luminaire.WJ == SelbeZo.Data.LuminaireType.TunableWhite)
                 {
@@ -1925,7 +1925,7 @@ namespace A
                 luminaire.UJ = ReadInt(element, CA.P(52553));
 
                 luminaire.FM.Clear();
-                foreach (System.Xml.XmlNode bankNode in element.SelectNodes(CA.P(57117)))
+                foreach (System.Xml.XmlNode bankNode in element.SelectNodes(CA.P(52578) + "/" + CA.P(52597)))
                 {
                     BL bank = new BL();
                     // Bank contents are read only for Legacy and LxProject. For any other UJ
@@ -2054,7 +2054,7 @@ namespace A
         private List<double> ParseDoubleList(string text)
         {
             List<double> values = new List<double>();
-            foreach (string part in text.Split(';'))
+            foreach (string part in text.Replace(CA.P(13236), ";").Split(';'))
             {
                 double value;
                 // A part that does not parse leaves value at 0 and still adds an entry, so the
@@ -2069,7 +2069,7 @@ namespace A
         private List<float> ParseFloatList(string text)
         {
             List<float> values = new List<float>();
-            foreach (string part in text.Split(';'))
+            foreach (string part in text.Replace(CA.P(13236), ";").Split(';'))
             {
                 float value;
                 // Same rule as ParseDoubleList: unparsable parts become 0 and are not dropped.
@@ -2132,7 +2132,7 @@ namespace A
         {
             sequence.S = ReadTimeSpan(element, CA.P(53863));
             sequence.T = ReadTimeSpan(element, CA.P(53882));
-            foreach (System.Xml.XmlElement itemElement in element.SelectNodes(CA.P(57170)))
+            foreach (System.Xml.XmlElement itemElement in element.SelectNodes(CA.P(53897) + "/" + CA.P(53914)))
             {
                 DI item = new DI();
                 LoadSequenceItem(itemElement, item);
@@ -2144,7 +2144,7 @@ namespace A
         {
             item.D = int.Parse(element.GetAttribute(CA.P(1408)));
             item.C = ReadString(element, CA.P(50740));
-            foreach (System.Xml.XmlElement fileElement in element.SelectNodes(CA.P(57081)))
+            foreach (System.Xml.XmlElement fileElement in element.SelectNodes(CA.P(52161) + "/" + CA.P(53843)))
             {
                 LI file = new LI();
                 LoadFileReference(fileElement, file);
@@ -2155,13 +2155,13 @@ namespace A
 
         private void LoadTypedGroup(System.Xml.XmlElement element, TD group)
         {
-            foreach (System.Xml.XmlNode memberNode in element.SelectNodes(CA.P(57203)))
+            foreach (System.Xml.XmlNode memberNode in element.SelectNodes(CA.P(53938) + "/" + CA.P(1399)))
             {
                 group.D.Add(int.Parse(memberNode.InnerText));
             }
             // A missing type defaults to the fixed name given here. It must parse as a
             // LuminaireType.
-            group.S = (SelbeZo.Data.LuminaireType)System.Enum.Parse(typeof(SelbeZo.Data.LuminaireType), ReadString(element, CA.P(8801), CA.P(57228)));
+            group.S = (SelbeZo.Data.LuminaireType)System.Enum.Parse(typeof(SelbeZo.Data.LuminaireType), ReadString(element, CA.P(8801), group.S.ToString()));
             group.T = ReadInt(element, CA.P(53953));
             group.W = ReadBool(element, CA.P(52645), true);
         }
@@ -2169,11 +2169,11 @@ namespace A
         private void LoadGroup(System.Xml.XmlElement element, RD group)
         {
             // Members are appended without clearing, so the group must start empty.
-            foreach (System.Xml.XmlNode memberNode in element.SelectNodes(CA.P(57203)))
+            foreach (System.Xml.XmlNode memberNode in element.SelectNodes(CA.P(53938) + "/" + CA.P(1399)))
             {
                 group.D.Add(int.Parse(memberNode.InnerText));
             }
-            group.S = (SelbeZo.Data.LuminaireType)System.Enum.Parse(typeof(SelbeZo.Data.LuminaireType), ReadString(element, CA.P(8801), CA.P(57228)));
+            group.S = (SelbeZo.Data.LuminaireType)System.Enum.Parse(typeof(SelbeZo.Data.LuminaireType), ReadString(element, CA.P(8801), group.S.ToString()));
             group.T = ReadInt(element, CA.P(53953));
             group.W = ReadBool(element, CA.P(52645), true);
         }
@@ -2201,7 +2201,7 @@ namespace A
         private void LoadScene(System.Xml.XmlElement element, UC scene)
         {
             scene.DP = ReadInt(element, CA.P(54020), -1);
-            foreach (System.Xml.XmlElement itemElement in element.SelectNodes(CA.P(57237)))
+            foreach (System.Xml.XmlElement itemElement in element.SelectNodes(CA.P(54045) + "/" + CA.P(54500)))
             {
                 PJ item = CreateSceneItem(itemElement);
                 LoadSceneItem(itemElement, item);
@@ -2250,7 +2250,7 @@ namespace A
             // A missing AP defaults to 6500.
             item.AP = ReadInt(element, CA.P(54446), 6500);
             item.IP = ReadFloat(element, CA.P(54526));
-            foreach (System.Xml.XmlNode valueNode in element.SelectNodes(CA.P(57270)))
+            foreach (System.Xml.XmlNode valueNode in element.SelectNodes(CA.P(54545) + "/" + CA.P(1399)))
             {
                 // float.Parse throws on text that is not a valid number.
                 item.HP.Add(float.Parse(valueNode.InnerText, CultureInfo.InvariantCulture));
@@ -2275,7 +2275,7 @@ namespace A
                 LoadTiming((System.Xml.XmlElement)timingNode, program.W, definition);
             }
 
-            foreach (System.Xml.XmlElement trackElement in element.SelectNodes(CA.P(57316)))
+            foreach (System.Xml.XmlElement trackElement in element.SelectNodes(CA.P(54807) + "/" + CA.P(1245)))
             {
                 MI track = new MI();
                 LoadProgramTrack(trackElement, track);
@@ -2283,7 +2283,7 @@ namespace A
             }
 
             // Ids are appended. The program must start with an empty id list.
-            foreach (System.Xml.XmlNode idNode in element.SelectNodes(CA.P(57353)))
+            foreach (System.Xml.XmlNode idNode in element.SelectNodes(CA.P(54826) + "/" + CA.P(1399)))
             {
                 program.H.Add(int.Parse(idNode.InnerText));
             }
@@ -2295,7 +2295,7 @@ namespace A
             // Marks are replaced on load. If none are present, FP is forced on and the program is
             // passed to OutputPanel.JJ.
             program.U.Clear();
-            foreach (System.Xml.XmlNode markNode in element.SelectNodes(CA.P(57396)))
+            foreach (System.Xml.XmlNode markNode in element.SelectNodes(CA.P(54859) + "/" + CA.P(54900)))
             {
                 System.TimeSpan time = System.TimeSpan.Parse(markNode.InnerText);
                 // A mark's flag is true only when its attribute equals the first of the two fixed
@@ -2356,7 +2356,7 @@ namespace A
         private void LoadProgramTrack(System.Xml.XmlElement element, MI track)
         {
             track.C = int.Parse(element.GetAttribute(CA.P(1408)));
-            foreach (System.Xml.XmlElement stepElement in element.SelectNodes(CA.P(57449)))
+            foreach (System.Xml.XmlElement stepElement in element.SelectNodes(CA.P(55574) + "/" + CA.P(54900)))
             {
                 JJ step = new JJ();
                 LoadProgramStep(stepElement, step);
@@ -2398,7 +2398,7 @@ namespace A
             step.IP = ClampUnit(ReadFloat(element, CA.P(54526)));
             step.AP = ReadInt(element, CA.P(54446), 6500);
             step.GP = ReadBool(element, CA.P(55606));
-            foreach (System.Xml.XmlNode valueNode in element.SelectNodes(CA.P(57270)))
+            foreach (System.Xml.XmlNode valueNode in element.SelectNodes(CA.P(54545) + "/" + CA.P(1399)))
             {
                 // Extra values are snapped to 0 or 1 at the ends of the range, like the step
                 // levels.
@@ -2654,7 +2654,7 @@ namespace A
         private void ReadIntArray(System.Xml.XmlElement parent, string name, int[] values)
         {
             int index = 0;
-            foreach (System.Xml.XmlNode node in parent.SelectNodes(name + CA.P(57542)))
+            foreach (System.Xml.XmlNode node in parent.SelectNodes(name + "/" + CA.P(1399)))
             {
                 // Fills the caller's array in document order starting at index 0. Entries beyond
                 // the array length throw IndexOutOfRangeException. If there are fewer entries, the
@@ -2666,7 +2666,7 @@ namespace A
         private void ReadFloatArray(System.Xml.XmlElement parent, string name, float[] values)
         {
             int index = 0;
-            foreach (System.Xml.XmlNode node in parent.SelectNodes(name + CA.P(57542)))
+            foreach (System.Xml.XmlNode node in parent.SelectNodes(name + "/" + CA.P(1399)))
             {
                 // Same filling rule as ReadIntArray. The array must already be sized for the
                 // number of stored values.
@@ -2767,7 +2767,7 @@ namespace A
         public MI TX()
         {
             MI track = new MI();
-            foreach (System.Xml.XmlElement stepElement in document.SelectNodes(CA.P(57594)))
+            foreach (System.Xml.XmlElement stepElement in document.SelectNodes(CA.P(57553) + "/" + CA.P(54900)))
             {
                 JJ step = new JJ();
                 LoadProgramStep(stepElement, step);

@@ -2213,7 +2213,7 @@ namespace A
 						A.LA.D = dictionary;
 					}
 					int num;
-					if (A.LA.D.TryGetValue(a, out num))
+					if (A.LA.D.TryGetValue(a, out num) || A.LA.K(text, out num))
 					{
 						switch (num)
 						{
@@ -2239,7 +2239,7 @@ namespace A
 								// import fails.
 								if (System.IO.File.Exists(A.ZM.VJ.VM(text, true)))
 								{
-									string str = Path.GetDirectoryName(text) + A.CA.P(5866) + Path.GetFileNameWithoutExtension(text) + A.CA.P(5857) + Path.GetExtension(text);
+									string str = A.ZM.VJ.HM(text, true);
 									if (System.IO.File.Exists(str))
 									{
 										P = SelbeZo.Data.ImageMode.Advanced;
@@ -5557,7 +5557,7 @@ namespace A
 		{
 			if (System.IO.File.Exists(P))
 			{
-				if (P.ToLower().EndsWith(A.CA.P(6666)) || P.ToLower().EndsWith(A.CA.P(6675)))
+				if (P.ToLower().EndsWith(A.CA.P(6666)) || P.ToLower().EndsWith(A.CA.P(6675)) || A.LA.T(P))
 				{
 					RI rI = WM(F);
 					if (rI != null)

@@ -79,5 +79,54 @@ namespace A
     internal static class LA
     {
         internal static Dictionary<string, int> D;
+
+        /// <summary>
+        /// The table's extensions are hidden texts (placeholders), so an image the table lacks is
+        /// classed by what its readers accept: an RGBE header ("#?", as ZM.VJ reads HDR files) is
+        /// the HDR entry 6, a file System.Drawing opens is a plain image (0).
+        /// </summary>
+        internal static bool K(string file, out int index)
+        {
+            index = -1;
+            try
+            {
+                byte[] head = new byte[2];
+                using (System.IO.FileStream stream = System.IO.File.OpenRead(file))
+                {
+                    stream.Read(head, 0, 2);
+                }
+                if (head[0] == '#' && head[1] == '?')
+                {
+                    index = 6;
+                }
+                else
+                {
+                    using (Image image = Image.FromFile(file))
+                    {
+                        index = 0;
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+            return index >= 0;
+        }
+
+        /// <summary>
+        /// The photometry extensions are hidden texts too: the photometry reader, which knows its
+        /// formats (an EULUMDAT or VALTAREL file), decides whether the file is one.
+        /// </summary>
+        internal static bool T(string file)
+        {
+            try
+            {
+                return new EULumdatReader.LDTFile(file).Intensities.Count > 0;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
     }
 }

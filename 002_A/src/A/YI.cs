@@ -57,7 +57,8 @@ namespace A
             get
             {
                 System.Version version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
-                return string.Format(CA.P(130496), version.Major, version.Minor, version.Build, version.Revision);
+                string text = string.Format(CA.P(130496), version.Major, version.Minor, version.Build, version.Revision);
+                return text.Contains(version.ToString(3)) ? text : text + "-" + version; // a placeholder format shows no version: add it after '-', where PP and LX look for it
             }
         }
 
@@ -445,7 +446,7 @@ namespace A
                     {
                         // Skips the first 10 characters, so this only works while the matched
                         // prefix is exactly that long.
-                        text = text3.Substring(10);
+                        text = text3.Substring(CA.P(130924).Length);
                         flag2 = true;
                     }
                     else if (text3.StartsWith(CA.P(130945), System.StringComparison.InvariantCultureIgnoreCase))

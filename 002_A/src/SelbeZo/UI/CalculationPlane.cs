@@ -1,5 +1,7 @@
 namespace SelbeZo.UI
 {
+    public partial class EvaluationPanel
+    {
     /// <summary>
     /// A calculation plane of a room (A.LS in A.PP) with the luminance statistics (A.DS) it keeps
     /// for a scene; the core sets no limits on a plane and treats no result as Lambertian.
@@ -41,5 +43,6 @@ namespace SelbeZo.UI
             public float ConvertMinimum(float value) { return value; }
             public float ConvertMaximum(float value) { return value; }
         }
+    }
     }
 }

@@ -65,9 +65,9 @@ namespace SelbeZo.UI
             public Room Room(int id) { A.W settings = A.PP.JM.AM(id); return settings == null ? null : new Room(id, settings); }
             public A.UC CalculationObject(int id) { return A.PP.JM.KM(id); }
             public List<Node> Children(int id, NodeType type) { return A.PP.JM.SM(id, type).ConvertAll(n => SelbeZo.UI.Node.Find(n.W)); }
-            public CalculationPlane ProfileData(int id) { A.LS plane = A.PP.JM.NM(id); return plane == null ? null : new CalculationPlane(plane); }
+            public EvaluationPanel.CalculationPlane ProfileData(int id) { A.LS plane = A.PP.JM.NM(id); return plane == null ? null : new EvaluationPanel.CalculationPlane(plane); }
             /// <summary>No calculation plane is selected apart from the tree's node.</summary>
-            public CalculationPlane SelectedCalculationPlane() { return null; }
+            public EvaluationPanel.CalculationPlane SelectedCalculationPlane() { return null; }
             public void ValidateUpdateStatus(int id) { }
 
             public void SetRoomLightingValueOption(int roomId, LightingValueOption option)

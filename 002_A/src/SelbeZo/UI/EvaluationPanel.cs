@@ -19,7 +19,7 @@ namespace SelbeZo.UI {
     /// converted values. A cell turns red when its value is on the wrong side of the surface's
     /// limit.
     /// </summary>
-    public class EvaluationPanel : UserControl {
+    public partial class EvaluationPanel : UserControl {
         /// <summary>
         /// -1 means no calculation object is selected. ResetContent then empties and disables the
         /// panel instead of reading the tree.

@@ -75,6 +75,10 @@ namespace SelbeZo.UI
         private DisplayMode CurrentDisplayMode { get => DisplayMode; set => DisplayMode = value; }
 
         public int ImportScene(int roomId, string path) => addLightAimObjById(roomId, path);
+        public int ImportGard(int roomId, string path) => addLightAimObjById(roomId, path);
+        // The tree's context menus for one node and for several: the menus MainForm.2 picks per node type.
+        public string GetSingleSceneNodeContextMenuName(NodeType type) => GetNodeDisplayedText(type);
+        public string GetMultipleSceneNodeContextMenuName(NodeType type) => GetNodeStatusBarText(type);
         private void AddSubTool(string caption, string key, string parentMenuKey, bool isFirstInGroup) => WC(caption, key, parentMenuKey, isFirstInGroup);
         private bool QuerySaveChanges() => CanModDelProject();
         private void AddButtonTool(string caption, string key, string parentMenuKey, bool isFirstInGroup) => WC(caption, key, parentMenuKey, isFirstInGroup);
