@@ -115,18 +115,12 @@ namespace A
 
         /// <summary>
         /// The photometry extensions are hidden texts too: the photometry reader, which knows its
-        /// formats (an EULUMDAT or VALTAREL file), decides whether the file is one.
+        /// formats (EULUMDAT, VALTAREL), decides; it reads nothing from other files and throws on a
+        /// broken one, as loading it would.
         /// </summary>
         internal static bool T(string file)
         {
-            try
-            {
-                return new EULumdatReader.LDTFile(file).Intensities.Count > 0;
-            }
-            catch (Exception)
-            {
-                return false;
-            }
+            return new EULumdatReader.LDTFile(file).Intensities.Count > 0;
         }
     }
 }

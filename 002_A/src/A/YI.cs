@@ -58,7 +58,7 @@ namespace A
             {
                 System.Version version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
                 string text = string.Format(CA.P(130496), version.Major, version.Minor, version.Build, version.Revision);
-                return text.Contains(version.ToString(3)) ? text : text + "-" + version; // a placeholder format shows no version: add it after '-', where PP and LX look for it
+                return text.Contains(version.ToString(3)) ? text : version.ToString(); // a placeholder format shows no version: the version itself, which PP and LX parse
             }
         }
 

@@ -18,7 +18,7 @@ namespace SelbeZo.UI
         /// <summary>
         /// The menus: the first id of a row is a popup menu, the others are its tools (a tool that
         /// heads a row of its own is a submenu). 85050 (recent files) and 17436 (panel
-        /// configurations) are filled at run time.
+        /// configurations) are filled at run time; 40643 is the output panel's context menu.
         /// </summary>
         private static readonly int[][] MenuToolIDs =
         {
@@ -31,8 +31,12 @@ namespace SelbeZo.UI
             new[] { 85324, 52645, 85629, 85684, 85713, 85742 },
             new[] { 85533, 85590 },
             new[] { 86123, 86001, 86136, 87027, 87074, 87107, 87152, 87183, 87254, 87311, 87380, 87435, 87484, 87519, 87576, 87619, 87658, 87683, 87724, 87751, 87792, 87819, 87868 },
+            new[] { 40643, 40223, 40258, 40295, 40332, 40375 },
             new[] { 85781, 85814, 87903, 87924, 87933, 87946, 87955, 87966, 87973, 87994, 88013, 88042, 88069, 88090, 88131, 88160, 88179, 88214, 88273, 17501, 15967, 88318, 88337, 88364, 88383, 88440, 88489, 88534, 88573, 88600, 88641, 88682, 88723, 76544, 88760, 88777, 88824, 88875, 17540 },
         };
+
+        /// <summary>Tools that keep a checked state (the output panel's context menu 40643).</summary>
+        private static readonly int[] StateButtonIDs = { 40223, 40258 };
 
         /// <summary>The menu bar's menus, and the tools of the main toolbar.</summary>
         private static readonly int[] MenuBarIDs = { 85241, 85311, 86123, 85781 };
@@ -196,7 +200,8 @@ namespace SelbeZo.UI
                     string key = A.CA.P(id);
                     if (toolbarsManager.Tools.IndexOf(key) < 0)
                     {
-                        ToolBase tool = popupIDs.Contains(id) ? new PopupMenuTool(key) : (ToolBase)new ButtonTool(key);
+                        ToolBase tool = popupIDs.Contains(id) ? new PopupMenuTool(key)
+                            : Array.IndexOf(StateButtonIDs, id) >= 0 ? new StateButtonTool(key) : (ToolBase)new ButtonTool(key);
                         tool.SharedProps.Caption = key;
                         toolbarsManager.Tools.Add(tool);
                     }
