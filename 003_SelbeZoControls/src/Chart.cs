@@ -542,6 +542,7 @@ namespace SelbeZo.Controls
 		protected override void OnPaint(PaintEventArgs pe)
 		{
 			//Don't use the pe.graphics - you must use the ManagedGraphics buffer
+			if (ManagedBackBuffer == null) return; // Mono paints while the constructor creates the handle, before the buffer exists
 			PaintLineChart(ManagedBackBuffer.Graphics);
 			ManagedBackBuffer.Render(pe.Graphics);
 		}

@@ -389,22 +389,23 @@ static float tonemap(float L, float avg)
 
 void hdrExecutePipeline(int wx, int wy)
 {
-    Img *d, *s, *t; int i, k, c, n; float *acc, L, Ld, sc, avg = 0; double ls = 0;
+    Img *d, *s, *t; int i, k, c, n; float *acc, *raw, L, Ld, sc, avg = 0; double ls = 0;
     defaults();
     if (!(d = get(dest))) return;
     n = d->w * d->h;
     acc = calloc((size_t)n, 4 * sizeof(float));
+    raw = calloc((size_t)n, 4 * sizeof(float)); /* the luminance itself: the exposure is for display only */
     for (k = 0; k < nsources; k++) {
         if (!(s = get(sources[k])) || s->ldr) continue;
         for (i = 0; i < n; i++) {
             int x = i % d->w, y = i / d->w;
-            if (s->w != d->w || s->h != d->h) { float o[4]; sample(s, (float)x * s->w / d->w, (float)y * s->h / d->h, o); for (c = 1; c < 4; c++) acc[i * 4 + c] += o[c] * s->weight[c - 1] * s->exposure; }
-            else for (c = 1; c < 4; c++) acc[i * 4 + c] += s->f[i * 4 + c] * s->weight[c - 1] * s->exposure;
+            if (s->w != d->w || s->h != d->h) { float o[4]; sample(s, (float)x * s->w / d->w, (float)y * s->h / d->h, o); for (c = 1; c < 4; c++) { raw[i * 4 + c] += o[c] * s->weight[c - 1]; acc[i * 4 + c] += o[c] * s->weight[c - 1] * s->exposure; } }
+            else for (c = 1; c < 4; c++) { raw[i * 4 + c] += s->f[i * 4 + c] * s->weight[c - 1]; acc[i * 4 + c] += s->f[i * 4 + c] * s->weight[c - 1] * s->exposure; }
         }
     }
-    for (i = 0; i < n; i++) { acc[i * 4] = 1; ls += log(1e-6 + 0.2126 * acc[i * 4 + 1] + 0.7152 * acc[i * 4 + 2] + 0.0722 * acc[i * 4 + 3]); }
+    for (i = 0; i < n; i++) { acc[i * 4] = raw[i * 4] = 1; ls += log(1e-6 + 0.2126 * acc[i * 4 + 1] + 0.7152 * acc[i * 4 + 2] + 0.0722 * acc[i * 4 + 3]); }
     avg = n ? (float)exp(ls / n) : 1;
-    if ((t = get(inter)) && !t->ldr) { if (t->w != d->w || t->h != d->h) { free(t->f); t->f = malloc((size_t)n * 4 * sizeof(float)); t->w = d->w; t->h = d->h; } memcpy(t->f, acc, (size_t)n * 4 * sizeof(float)); }
+    if ((t = get(inter)) && !t->ldr) { if (t->w != d->w || t->h != d->h) { free(t->f); t->f = malloc((size_t)n * 4 * sizeof(float)); t->w = d->w; t->h = d->h; } memcpy(t->f, raw, (size_t)n * 4 * sizeof(float)); }
     for (i = 0; i < n; i++) {
         float *p = acc + i * 4;
         L = 0.2126f * p[1] + 0.7152f * p[2] + 0.0722f * p[3];
@@ -418,7 +419,7 @@ void hdrExecutePipeline(int wx, int wy)
         for (c = 1; c < 4; c++) d->b[i * 4 + 3 - c] = clamp8(p[c] * sc);
         d->b[i * 4 + 3] = 255;
     }
-    free(acc); status = HP_OK;
+    free(acc); free(raw); status = HP_OK;
 }
 
 float hdrPipelineGetPixelLuminance(int x, int y)

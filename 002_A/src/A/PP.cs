@@ -4487,7 +4487,7 @@ namespace A
 						{
 							statistics.Max = num;
 						}
-						else if (num < statistics.Min)
+						if (num < statistics.Min)
 						{
 							statistics.Min = num;
 						}
@@ -6785,7 +6785,7 @@ namespace A
 							{
 								this.Stats.Max = value;
 							}
-							else if (value < this.Stats.Min)
+							if (value < this.Stats.Min)
 							{
 								this.Stats.Min = value;
 							}

@@ -33,9 +33,20 @@ namespace A
 		/// <summary>Node id linked to this entry; -1 when unset.</summary>
 		public int C { get; set; } = -1;
 
-		public float T { get; set; }
+		/// <summary>Flux and power: those of the photometry, which the project file keeps.</summary>
+		public float T
+		{
+			get { return photometry.XP != null ? (float)photometry.XP.Data.TotalLuminousFlux : flux; }
+			set { flux = value; if (photometry.XP != null) photometry.XP.Data.TotalLuminousFlux = value; }
+		}
 
-		public float W { get; set; }
+		public float W
+		{
+			get { return photometry.XP != null ? (float)photometry.XP.Data.Power : power; }
+			set { power = value; if (photometry.XP != null) photometry.XP.Data.Power = value; }
+		}
+
+		private float flux, power;
 
 		public SelbeZo.Data.LuminaireType Q { get; set; } = SelbeZo.Data.LuminaireType.White;
 

@@ -545,6 +545,7 @@ namespace A
                     T = new System.Threading.Thread(new System.Threading.ThreadStart(RunSplash));
                     T.IsBackground = false;
                     T.Start();
+                    while (T.IsAlive && (S == null || !S.IsHandleCreated)) System.Threading.Thread.Sleep(10); // S is set on thread T: wait for it before SetOwner below
                 }
                 DateTime now = DateTime.Now;
                 A.AP.T();

@@ -68,6 +68,7 @@ namespace A
 			private List<int> selectedDaylight = new List<int>();
 			private int daylightSequence;
 			private int valueImage = -1;
+			private int facadeLights = -1;
 			private int renderMode;
 			private bool update = true;
 
@@ -119,6 +120,11 @@ namespace A
 					HdrUtil.DeleteHdr(new int[] { valueImage }, 1);
 				}
 				valueImage = -1;
+				if (facadeLights >= 0)
+				{
+					HdrUtil.DeleteHdr(new int[] { facadeLights }, 1);
+				}
+				facadeLights = -1;
 				selectedNodes.Clear();
 				selectedDaylight.Clear();
 			}
@@ -273,6 +279,7 @@ namespace A
 						KM(light.QP, light, ref levels, RM.F);
 						AddLayer(sources, project.TM(light.QP), levels.J);
 					}
+					AddFacadeLights(scene, sources);
 				}
 				if (sources.Count == 0)
 				{
@@ -305,6 +312,41 @@ namespace A
 				UpdateHistogram();
 				Changed();
 				return view;
+			}
+
+			/// <summary>
+			/// Registers the light of each facade luminaire of the scene (A.OS, its tone map at its
+			/// place, at the luminaire's map scale) into one more layer over the facade background.
+			/// </summary>
+			private void AddFacadeLights(UC scene, List<int> sources)
+			{
+				if (facadeLights >= 0)
+				{
+					HdrUtil.DeleteHdr(new int[] { facadeLights }, 1);
+					facadeLights = -1;
+				}
+				foreach (PJ light in scene.LP)
+				{
+					OS luminaire = light is OC ? A.PP.JM.EM(light.QP) : null;
+					if (luminaire == null || !light.DP || light.IP <= 0f)
+					{
+						continue;
+					}
+					o levels = default(o);
+					KM(light.QP, light, ref levels, RM.F);
+					luminaire.FX();
+					luminaire.JX(levels);
+					if (facadeLights < 0)
+					{
+						int divisor = Math.Max(1, luminaire.IntensityMapSizeDivisor);
+						facadeLights = HdrUtil.CreateHdr(Math.Max(1, luminaire.KP / divisor), Math.Max(1, luminaire.BP / divisor));
+					}
+					luminaire.MX(facadeLights, 0);
+				}
+				if (facadeLights >= 0)
+				{
+					sources.Add(facadeLights);
+				}
 			}
 
 			private static PJ FindLight(UC scene, int node)
@@ -368,6 +410,15 @@ namespace A
 						minimum = scene.GP / scale;
 						maximum = scene.YP / scale;
 					}
+				}
+				if (scene != null && scene.LP.Exists(member => member is AD))
+				{
+					// A facade shows its background photo as taken, with the lights' own tone maps
+					// (A.OS) added: back from linear light to the photo's gamma over 0..1.
+					op = 0x2002;
+					HdrUtil.SetControlParamF(0x1100, 2.2f);
+					minimum = 0f;
+					maximum = 1f;
 				}
 				HdrUtil.SetControlParamI(0x1000, op);
 				HdrUtil.SetControlParamI(0x1008, 0);

@@ -17,6 +17,8 @@ namespace Infragistics.Win.UltraWinEditors
         public DefaultableBoolean UseOsThemes { get; set; }
         public bool UseAppStyling { get; set; }
         public bool AlwaysInEditMode { get; set; }
+        // A text box cannot be transparent: it keeps its own colour then.
+        public override System.Drawing.Color BackColor { get { return base.BackColor; } set { if (value.A == 255) base.BackColor = value; } }
 
         public void BeginInit() { }
         public void EndInit() { }

@@ -339,6 +339,7 @@ namespace SelbeZo.Controls
    }
    // Render a buffered image to screen.
    // Write out a buffered image after the contents have been updated.
+   if (this._graphics == null || this._graphics.Graphics == null) { this.DrawBar(e.Graphics); return; } // Mono gives no buffer while the bar has no size
    this.DrawBar(this._graphics.Graphics);
    // Drawn offscreen first, then copied to the screen in one step to avoid flicker.
    this._graphics.Render(e.Graphics);

@@ -164,6 +164,9 @@ namespace SelbeZo.Controls
 			if	(A.F.L())
 			{
 				Draw(e.Graphics);
+			}	else if (_buffer == null || _buffer.Graphics == null)
+			{
+				Draw(e.Graphics); // Mono gives no buffer while the bar has no size
 			}	else
 			{
 				Draw(_buffer.Graphics);

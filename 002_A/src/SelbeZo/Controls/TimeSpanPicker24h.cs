@@ -334,9 +334,9 @@ namespace SelbeZo.Controls
                     // text that matches the precision is set instead.
                     if (current == TimeSpan.FromDays(1))
                         if (this.precision == KI.F)
-                            base.Value = A.CA.P(131204);
+                            base.Value = FullDayText(KI.F);
                         else
-                            base.Value = A.CA.P(131215);
+                            base.Value = FullDayText(KI.P);
                     else if (base.Enabled)
                         this.Value = current.ToString();
                 }
@@ -397,7 +397,7 @@ namespace SelbeZo.Controls
             // "1.00:00:00".
             if (this.current >= TimeSpan.FromDays(1))
             {
-                Text = A.CA.P(131215);
+                Text = FullDayText(KI.P);
             }
             else
             {
@@ -586,6 +586,12 @@ namespace SelbeZo.Controls
         {
             return new TimeSpanPicker24h();
         }
+
+        /// <summary>
+        /// A full day as the box shows it (hour 24, zero minutes and, at precision P, seconds), the
+        /// form OnValueChanged reads back as one day; the hidden texts for it are placeholders.
+        /// </summary>
+        private static string FullDayText(KI precision) { return precision == KI.P ? "24:00:00" : "24:00"; }
 
         public TimeSpan TimeValue { get { return PP; } set { PP = value; } }
 

@@ -42,30 +42,8 @@ namespace SelbeZo
 
             public LuminaireInfo GetLuminaireInfo(int id) { return new LuminaireInfo(PP.JM.TM(id)); }
 
-            /// <summary>Adds or removes address rows; a new row gets as many channels as the first.</summary>
-            public void SetLuminaireAddressCount(int id, int count)
-            {
-                MJ luminaire = PP.JM.TM(id);
-                if (luminaire == null)
-                {
-                    return;
-                }
-                List<A.BL> rows = luminaire.FM;
-                while (rows.Count > count)
-                {
-                    rows.RemoveAt(rows.Count - 1);
-                }
-                while (rows.Count < count)
-                {
-                    A.BL row = new A.BL();
-                    int channels = rows.Count > 0 ? rows[0].P.Count : 1;
-                    for (int i = 0; i < channels; i++)
-                    {
-                        row.P.Add(new XJ());
-                    }
-                    rows.Add(row);
-                }
-            }
+            /// <summary>Adds or removes address rows (A.PP.ZC): a new row's channels take the lowest free addresses.</summary>
+            public void SetLuminaireAddressCount(int id, int count) { PP.JM.ZC(id, count); }
         }
     }
 

@@ -711,13 +711,13 @@ namespace SelbeZo.UI
 			this.m_TimeOfDay.EditAs = Infragistics.Win.UltraWinMaskedEdit.EditAsType.String;
 			this.m_TimeOfDay.InputMask = "";
 			resources.ApplyResources( this.m_TimeOfDay, "m_TimeOfDay" );
-			this.m_TimeOfDay.MaxTimeSpan = System.TimeSpan.Parse( "" );
-			this.m_TimeOfDay.MinTimeSpan = System.TimeSpan.Parse( "" );
+			this.m_TimeOfDay.MaxTimeSpan = this.m_TimeOfDay.MaxTimeSpan; // the designer texts are empty: defaults
+			this.m_TimeOfDay.MinTimeSpan = System.TimeSpan.Parse( "00:00:00" );
 			this.m_TimeOfDay.Name = "m_TimeOfDay";
 			this.m_TimeOfDay.AllowNull = true;
 			this.m_TimeOfDay.PromptChar = ' ';
 			this.m_TimeOfDay.Format = TimeSpanPicker24h.FormatType.HoursMinutes;
-			this.m_TimeOfDay.TimeSpan = System.TimeSpan.Parse( "" );
+			this.m_TimeOfDay.TimeSpan = System.TimeSpan.Parse( "00:00:00" );
 			this.m_TimeOfDay.UseFlatMode = Infragistics.Win.DefaultableBoolean.True;
 			this.m_TimeOfDay.UseOsThemes = Infragistics.Win.DefaultableBoolean.False;
 			this.m_TimeOfDay.Leave += new System.EventHandler( this.Timeinput_Leave );
@@ -726,12 +726,12 @@ namespace SelbeZo.UI
 			// 
 			resources.ApplyResources( this.p_TimeAndDaysDefinition, "p_TimeAndDaysDefinition" );
 			this.p_TimeAndDaysDefinition.Mode = TimeAndDaysDefinitions.DisplayMode.Full;
-			this.p_TimeAndDaysDefinition.TimelineDuration = System.TimeSpan.Parse( "" );
+			this.p_TimeAndDaysDefinition.TimelineDuration = System.TimeSpan.Parse( "00:00:00" );
 			this.p_TimeAndDaysDefinition.Name = "p_TimeAndDaysDefinition";
 			this.p_TimeAndDaysDefinition.TimelineDefinition = SelbeZo.Data.TimelineDefinition.Duration;
 			this.p_TimeAndDaysDefinition.TimelineStartDay = Weekday.Monday;
-			this.p_TimeAndDaysDefinition.TimelineStartTime = System.TimeSpan.Parse( "" );
-			this.p_TimeAndDaysDefinition.TimelineEndTime = System.TimeSpan.Parse( "" );
+			this.p_TimeAndDaysDefinition.TimelineStartTime = System.TimeSpan.Parse( "00:00:00" );
+			this.p_TimeAndDaysDefinition.TimelineEndTime = System.TimeSpan.Parse( "00:00:00" );
 			this.p_TimeAndDaysDefinition.TimelineStartTimeChanged += new System.EventHandler( this.TimelineStartTimeChanged );
 			this.p_TimeAndDaysDefinition.TimelineStartDayChanged += new System.EventHandler( this.TimelineStartDayChanged );
 			this.p_TimeAndDaysDefinition.TimelineDurationChanged += new System.EventHandler( this.TimelineDurationChanged );

@@ -91,9 +91,10 @@ namespace SelbeZo.UI
             remove { luminaire.FJ -= value; }
         }
 
-        /// <summary>The light is rendered again at the next composition.</summary>
+        /// <summary>The light is rendered again (its projection changed) at the next composition.</summary>
         public void FireChanged()
         {
+            luminaire.UM();
             luminaire.JX();
         }
 
@@ -101,12 +102,12 @@ namespace SelbeZo.UI
         public void CreateWidget()
         {
             luminaire.OM.CreatePlane(luminaire.KP, luminaire.BP);
-            luminaire.JX();
+            FireChanged();
         }
 
         public void FireWidgetChanged()
         {
-            luminaire.JX();
+            FireChanged();
         }
     }
 

@@ -6,5 +6,18 @@ namespace SelbeZo.UI
     public partial class LocalSettings
     {
         public bool LockEventHappened { get; set; }
+
+        /// <summary>
+        /// The inspector has no OK button that would end the editing LoadSettings began: leaving the
+        /// page checks the tariff periods and stores them in the project.
+        /// </summary>
+        protected override void OnLeave(System.EventArgs e)
+        {
+            base.OnLeave(e);
+            if (this.schedule != null)
+            {
+                this.ValidateSchedule();
+            }
+        }
     }
 }

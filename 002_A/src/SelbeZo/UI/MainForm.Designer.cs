@@ -135,18 +135,16 @@ namespace SelbeZo.UI
         }
 
         /// <summary>
-        /// Once the window is up: the splash goes and the grey overlay of the start is removed.
+        /// Once the window is up and laid out: the splash goes and the grey overlay of the start is
+        /// removed.
         /// </summary>
         private void MainForm_Shown(object sender, EventArgs e)
         {
-            A.YI.QP();
-            DisablePaintStub();
-        }
-
-        /// <summary>The placement the constructor restores (EL) is stored as the window closes.</summary>
-        private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
-        {
-            SaveWindowPlacement();
+            BeginInvoke(new MethodInvoker(() =>
+            {
+                A.YI.QP();
+                DisablePaintStub();
+            }));
         }
 
         private void ZS()
@@ -254,9 +252,9 @@ namespace SelbeZo.UI
             statusBar.Items.Add(statusBarText);
             statusBar.MinimumSize = new Size(0, 22);
 
-            // The paint stub lies behind everything, over the whole client area.
-            paintStubLabel.Bounds = new Rectangle(0, 0, 1200, 760);
-            paintStubLabel.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            // The paint stub would lie behind the panes and the main panel, which cover it; it
+            // takes no room of its own (under Mono a later shown child is stacked on top).
+            paintStubLabel.Bounds = Rectangle.Empty;
             paintStubLabel.Paint += PaintStubLabel_Paint;
 
             // dockManager: the tree on the left, properties and evaluations on the right, the
@@ -284,7 +282,6 @@ namespace SelbeZo.UI
             Name = "MainForm";
             StartPosition = FormStartPosition.CenterScreen;
             Shown += MainForm_Shown;
-            FormClosing += MainForm_FormClosing;
             FormClosing += YS;
             toolbarsManager.EndInit();
             ResumeLayout(false);

@@ -126,13 +126,16 @@ namespace SelbeZo.UI
             Scene_Changed(PP.JM.KM(sceneId));
         }
 
-        /// <summary>Composes the view again.</summary>
+        /// <summary>Composes the view of the open main window again.</summary>
         public void Scene_Changed(UC scene)
         {
-            MainForm form = MainForm.Instance;
-            if (form != null && form.MainPanel != null)
+            foreach (System.Windows.Forms.Form open in System.Windows.Forms.Application.OpenForms)
             {
-                form.MainPanel.UpdateImage(true);
+                MainForm form = open as MainForm;
+                if (form != null && form.MainPanel != null)
+                {
+                    form.MainPanel.UpdateImage(true);
+                }
             }
         }
     }

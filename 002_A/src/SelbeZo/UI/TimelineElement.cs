@@ -531,6 +531,10 @@ namespace SelbeZo.UI
               if (this.m_Chart.ChartList.Count > 0)
               {
                 ChartItem chartItem = this.m_Chart.ChartList[0];
+                // A point the user adds on the chart has no colour yet; the colours grow to the points' count.
+                Color[] grown = chartItem.Colors;
+                Array.Resize(ref grown, Math.Max(grown.Length, chartItem.Points.Count));
+                chartItem.Colors = grown;
                 int i = 0;
 
                 // Updates chart points in place by index for as many points as both lists share;

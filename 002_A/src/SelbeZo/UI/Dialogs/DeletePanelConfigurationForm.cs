@@ -13,7 +13,7 @@ using A;
 namespace SelbeZo.UI.Dialogs
 {
     /// <summary>
-    /// Lists saved panel configuration files (*.vlpc) in the settings folder so the caller can pick
+    /// Lists saved panel configuration files (*.macr) in the settings folder so the caller can pick
     /// one to delete; this form deletes nothing itself.
     /// </summary>
     public partial class DeletePanelConfigurationForm : Form
@@ -145,13 +145,13 @@ namespace SelbeZo.UI.Dialogs
             DirectoryInfo settingsDir = new DirectoryInfo(HD.W.O);
             if (!settingsDir.Exists)
                 settingsDir.Create();
-            FileInfo[] configurationFiles = settingsDir.GetFiles("*.vlpc");
+            FileInfo[] configurationFiles = settingsDir.GetFiles("*.macr");
             foreach (FileInfo configurationFile in configurationFiles)
             {
-                // The display text drops the last four characters, the ".vlpc" extension, so
-                // "Layout.vlpc" shows as "Layout"; the FileInfo rides along as the item's data
+                // The display text drops the ".macr" extension the main window saves with, so
+                // "Layout.macr" shows as "Layout"; the FileInfo rides along as the item's data
                 // value.
-                ValueListItem item = new ValueListItem(configurationFile, configurationFile.Name.Substring(0, configurationFile.Name.Length - 4));
+                ValueListItem item = new ValueListItem(configurationFile, Path.GetFileNameWithoutExtension(configurationFile.Name));
                 int index = ultraComboEditorConfigurations.Items.Add(item);
             }
             if (ultraComboEditorConfigurations.Items.Count > 0)

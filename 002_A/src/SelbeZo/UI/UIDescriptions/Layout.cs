@@ -4,7 +4,7 @@ namespace SelbeZo.UI.UIDescriptions
 {
     /// <summary>
     /// Layout.Instance: where MainForm.CustomCode keeps its window layouts ("name.macr" in the
-    /// program's data folder A.YI.JP) and the import choices of this session.
+    /// panel-configuration folder A.HD.W.O, where the menu and the delete dialog look) and the import choices of this session.
     /// </summary>
     public sealed class Layout
     {
@@ -15,7 +15,7 @@ namespace SelbeZo.UI.UIDescriptions
 
         public readonly LayoutSettings Settings = new LayoutSettings();
 
-        public string LayoutPath { get { return A.YI.JP; } }
+        public string LayoutPath { get { return A.HD.W.O; } }
     }
 
     public sealed class LayoutSettings
