@@ -56,8 +56,8 @@ namespace A
     internal static class BT { internal static void P(CP cp, string value) { cp.EditorFax = value; } }
     internal static class KT { internal static void P(CP cp, string value) { cp.EditorEMail = value; } }
 
-    // Localisation: translated texts (null where there is none) and control captions through JS.
-    internal static class UA { internal static string P(string key) { return JS.GetLocalizedText(key); } }
+    // Localisation: translated texts (UA: the key itself where there is none) and control captions through JS.
+    internal static class UA { internal static string P(string key) { return JS.GetLocalizedText(key) ?? key; } }
     internal static class D { internal static string P(string key) { return JS.GetLocalizedText(key); } }
     internal static class IR { internal static void P(Control control) { JS.LocalizeControl(control); } }
     internal static class JR { internal static void P(Control control, UltraToolbarsManager toolbarsManager) { JS.LocalizeToolsCaptions(control, toolbarsManager); } }

@@ -73,9 +73,6 @@ namespace A
 		public void D(string path)
 		{
 			photometry.Load(path);
-			EULumdatReader.BasicData data = photometry.Photometry.Data;
-			T = (float)data.TotalLuminousFlux;
-			W = (float)data.Power;
 		}
 
 		/// <summary>

@@ -466,15 +466,23 @@ namespace A
 				{
 					return HdrUtil.MemoryLoadRgbe(data, data.Length);
 				}
-				using (MemoryStream stream = new MemoryStream(data))
-				using (Bitmap picture = new Bitmap(stream))
-				using (Bitmap argb = picture.Clone(new Rectangle(Point.Empty, picture.Size), PixelFormat.Format32bppArgb))
+				try
 				{
-					BitmapData bits = argb.LockBits(new Rectangle(Point.Empty, argb.Size), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
-					int id = HdrUtil.CreateHdrFromArgbBitmap(argb.Width, argb.Height, bits.Scan0);
-					argb.UnlockBits(bits);
-					HdrUtil.TransformSrgbToLinear(id);
-					return id;
+					using (MemoryStream stream = new MemoryStream(data))
+					using (Bitmap picture = new Bitmap(stream))
+					using (Bitmap argb = picture.Clone(new Rectangle(Point.Empty, picture.Size), PixelFormat.Format32bppArgb))
+					{
+						BitmapData bits = argb.LockBits(new Rectangle(Point.Empty, argb.Size), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
+						int id = HdrUtil.CreateHdrFromArgbBitmap(argb.Width, argb.Height, bits.Scan0);
+						argb.UnlockBits(bits);
+						HdrUtil.TransformSrgbToLinear(id);
+						return id;
+					}
+				}
+				catch (ArgumentException)
+				{
+					// Not a picture (a damaged or replaced file): the luminaire adds no layer.
+					return -1;
 				}
 			}
 

@@ -93,7 +93,8 @@ namespace Infragistics.Win.UltraWinEditors
                 if (selected != null && Items.Contains((ValueListItem)selected)) combo.SelectedItem = selected;
             }
             finally { rebuilding = false; }
-            if (combo.SelectedItem != selected) OnSelectionChanged();
+            // An item list changed by code selects nothing new: the owner sets the selection after.
+            if (combo.SelectedItem != selected && combo.SelectedItem != null) OnSelectionChanged();
         }
 
         void OnSelectionChanged()

@@ -83,8 +83,9 @@ namespace SelbeZo.Data
 		Timeframe,
 		Duration,
 		StartEnd,
-		TimeOfDay,
-		HoursMinutes
+		HoursMinutes,
+		/// <summary>The timeline text files' name for the daily timeline.</summary>
+		TimeOfDay = Timeframe
 	}
 
 	public enum RegionMode
@@ -150,8 +151,10 @@ namespace SelbeZo.Data
 		Byte
 	}
 
+	/// <summary>A luminaire's colour is given as RGB fractions unless set to xyY (its field starts at the first value).</summary>
 	public enum LuminaireColorOption
 	{
+		RGB,
 		xyY
 	}
 

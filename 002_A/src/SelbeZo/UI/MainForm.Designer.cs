@@ -144,6 +144,13 @@ namespace SelbeZo.UI
             {
                 A.YI.QP();
                 DisablePaintStub();
+                // The hidden splash's thread would go on reading this window's X events under Mono
+                // (clicks get lost, scrolling waits for ever): it is closed, and YI has none to close.
+                Form splash = A.YI.S;
+                A.YI.S = null;
+                if (splash != null && splash.IsHandleCreated) splash.Invoke(new MethodInvoker(splash.Close));
+                if (A.YI.T != null) A.YI.T.Join(3000);
+                if (!string.IsNullOrEmpty(A.HD.W.H.TX)) OpenProject(A.HD.W.H.TX); // the file given on the command line
             }));
         }
 

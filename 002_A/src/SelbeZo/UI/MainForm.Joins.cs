@@ -75,7 +75,8 @@ namespace SelbeZo.UI
         private DisplayMode CurrentDisplayMode { get => DisplayMode; set => DisplayMode = value; }
 
         public int ImportScene(int roomId, string path) => addLightAimObjById(roomId, path);
-        public int ImportGard(int roomId, string path) => addLightAimObjById(roomId, path);
+        // A photometry file dropped on the facade's luminaires becomes a library entry of the facade.
+        public int ImportGard(int roomId, string path) => Path.GetExtension(path) == ".obj" ? addLightAimObjById(roomId, path) : Viewer.ImportForm.Instance.Import(roomId, path);
         // The tree's context menus for one node and for several: the menus MainForm.2 picks per node type.
         public string GetSingleSceneNodeContextMenuName(NodeType type) => GetNodeDisplayedText(type);
         public string GetMultipleSceneNodeContextMenuName(NodeType type) => GetNodeStatusBarText(type);

@@ -170,10 +170,7 @@ namespace SelbeZo.UI
             {
                 DisableTrialOnlyElements();
 
-                if (A.YI.L)
-                {
-                    Close();
-                }
+                // (The no-splash start, A.YI.L, closed the window here, before it was shown: disposed, the start then failed.)
 
                 // Applies the saved placement values in the same order SaveWindowPlacement writes
                 // them: left, top, width, height, state.

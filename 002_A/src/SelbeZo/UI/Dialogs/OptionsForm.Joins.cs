@@ -33,7 +33,24 @@ namespace SelbeZo.UI.Dialogs
 
         // Filling and applying.
         /// <summary>Localizes the form; the tariff rows it loads read the settings, so they are taken first.</summary>
-        private void updateControls() { settings = HD.W.H; LocalizeThyself(); }
+        private void updateControls() { settings = HD.W.H; TariffTimeLimits(); LocalizeThyself(); }
+
+        /// <summary>
+        /// This designer gives the tariff times' limits the other way round from the picker (XP 0:00,
+        /// MP 23:59:59; VideoPanel's designer has MP the lower): they are put as the picker reads them.
+        /// </summary>
+        private void TariffTimeLimits()
+        {
+            foreach (SelbeZo.Controls.TimeSpanPicker24h picker in new[] { timeFrom1, timeFrom2, timeFrom3, timeFrom4, timeFrom5, timeTo1, timeTo2, timeTo3, timeTo4, timeTo5 })
+            {
+                if (picker.MP > picker.XP)
+                {
+                    TimeSpan lower = picker.XP;
+                    picker.XP = picker.MP;
+                    picker.MP = lower;
+                }
+            }
+        }
         private void updateComboBoxes() { UpdateControlValues(); }
         private void updateCheckBoxes() { UpdateValues(); }
         private void updateTimeFrames() { ApplyCollectedTariffs(); }

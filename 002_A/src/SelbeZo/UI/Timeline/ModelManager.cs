@@ -380,12 +380,13 @@ namespace SelbeZo.UI
     }
   }
 
-  /// <summary>Texts of the timeline panel, from the program's translation tables (A.JS).</summary>
+  /// <summary>Texts of the timeline panel, from the program's translation tables (A.JS); untranslated texts show as they are.</summary>
   internal static class Caption
   {
     public static string TITLE_LT(string text)
     {
-      return Localizer.GetString(text);
+      string translated = Localizer.GetString(text);
+      return string.IsNullOrEmpty(translated) ? text : translated;
     }
   }
 }
