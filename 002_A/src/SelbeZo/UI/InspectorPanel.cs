@@ -59,6 +59,7 @@ namespace SelbeZo.UI
         public InspectorPanel()
         {
             InitializeComponent();
+            PageLayout.Arrange(ultraTabControl);
             // Tab texts are set after InitializeComponent because the tabs only exist once it has
             // run.
             initialpaneltext();

@@ -1,0 +1,52 @@
+using System.Windows.Forms;
+
+namespace SelbeZo.UI
+{
+    /// <summary>
+    /// The property pages' places and sizes live in layout resources that are absent, so their
+    /// controls would all sit at the top left corner: each page's content is stacked instead, every
+    /// control under the one before it across the page's width (hidden ones take no room).
+    /// </summary>
+    internal static class PageLayout
+    {
+        /// <summary>Stacks the content of every page of the tab control.</summary>
+        public static void Arrange(Control tabs)
+        {
+            foreach (Control tabPage in tabs.Controls)
+            {
+                foreach (Control page in tabPage.Controls)
+                {
+                    foreach (Control content in page.Controls)
+                    {
+                        Stack(content);
+                    }
+                }
+            }
+        }
+
+        /// <summary>Returns the height the control needs; a control placed by its own code is left as it is.</summary>
+        private static int Stack(Control control)
+        {
+            if (control.Controls.Count == 0)
+            {
+                return control.Height;
+            }
+            foreach (Control child in control.Controls)
+            {
+                if (child.Dock != DockStyle.None || child.Left != 0 || child.Top != 0)
+                {
+                    return control.Height;
+                }
+            }
+            int height = 0;
+            foreach (Control child in control.Controls)
+            {
+                child.Height = Stack(child);
+                child.Dock = DockStyle.Top;
+                height += child.Height;
+            }
+            control.Height = height;
+            return height;
+        }
+    }
+}

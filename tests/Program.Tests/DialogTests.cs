@@ -1,0 +1,213 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using A;
+using Infragistics.Win.Misc;
+using Infragistics.Win.UltraWinDock;
+using Infragistics.Win.UltraWinEditors;
+using SelbeZo.Controls;
+using SelbeZo.Data;
+using SelbeZo.UI;
+using SelbeZo.UI.Dialogs;
+using Xunit;
+
+namespace Program.Tests
+{
+    /// <summary>The settings (A.HD) and the main window are one per process: these tests run one at a time.</summary>
+    [CollectionDefinition("Dialogs", DisableParallelization = true)]
+    public class DialogCollection
+    {
+    }
+
+    /// <summary>The options, panel configurations, help and licence dialogs as the main window opens them.</summary>
+    [Collection("Dialogs")]
+    public class DialogTests : IDisposable
+    {
+        private readonly string[] files = { Path.Combine(YI.JP, "LightDirections.xml"), Path.Combine(YI.JP, "VisualExposureLevels.xml") };
+        private readonly byte[][] kept;
+
+        public DialogTests()
+        {
+            kept = files.Select(f => File.Exists(f) ? File.ReadAllBytes(f) : null).ToArray();
+        }
+
+        public void Dispose()
+        {
+            for (int i = 0; i < files.Length; i++)
+                if (kept[i] == null) File.Delete(files[i]); else File.WriteAllBytes(files[i], kept[i]);
+            HD.Q();
+            HD.W.K();
+        }
+
+        private static T Get<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        private static void Call(object owner, string method)
+        {
+            try
+            {
+                owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, Type.EmptyTypes, null).Invoke(owner, null);
+            }
+            catch (TargetInvocationException e)
+            {
+                throw e.InnerException;
+            }
+        }
+
+        /// <summary>Runs the action; each modal window it opens is handed to answer, then closed. Gives the windows' types.</summary>
+        private static List<Type> Answering(Action action, Action<Form> answer = null)
+        {
+            // Windows of other tests (other threads, or left open before) are not this action's.
+            var seen = new List<Form>();
+            var before = Application.OpenForms.Cast<Form>().ToList();
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => !f.InvokeRequired && f.Modal && !before.Contains(f) && !seen.Contains(f)).ToList())
+                    {
+                        seen.Add(form);
+                        answer?.Invoke(form);
+                        if (form.Visible)
+                            form.Close();
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return seen.Select(f => f.GetType()).ToList();
+        }
+
+        [Fact]
+        public void OptionsChangedAreSavedAndReadBackAfterRestart()
+        {
+            HD.Q();
+            HD.W.K();
+            using (OptionsForm form = A.QV.P())
+            {
+                form.Show();
+                Get<UltraCheckEditor>(form, "checkPlayback").Checked = !HD.W.H.LX;
+                bool playback = !HD.W.H.LX;
+                UltraComboEditor currency = Get<UltraComboEditor>(form, "comboCurrency");
+                currency.SelectedIndex = 2;
+                Get<UltraComboEditor>(form, "comboCopyBehaviour").SelectedIndex = 1;
+                Get<UltraNumericEditor>(form, "numericBaseRatePerYear").Value = 120.5;
+                Get<UltraCheckEditor>(form, "checkEliLeniScaling").Checked = true;
+                Get<UltraNumericEditor>(form, "numericEditorMaxELValue").Value = 100;
+                // A second tariff row, Saturday and Sunday from 6:00 to 9:00.
+                Get<UltraNumericEditor>(form, "numericTariff2").Value = 0.25;
+                Get<WeekdaysController>(form, "weekdaysController2").SelectedWeekday = SelbeZo.Utils.CalculationProperties.Weekday.Weekend;
+                Get<TimeSpanPicker24h>(form, "timeFrom2").NullableTime = TimeSpan.FromHours(6);
+                Get<TimeSpanPicker24h>(form, "timeTo2").NullableTime = TimeSpan.FromHours(9);
+                Get<UltraButton>(form, "buttonOK").PerformClick();
+                Assert.False(form.Visible);
+
+                // The exit saves; a restart builds the settings anew and loads them.
+                HD.W.N();
+                HD.Q();
+                HD.W.K();
+                A.GC settings = HD.W.H;
+                Assert.Equal(playback, settings.LX);
+                Assert.Equal(HD.W.GetCurrencies()[2], settings.HM);
+                Assert.Equal(CopyMode.Content, settings.CM);
+                Assert.Equal(120.5f, settings.CL);
+                Assert.Equal(99, settings.XL); // a multiple of 3
+                Assert.Equal(2, settings.LL.Count);
+                QC tariff = settings.LL[1];
+                Assert.Equal((0.25f, CM.Weekend, TimeSpan.FromHours(6), TimeSpan.FromHours(9), 2), (tariff.W, tariff.Q, tariff.H, tariff.O, tariff.Preset));
+            }
+        }
+
+        [Fact]
+        public void LanguageSwitchLocksTheLanguageChoice()
+        {
+            try
+            {
+                foreach (bool locked in new[] { false, true })
+                {
+                    // As YI.Run sets it when the start has the language switch.
+                    OptionsForm.DisallowLanguageChange = locked;
+                    using (OptionsForm form = A.QV.P())
+                    {
+                        form.Show();
+                        UltraComboEditor language = Get<UltraComboEditor>(form, "comboLanguage");
+                        Assert.Equal(HD.W.H.DX, ((VC)language.SelectedItem.DataValue).J);
+                        Assert.Equal(!locked, language.Enabled);
+                    }
+                }
+            }
+            finally
+            {
+                OptionsForm.DisallowLanguageChange = false;
+            }
+        }
+        [Fact]
+        public void PanelConfigurationIsSavedLoadedAndDeleted()
+        {
+            MainForm main = MainForm.Instance;
+            UltraDockManager dock = Get<UltraDockManager>(main, "dockManager");
+            DockableControlPane pane = dock.ControlPanes.Cast<DockableControlPane>().First(p => !Get<bool>(p, "Closed"));
+            string file = Path.Combine(HD.W.O, "DialogTest.macr");
+            try
+            {
+                // Saved under the name typed into the configuration dialog.
+                pane.Close();
+                Answering(() => Call(main, "SaveConfiguration"), form =>
+                {
+                    Get<UltraTextEditor>(form, "ultraTextEditor_Name").Text = "DialogTest";
+                    Get<UltraButton>(form, "ultraButton_Ok").PerformClick();
+                });
+                Assert.True(File.Exists(file));
+
+                pane.Show();
+                main.GetType().GetMethod("SetUserMode", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { "DialogTest.macr" });
+                Assert.True(Get<bool>(pane, "Closed"));
+
+                // The delete dialog lists it by its name; its OK deletes the file.
+                var listed = new List<string>();
+                Answering(() => Call(main, "HC"), form =>
+                {
+                    UltraComboEditor list = Get<UltraComboEditor>(form, "ultraComboEditorConfigurations");
+                    listed.AddRange(list.Items.Cast<Infragistics.Win.ValueListItem>().Select(i => i.DisplayText));
+                    list.SelectedIndex = listed.IndexOf("DialogTest");
+                    Get<UltraButton>(form, "ultraButtonOk").PerformClick();
+                });
+                Assert.Contains("DialogTest", listed);
+                Assert.False(File.Exists(file));
+            }
+            finally
+            {
+                File.Delete(file);
+                pane.Show();
+            }
+        }
+
+        [Fact]
+        public void HelpWithoutItsFileShowsTheNoHelpDialog()
+        {
+            Assert.False(Directory.Exists(Path.Combine(YI.U, CA.P(76544))));
+            Assert.Equal(new[] { typeof(NoHelpDialog) }, Answering(() => Call(MainForm.Instance, "RS")));
+        }
+
+        [Fact]
+        public void ActivationIsRefused()
+        {
+            Assert.Equal(new[] { typeof(Register) }, Answering(() => Call(MainForm.Instance, "AS")));
+            using (var form = new Activation())
+            {
+                form.Show();
+                Assert.NotEmpty(Get<TextBox>(form, "infoTextBox").Text);
+                Get<TextBox>(form, "codeTextBox").Text = "AAAA-BBBB-CCCC-DDDD";
+                Get<UltraButton>(form, "activateButton").PerformClick();
+                Assert.True(form.Visible);
+                Assert.Equal(DialogResult.None, form.DialogResult);
+            }
+            Assert.False(File.Exists(Path.Combine(YI.JP, CA.P(109228))));
+        }
+    }
+}

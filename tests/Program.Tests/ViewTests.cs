@@ -1,0 +1,277 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using A;
+using EULumdatReader;
+using SelbeZo.Data;
+using SelbeZo.UI;
+using Xunit;
+
+namespace Program.Tests
+{
+    // The view of issue 9: images imported as the main window imports them (ProjectManager), the
+    // scene composed by the image engine (ResultRenderer, A.ZM), and what the view's panels ask of
+    // the project (Presenter, Plugin, NodeTree).
+    [Collection("Core")]
+    public class ViewTests : IDisposable
+    {
+        readonly string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+        readonly ProjectManager projects = new ProjectManager();
+        readonly PP project;
+        readonly int room;
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+        MainForm form;
+
+        public ViewTests()
+        {
+            Directory.CreateDirectory(dir);
+            ZM.EJ();
+            PP.JM.TX();
+            project = PP.JM;
+            room = project.SM(0, NodeType.Room)[0].W;
+        }
+
+        public void Dispose()
+        {
+            if (form != null)
+            {
+                typeof(MainForm).GetField("m_goodQuit", Any).SetValue(form, true);
+                form.Dispose();
+                MainForm.DM();
+            }
+            ZM.EJ();
+            PP.JM.TX();
+            Directory.Delete(dir, true);
+        }
+
+        // An RGBE file of grey pixels (r = g = b, so luminance = value), one row.
+        unsafe string Hdr(string name, params float[] greys)
+        {
+            var rgb = new float[greys.Length * 3];
+            for (int i = 0; i < rgb.Length; i++) rgb[i] = greys[i / 3];
+            int id;
+            fixed (float* p = rgb) id = HdrLibrary.hdrCreateHDRFromRaw(greys.Length, 1, (IntPtr)p);
+            string file = Path.Combine(dir, name);
+            HdrLibrary.hdrSaveHDR(file, id);
+            HdrLibrary.hdrDeleteHDR(new[] { id }, 1);
+            return file;
+        }
+
+        string Png(string name, params Color[] pixels)
+        {
+            string file = Path.Combine(dir, name);
+            using (var bitmap = new Bitmap(pixels.Length, 1))
+            {
+                for (int x = 0; x < pixels.Length; x++) bitmap.SetPixel(x, 0, pixels[x]);
+                bitmap.Save(file);
+            }
+            return file;
+        }
+
+        // MainForm's luminaire import (ImportLuminaires): one luminaire per file, then into a scene.
+        int[] ImportIntoScene(out int scene, params string[] files)
+        {
+            Assert.True(projects.ValidateLibraryConnections(room, files));
+            scene = project.NX(room, NodeType.StaticScene);
+            var ids = new int[files.Length];
+            for (int i = 0; i < files.Length; i++)
+            {
+                ids[i] = projects.ChildrenIDAt(room, NodeType.SingleLuminaire);
+                projects.ReplaceImportFileInProject(ids[i], files[i]);
+                CC.RP.WP(scene, ids[i]);
+            }
+            project.BS(scene);
+            return ids;
+        }
+
+        static Bitmap View() { return ResultRenderer.Current.Render(0); }
+
+        [Fact]
+        public void ImportedImageShowsInTheView()
+        {
+            ImportIntoScene(out int scene, Png("light.png", Color.Red, Color.Lime, Color.Blue));
+            using (Bitmap view = View())
+            {
+                Assert.Equal(new Size(3, 1), view.Size);
+                Color red = view.GetPixel(0, 0), green = view.GetPixel(1, 0), blue = view.GetPixel(2, 0);
+                Assert.True(red.R > 0 && red.G == 0 && red.B == 0);
+                Assert.True(green.G > 0 && green.R == 0 && green.B == 0);
+                Assert.True(blue.B > 0 && blue.R == 0 && blue.G == 0);
+            }
+        }
+
+        [Fact]
+        public void TwoLuminairesMixInTheViewAtTheirDimmingLevels()
+        {
+            int[] lights = ImportIntoScene(out int scene, Hdr("one.hdr", 1f, 2f), Hdr("two.hdr", 4f, 0.5f));
+            CC.RP.DJ(scene, lights[0], 0.5f);
+            CC.RP.DJ(scene, lights[1], 0.25f);
+            using (View()) { }
+            Assert.Equal(0.5f * 1f + 0.25f * 4f, LuminanceMap.GetValue(0, 0), 3);
+            Assert.Equal(0.5f * 2f + 0.25f * 0.5f, LuminanceMap.GetValue(1, 0), 3);
+            byte dimmed;
+            using (Bitmap view = View()) dimmed = view.GetPixel(1, 0).R;
+            CC.RP.DJ(scene, lights[1], 0f);
+            using (Bitmap view = View())
+            {
+                Assert.Equal(1f, LuminanceMap.GetValue(1, 0), 3);
+                Assert.True(view.GetPixel(1, 0).R < dimmed);
+            }
+        }
+
+        [Fact]
+        public void ExposureBrightensTheToneMappedView()
+        {
+            ImportIntoScene(out int scene, Hdr("light.hdr", 0.25f, 1f));
+            byte before;
+            using (Bitmap view = View()) before = view.GetPixel(0, 0).G;
+            Plugin.CurrentInstance.ChangeExposureValue(scene, 2f);
+            using (Bitmap view = View()) Assert.True(view.GetPixel(0, 0).G > before);
+            Plugin.CurrentInstance.ChangeToPhysicalMetering(scene);
+            using (Bitmap view = View()) Assert.Equal(before, view.GetPixel(0, 0).G);
+        }
+
+        [Fact]
+        public void CalculationPlaneGivesMinimumMeanAndMaximum()
+        {
+            ImportIntoScene(out int scene, Hdr("light.hdr", 1f, 2f, 4f, 8f, 16f));
+            int plane = project.NX(room, NodeType.CalculationPlane);
+            project.NM(plane).FP.L = RegionMode.Rectangle;
+            project.NM(plane).FP.D = new Rectangle(0, 0, 4, 1);
+            using (View()) { }
+            Presenter.Current.CalculateArea(plane);
+            CalculationArea area = Presenter.Current.GetCalculationArea(plane);
+            Assert.True(area.IsCalculated);
+            Assert.Equal(1f, area.Minimum, 3);
+            Assert.Equal(3.75f, area.Average, 3);
+            Assert.Equal(8f, area.Maximum, 3);
+        }
+
+        // The main window showing the scene; a click on its view (MainPanel) answered in the dialog it opens.
+        MainPanel ShowInWindow(int scene)
+        {
+            form = MainForm.LM;
+            form.Show();
+            form.Tree.InitDataBase();
+            form.Tree.Select(VirtualNodeType.Node, scene, true);
+            form.MainPanel.ShowNode(scene);
+            Application.DoEvents();
+            return form.MainPanel;
+        }
+
+        static void Click(MainPanel panel, int x, int y, Action<Form> answer)
+        {
+            var pictureBox = typeof(MainPanel).GetField("picBox", Any).GetValue(panel);
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                Form dialog = null;
+                foreach (Form open in Application.OpenForms) if (open.Modal) dialog = open;
+                if (dialog != null)
+                {
+                    timer.Stop();
+                    answer(dialog);
+                    dialog.DialogResult = DialogResult.OK;
+                }
+            };
+            timer.Start();
+            typeof(MainPanel).GetMethod("PicBox_MouseMove", Any).Invoke(panel, new[] { pictureBox, new MouseEventArgs(MouseButtons.None, 0, x, y, 0) });
+            typeof(MainPanel).GetMethod("PicBox_MouseClick", Any).Invoke(panel, new[] { pictureBox, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+            timer.Stop();
+        }
+
+        static void Enter(Form dialog, string editor, double value)
+        {
+            object field = dialog.GetType().GetField(editor, Any).GetValue(dialog);
+            field.GetType().GetProperty("Value").SetValue(field, value);
+        }
+
+        [Fact]
+        public void PickedPixelCalibratesLuminance()
+        {
+            Facade(out int scene, out int[] luminaires, 160, 80);
+            MainPanel view = ShowInWindow(scene);
+            Presenter.Current.StartLuminancePicking();
+            Click(view, 90, 40, dialog => Enter(dialog, "npLuminanceValue", 500));
+            Assert.Equal(500f, project.KM(scene).LuminanceFactor * LuminanceMap.GetValue(10, 10), 1);
+        }
+
+        [Fact]
+        public void TapeScaleTurnsADrawnLengthIntoMetres()
+        {
+            Facade(out int scene, out int[] luminaires, 160, 80);
+            MainPanel view = ShowInWindow(scene);
+            Presenter.Current.StartMeasuring();                 // the facade background panel's tape button
+            Click(view, 50, 50, dialog => { });
+            Click(view, 150, 50, dialog => Enter(dialog, "numericEditor", 5));
+            Assert.Equal(0.05, Presenter.Current.GetPlan(scene).Scale, 4);   // 5 m over 100 pixels
+            Assert.False(project.IsInMeasurementTapeMode);
+        }
+
+        // A facade with its background photo and two luminaires of an imported EULUMDAT file.
+        void Facade(out int scene, out int[] luminaires, int width = 400, int height = 200)
+        {
+            int facade = project.BX();
+            int background = projects.ChildrenIDAt(facade, NodeType.FacadeBackground);
+            string photo = Path.Combine(dir, "facade.png");
+            using (var bitmap = new Bitmap(width, height))
+            {
+                using (var graphics = Graphics.FromImage(bitmap)) graphics.Clear(Color.FromArgb(60, 60, 70));
+                bitmap.Save(photo);
+            }
+            projects.ReplaceImportFileInProject(background, photo);
+            projects.GetFCBData(background).updateGraphicitemSize(width, height);
+            int entry = projects.ChildrenIDAt(facade, NodeType.FacadeLuminaireLibraryEntry);
+            projects.AssociateImportFileInProject(entry, EulumdatTests.WriteLdt(dir));
+            scene = project.NX(facade, NodeType.StaticScene);
+            CC.RP.WP(scene, background);
+            luminaires = new int[2];
+            for (int i = 0; i < 2; i++)
+            {
+                projects.GetLibraryEntryData(entry).setFacadeLuminaire(facade, entry);
+                luminaires[i] = project.SM(facade, NodeType.FacadeLuminaire)[i].W;
+                CC.RP.WP(scene, luminaires[i], false);
+            }
+            project.BS(scene);
+        }
+
+        [Fact]
+        public void TwoFacadeLuminairesPlacedAndDimmedLightTheFacade()
+        {
+            Facade(out int scene, out int[] luminaires);
+            using (View()) { }
+            for (int i = 0; i < 2; i++)
+            {
+                NodeTree.Instance.GetFacadeLuminaire(luminaires[i]).Distance = 0.5;   // the light distribution panel's distance
+                ScenePlacement placement = Presenter.Current.GetPlacement(luminaires[i]);
+                placement.PixelPosition = new PointF(100 + 200 * i, 100);
+                placement.ApplyPosition();
+            }
+            CC.RP.DJ(scene, luminaires[1], 0.3f);
+            using (Bitmap view = View())
+            {
+                int wall = view.GetPixel(200, 20).R, first = view.GetPixel(100, 120).R, second = view.GetPixel(300, 120).R;
+                Assert.True(first > second && second > wall + 10, first + " " + second + " " + wall);
+                Assert.Equal(wall, view.GetPixel(300, 60).R);
+            }
+        }
+
+        [Fact]
+        public void LightDistributionOfImportedEulumdatFile()
+        {
+            int facade = project.BX();
+            int entry = projects.ChildrenIDAt(facade, NodeType.FacadeLuminaireLibraryEntry);
+            projects.AssociateImportFileInProject(entry, EulumdatTests.WriteLdt(dir));
+            IOpticalData optics = NodeTree.Instance.GetFacadeLuminaireLibraryEntry(entry).OpticalData;
+            Assert.Equal("Test Luminaire", optics.PhotometricData.Data.LuminaireName);
+            optics.Precalculate(33, 33, 2.2, 1.0);
+            using (var bitmap = new Bitmap(33, 33))
+            {
+                var image = (Bitmap)optics.GetDrawRepresentation(bitmap);
+                Assert.True(image.GetPixel(16, 16).GetBrightness() > image.GetPixel(0, 0).GetBrightness());
+            }
+        }
+    }
+}
