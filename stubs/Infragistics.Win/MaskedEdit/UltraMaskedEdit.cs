@@ -27,21 +27,22 @@ namespace Infragistics.Win.UltraWinMaskedEdit
             get { return value ?? (Nullable ? null : Text); }
             set
             {
+                value = Masked(value);
                 if (Equals(this.value, value)) return;
                 this.value = value;
-                if (!showing) { showing = true; try { Text = Show(value); } finally { showing = false; } }
+                if (!showing) { showing = true; try { Text = value == null ? string.Empty : value.ToString(); } finally { showing = false; } }
                 OnValueChanged(EventArgs.Empty);
             }
         }
 
         protected virtual void OnValueChanged(EventArgs e) { ValueChanged?.Invoke(this, e); }
 
-        // A time mask has no field for fractions of a second, so a time is shown in whole seconds.
-        static string Show(object value)
+        // A time mask has no field for fractions of a second: a time text keeps whole seconds.
+        static object Masked(object value)
         {
             TimeSpan t;
-            string text = value == null ? string.Empty : value.ToString();
-            return TimeSpan.TryParse(text, out t) && t.Ticks % TimeSpan.TicksPerSecond != 0 ? TimeSpan.FromSeconds(Math.Floor(t.TotalSeconds)).ToString() : text;
+            string text = value as string;
+            return text != null && TimeSpan.TryParse(text, out t) && t.Ticks % TimeSpan.TicksPerSecond != 0 ? TimeSpan.FromSeconds(Math.Floor(t.TotalSeconds)).ToString() : value;
         }
 
         protected override void OnTextChanged(EventArgs e)

@@ -144,7 +144,7 @@ namespace SelbeZo.UI
             get
             {
                 List<LightFile> files = luminaire.NJ.ConvertAll(image => new LightFile(image.S));
-                if (files.Count == 0 && luminaire is DC)
+                if (files.Count == 0) // no light image yet: the page shows an empty file name
                 {
                     files.Add(new LightFile(string.Empty));
                 }

@@ -827,7 +827,7 @@ namespace SelbeZo.UI
             {
                 foreach (String objFile in ImportFacadeObjDialog.FileNames)
                 {
-                    int newObj3dID = addLightAimObjById(projectID, objFile);
+                    int newObj3dID = ImportGard(projectID, objFile);
                 }
 
                 ShowSummary();

@@ -24,7 +24,7 @@ namespace SelbeZo.UI
             }
         }
 
-        /// <summary>Returns the height the control needs; a control placed by its own code is left as it is.</summary>
+        /// <summary>Returns the height the control needs; controls placed by their own code are left as they are.</summary>
         private static int Stack(Control control)
         {
             if (control.Controls.Count == 0)
@@ -33,7 +33,7 @@ namespace SelbeZo.UI
             }
             foreach (Control child in control.Controls)
             {
-                if (child.Dock != DockStyle.None || child.Left != 0 || child.Top != 0)
+                if (child.Dock != DockStyle.None || child.Left > 0 || child.Top > 0)
                 {
                     return control.Height;
                 }

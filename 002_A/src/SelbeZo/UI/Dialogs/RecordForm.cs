@@ -242,7 +242,7 @@ namespace SelbeZo.UI.Dialogs
                 do
                 {
                     filecnt++;
-                    string suf = A.HD.W.H.PX + "_" + filecnt.ToString(A.CA.P(63259));
+                    string suf = A.HD.W.H.PX + "_" + RecordNumbers.Format(filecnt, A.CA.P(63259));
                     files = Directory.GetFiles(folder, suf + A.CA.P(3292));
                 }while(files.Length > 0);
                 A.HD.W.H.JX = filecnt;
@@ -258,7 +258,7 @@ namespace SelbeZo.UI.Dialogs
                     int width = GetVideoWidth();
                     int height = GetVideoHeight();
                     fileName = Path.Combine(folder, A.HD.W.H.PX);
-                    fileName = fileName + "_" + filecnt.ToString(A.CA.P(63259)) + extension;
+                    fileName = fileName + "_" + RecordNumbers.Format(filecnt, A.CA.P(63259)) + extension;
                     writer = new A.GP(fileName, frameRate, quality, width, height);
 
                 }
@@ -270,7 +270,7 @@ namespace SelbeZo.UI.Dialogs
                     folder = Path.Combine(folder, A.HD.W.H.PX);
                     // For still images, folder becomes a path prefix, and each frame number is
                     // appended to it in Timer_Tick.
-                    folder = folder + "_" + filecnt.ToString(A.CA.P(63259)) + A.CA.P(41089);
+                    folder = folder + "_" + RecordNumbers.Format(filecnt, A.CA.P(63259)) + A.CA.P(41089);
                 }
 
                 // Recording starts only after every check has passed and the writer or prefix is
@@ -390,11 +390,11 @@ namespace SelbeZo.UI.Dialogs
                     // names.
                     if (totalFrames >= 1000)
                     {
-                        number = (frameCount + 1).ToString(A.CA.P(63277));
+                        number = RecordNumbers.Format(frameCount + 1, A.CA.P(63277));
                     }
                     else
                     {
-                        number = (frameCount + 1).ToString(A.CA.P(63259));
+                        number = RecordNumbers.Format(frameCount + 1, A.CA.P(63259));
                     }
 
                     fileName = folder + number + extension;

@@ -106,6 +106,8 @@ namespace SelbeZo.UI.Dialogs
             base.OnLoad(e);
 
             startTime = DateTime.Now;
+            // No live source is attached to raise the start, so sampling begins when the dialog shows.
+            OnRecordStarted(this, null);
         }
 
         /// <summary>

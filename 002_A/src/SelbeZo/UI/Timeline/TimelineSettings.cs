@@ -101,8 +101,8 @@ namespace SelbeZo.UI
       public TimeSpan End { get; private set; }
     }
 
-    /// <summary>One time of the output (a rendered moment of the timeline).</summary>
-    public sealed class TimeEntry
+    /// <summary>One time of the output (a rendered moment of the timeline): a value, as OutputPanel fills it from default.</summary>
+    public struct TimeEntry
     {
       public TimeSpan Time { get; set; }
       public bool Enabled { get; set; }
