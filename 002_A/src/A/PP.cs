@@ -842,10 +842,11 @@ namespace A
 		}
 
 		/// <summary>
-		/// Clears every table and restarts ids at A.KL.F; luminaireIdCache is not cleared here.
+		/// Clears every table and restarts ids at A.KL.F.
 		/// </summary>
 		public void GX()
 		{
+			luminaireIdCache.Clear(); // ids restart: the cached lists of the old project are stale
 			nodes.Clear();
 			project = new ZL();
 			rooms.Clear();
@@ -1049,6 +1050,7 @@ namespace A
 			kL.Q = P;
 			kL.H = J;
 			kL.O = L;
+			luminaireIdCache.Clear(); // a new luminaire must appear in its room's list (DX)
 			nodes.Add(kL.W, kL);
 			if (J == SelbeZo.Data.NodeType.Room)
 			{
