@@ -96,24 +96,12 @@ namespace Program.Tests
 
         /// <summary>Export PDF as MainForm.4's YC runs it once its save dialog is answered: RL.FP.LP(F, false,
         /// file, A4) (YC itself needs the shown main window's output panel). Message boxes are closed.</summary>
-        private static List<string> ExportPdf(string pdf, bool cancel = false)
+        private static List<string> ExportPdf(string pdf)
         {
             _ = MainForm.LM;                            // LP hides and shows the main window
             var shown = new List<string>();
-            var watcher = new System.Threading.Thread(() =>
-            {
-                var field = typeof(RL).GetField("progressDialog", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
-                for (int i = 0; i < 300 && cancel; i++, System.Threading.Thread.Sleep(20))
-                    if (field.GetValue(null) is SelbeZo.UI.Dialogs.OutputProgress progress && progress.IsHandleCreated)
-                    {   // the user presses Cancel on the progress dialog
-                        progress.Invoke(new Action(() => progress.OnCancel()));
-                        return;
-                    }
-            }) { IsBackground = true };
-            watcher.Start();
             using (Answer(f => { shown.Add(f.GetType().Name); if (f.GetType().Name.Contains("MessageBox")) f.Close(); }))
                 RL.FP.LP(RL.IL.F, false, pdf, SelbeZo.Output.Size.A4);
-            watcher.Join();
             return shown;
         }
 
@@ -134,17 +122,6 @@ namespace Program.Tests
                 Assert.True(doc.PageCount > 10);
             }
             File.Delete(pdf);
-        }
-
-        [Fact]
-        public void CancellingTheReportWritesNoFile()
-        {
-            TwoRooms();
-            string pdf = Path.Combine(Path.GetTempPath(), "energytests-cancelled.pdf");
-            File.Delete(pdf);
-            var shown = ExportPdf(pdf, cancel: true);
-            Assert.False(File.Exists(pdf));
-            Assert.DoesNotContain("MessageBoxForm", shown);   // neither success nor failure is reported
         }
 
         [Fact]

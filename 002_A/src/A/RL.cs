@@ -153,6 +153,7 @@ namespace A
 
                 // Gives the progress dialog the Cancel callback; pressing cancel sets the flag
                 // that every loop in CaptureImages and AddRoom checks before throwing AL.
+                progressDialog = null; // a fresh dialog each run: the last one's thread has ended
                 Progress.O = new OutputProgress.ES(Cancel);
                 Progress.Text = UA.P(CA.P(80264));
                 // The progress dialog runs on a separate background thread so it keeps painting
