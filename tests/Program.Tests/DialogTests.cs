@@ -164,8 +164,19 @@ namespace Program.Tests
                 });
                 Assert.True(File.Exists(file));
 
+                // The start lists it in its menu; chosen as display mode in the options, it is loaded.
+                Call(main, "JoinPanelConfigurations");
+                var menu = (Infragistics.Win.UltraWinToolbars.PopupMenuTool)main.ToolbarsManager.Tools[CA.P(17436)];
+                Assert.Contains("DialogTest", menu.Tools.Select(t => t.SharedProps.Caption));
                 pane.Show();
-                main.GetType().GetMethod("SetUserMode", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { "DialogTest.macr" });
+                using (OptionsForm options = A.QV.P())
+                {
+                    options.Show();
+                    UltraComboEditor modes = Get<UltraComboEditor>(options, "comboDisplayMode");
+                    modes.SelectedIndex = modes.Items.Cast<Infragistics.Win.ValueListItem>().Select(i => i.DisplayText).ToList().IndexOf("DialogTest");
+                    Get<UltraButton>(options, "buttonOK").PerformClick();
+                }
+                Assert.Equal((DisplayMode.User, "DialogTest"), (HD.W.H.PM, HD.W.H.MM));
                 Assert.True(Get<bool>(pane, "Closed"));
 
                 // The delete dialog lists it by its name; its OK deletes the file.
@@ -192,6 +203,14 @@ namespace Program.Tests
         {
             Assert.False(Directory.Exists(Path.Combine(YI.U, CA.P(76544))));
             Assert.Equal(new[] { typeof(NoHelpDialog) }, Answering(() => Call(MainForm.Instance, "RS")));
+        }
+
+        [Fact]
+        public void AboutShowsTheVersion()
+        {
+            string text = null;
+            Assert.Equal(new[] { typeof(About) }, Answering(() => Call(MainForm.Instance, "IS"), form => text = Get<UltraLabel>(form, "ultraLabel_Copyright07_08").Text));
+            Assert.Contains(FX.P, text);
         }
 
         [Fact]

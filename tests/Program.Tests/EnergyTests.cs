@@ -125,6 +125,32 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void CancellingTheReportWritesNoFileAndClosesItsProgress()
+        {
+            TwoRooms();
+            string pdf = Path.Combine(Path.GetTempPath(), "energytests-cancelled.pdf");
+            File.Delete(pdf);
+            var field = typeof(RL).GetField("progressDialog", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            SelbeZo.UI.Dialogs.OutputProgress progress = null;
+            var user = new System.Threading.Thread(() =>
+            {
+                for (int i = 0; i < 500 && progress == null; i++, System.Threading.Thread.Sleep(10))
+                    if (field.GetValue(null) is SelbeZo.UI.Dialogs.OutputProgress p && p.IsHandleCreated)
+                    {   // the user presses the progress dialog's Cancel button
+                        var cancel = (Button)typeof(SelbeZo.UI.Dialogs.OutputProgress).GetField("ultraButtonCancel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(p);
+                        p.Invoke(new Action(cancel.PerformClick));
+                        progress = p;
+                    }
+            }) { IsBackground = true };
+            user.Start();
+            var shown = ExportPdf(pdf);
+            user.Join();
+            Assert.False(File.Exists(pdf));
+            Assert.DoesNotContain("MessageBoxForm", shown);   // neither success nor failure is reported
+            Assert.False(progress.Visible);                     // the dialog is closed: its thread has ended
+        }
+
+        [Fact]
         public void EvaluationSummaryIsOffInAnUnlicensedCopy()
         {
             var (rooms, scenes) = TwoRooms();

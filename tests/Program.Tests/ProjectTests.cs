@@ -103,6 +103,31 @@ namespace Program.Tests
 
         List<int> Ids(NodeType type) => PP.JM.SM(0, type).Select(n => n.W).ToList();
 
+        // Mono's file dialog: type the name, press its Open/Save button.
+        Action Choose(string dialogField, string file) => () =>
+        {
+            var dialog = (FileDialog)Get(form, dialogField);
+            ((ComboBox)Get(dialog, "fileNameComboBox")).Text = file;
+            ((Button)Get(dialog, "openSaveButton")).PerformClick();
+        };
+
+        // A right click on the node in the tree (TreePanel's handler), then a click on the tool of that key in the menu it shows.
+        void RightClick(int id, string toolKey)
+        {
+            UltraTreeNode target = TreeNode(id);
+            for (UltraTreeNode n = target.Parent; n != null; n = n.Parent) n.Expanded = true;
+            tree.VP(VirtualNodeType.Node, id);
+            Application.DoEvents();
+            int y = Enumerable.Range(0, UltraTree.Height).First(i => UltraTree.GetNodeFromPoint(5, i) == target);
+            typeof(TreePanel).GetMethod("OnUltraTreeMouseDown", Any).Invoke(tree, new object[] { UltraTree, new MouseEventArgs(MouseButtons.Right, 1, 5, y, 0) });
+            var menu = (ContextMenuStrip)Get(Get(form, "toolbarsManager"), "popup");
+            Assert.True(menu.Visible);
+            ToolStripItem item = menu.Items.Cast<ToolStripItem>().Single(i => ((ToolBase)i.Tag).Key == toolKey);
+            menu.Close();
+            item.PerformClick();
+            Application.DoEvents();
+        }
+
         [Fact]
         public void TreeJobs()
         {
@@ -169,6 +194,46 @@ namespace Program.Tests
             Call("OpenProject", file);
             Assert.Equal(rooms, PP.JM.SM(0, NodeType.Room).Select(n => n.O).ToList());
             Assert.NotNull(TreeNode(PP.JM.SM(0, NodeType.Room).Single(n => n.O == "Hall").W));
+            Assert.Equal(0, Answer(DialogResult.Cancel, () => Assert.True((bool)Call("CanModDelProject"))));   // unchanged since the open
+        }
+
+        [Fact]
+        public void CloseAsksToSaveAndLeavesAFreshProject()
+        {
+            Call("CreateNewProject");
+            int rooms = Ids(NodeType.Room).Count;
+            Click(86557);
+            Assert.Equal(1, Answer(DialogResult.No, () => Click(85081)));   // the close tool (hidden in the menu)
+            Assert.Equal(rooms, Ids(NodeType.Room).Count);
+            Assert.Equal(0, Answer(DialogResult.Cancel, () => Assert.True((bool)Call("CanModDelProject"))));
+        }
+
+        [Fact]
+        public void ExportedProjectImportsAsANewUnnamedProject()
+        {
+            Call("CreateNewProject");
+            Click(86557);
+            PP.JM.RenameNode(Ids(NodeType.Room).Last(), "Hall");
+            string file = Path.Combine(dir, "copy.vldx");
+            Assert.Equal(1, Answer(DialogResult.OK, () => Click(85845), Choose("saveFileDialog1", file)));
+            Assert.True(File.Exists(file));
+            Assert.Null(Get(form, "fileDescription"));      // the open project keeps no name
+
+            Assert.Equal(1, Answer(DialogResult.No, () => Call("CreateNewProject")));
+            Assert.Equal(1, Answer(DialogResult.OK, () => Click(86335), Choose("openFileDialog1", file)));
+            Assert.Contains("Hall", PP.JM.SM(0, NodeType.Room).Select(n => n.O));
+            Assert.Null(Get(form, "fileDescription"));      // the first save asks for a name
+            Assert.Equal(0, Answer(DialogResult.Cancel, () => Assert.True((bool)Call("CanModDelProject"))));
+        }
+
+        [Fact]
+        public void RightClickMenuOfARoomAddsAScene()
+        {
+            Call("CreateNewProject");
+            int room = Ids(NodeType.Room).First();
+            int scenes = PP.JM.SM(room, NodeType.StaticScene).Count;
+            RightClick(room, A.StringTable.Get(87658));
+            Assert.Equal(scenes + 1, PP.JM.SM(room, NodeType.StaticScene).Count);
         }
 
         [Fact]
@@ -222,6 +287,12 @@ namespace Program.Tests
             KL entry = PP.JM.SM(facade, NodeType.FacadeLuminaireLibraryEntry).Single();
             Assert.Equal("Test Luminaire", entry.O);
             Assert.NotNull(TreeNode(entry.W));
+
+            string other = Path.Combine(dir, "other");      // its file replaced from the tree's menu
+            Directory.CreateDirectory(other);
+            string washer = EulumdatTests.WriteLdt(other, "Wall Washer");
+            Assert.Equal(1, Answer(DialogResult.OK, () => RightClick(entry.W, "ReplaceImportFile"), Choose("openFileDialog1", washer)));
+            Assert.Equal("Wall Washer", PP.JM.XM(entry.W).O);
         }
     }
 }

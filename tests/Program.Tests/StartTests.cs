@@ -23,7 +23,10 @@ namespace Program.Tests
         {
             string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             string settings = Path.Combine(dir, CA.P(119070), "LightDirections.xml");
-            string[] missing = null;
+            string[] missing = null, listed = null;
+            // A panel configuration saved before: the start lists it in its menu.
+            Directory.CreateDirectory(Path.Combine(dir, CA.P(119070), "Data"));
+            File.WriteAllText(Path.Combine(dir, CA.P(119070), "Data", "Kept.macr"), "");
             int ticks = 0;
             // Once the window is up and the start's overlay gone: its tools are looked at, the
             // settings written by the start removed, and the window closed as the user closes it.
@@ -37,6 +40,7 @@ namespace Program.Tests
                 timer.Stop();
                 missing = Get<int[]>(null, "ToolKeyStringIDs").Select(A.StringTable.Get)
                     .Where(key => form.ToolbarsManager.Tools.IndexOf(key) < 0).ToArray();
+                listed = ((Infragistics.Win.UltraWinToolbars.PopupMenuTool)form.ToolbarsManager.Tools[CA.P(17436)]).Tools.Select(t => t.SharedProps.Caption).ToArray();
                 File.Delete(settings);
                 form.Close();
             };
@@ -48,6 +52,7 @@ namespace Program.Tests
                 typeof(YI).GetMethod("Main", Static).Invoke(null, new object[] { new[] { CA.P(131025), CA.P(130945) + "\"" + dir + "\"" } });
                 Assert.NotNull(missing);
                 Assert.Empty(missing);
+                Assert.Contains("Kept", listed);
                 Assert.True(File.Exists(settings));
                 Assert.Null(typeof(MainForm).GetField("instance", Static).GetValue(null));
             }

@@ -161,9 +161,15 @@ namespace Program.Tests
             return form.MainPanel;
         }
 
+        // x, y: a pixel of the image, which the view shows fitted and centred.
         static void Click(MainPanel panel, int x, int y, Action<Form> answer)
         {
-            var pictureBox = typeof(MainPanel).GetField("picBox", Any).GetValue(panel);
+            var pictureBox = (Control)typeof(MainPanel).GetField("picBox", Any).GetValue(panel);
+            panel.UpdateZoomFactor();
+            float zoom = (float)typeof(MainPanel).GetField("zoomFactor", Any).GetValue(panel);
+            Size image = ResultRenderer.Current.GetResult(0).ImageSize;
+            x = (int)((pictureBox.Width - zoom * image.Width) / 2 + zoom * x);
+            y = (int)((pictureBox.Height - zoom * image.Height) / 2 + zoom * y);
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += delegate
             {
@@ -177,8 +183,8 @@ namespace Program.Tests
                 }
             };
             timer.Start();
-            typeof(MainPanel).GetMethod("PicBox_MouseMove", Any).Invoke(panel, new[] { pictureBox, new MouseEventArgs(MouseButtons.None, 0, x, y, 0) });
-            typeof(MainPanel).GetMethod("PicBox_MouseClick", Any).Invoke(panel, new[] { pictureBox, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+            typeof(MainPanel).GetMethod("PicBox_MouseMove", Any).Invoke(panel, new object[] { pictureBox, new MouseEventArgs(MouseButtons.None, 0, x, y, 0) });
+            typeof(MainPanel).GetMethod("PicBox_MouseClick", Any).Invoke(panel, new object[] { pictureBox, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
             timer.Stop();
         }
 
@@ -256,6 +262,31 @@ namespace Program.Tests
                 Assert.True(first > second && second > wall + 10, first + " " + second + " " + wall);
                 Assert.Equal(wall, view.GetPixel(300, 60).R);
             }
+        }
+
+        // An entry of the view's context menu (MainPanel.Joins).
+        static void Tool(MainPanel view, string key)
+        {
+            typeof(MainPanel).GetMethod("JoinedTool_Click", Any).Invoke(view, new object[] { view, new Infragistics.Win.UltraWinToolbars.ToolClickEventArgs(new Infragistics.Win.UltraWinToolbars.ButtonTool(key)) });
+        }
+
+        [Fact]
+        public void RoomOutlineEditedInTheViewIsKeptOnApply()
+        {
+            ImportIntoScene(out int scene, Png("light.png", Color.Red, Color.Lime, Color.Blue, Color.White));
+            project.AM(room).UP = new Size(8, 8);                // as the room's first image sets it
+            MainPanel view = ShowInWindow(scene);
+            Tool(view, "tlEditRoomOutline");
+            Assert.Equal(new Rectangle(0, 0, 7, 7), project.AM(room).EP.D);   // an unset outline is the whole image
+            var edited = (IM)typeof(MainPanel).GetField("editedRegion", Any).GetValue(view);
+            edited.Rectangle = new Rectangle(1, 2, 4, 3);
+            Tool(view, "tlApplyRegion");
+            Assert.Equal(new Rectangle(1, 2, 4, 3), project.AM(room).EP.D);
+            Tool(view, "tlEditRoomOutline");
+            edited = (IM)typeof(MainPanel).GetField("editedRegion", Any).GetValue(view);
+            edited.Rectangle = new Rectangle(0, 0, 2, 2);
+            Tool(view, "tlCancelRegion");
+            Assert.Equal(new Rectangle(1, 2, 4, 3), project.AM(room).EP.D);
         }
 
         [Fact]

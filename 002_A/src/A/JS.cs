@@ -37,7 +37,7 @@ namespace A
 				strUsedToolName = sb.ToString();
 
 				// A null result means there is no translation, and the existing caption is kept.
-				string localizedCaption = UA.P(strUsedToolName);
+				string localizedCaption = D.P(strUsedToolName);
 
 				if (localizedCaption != null)
 				{

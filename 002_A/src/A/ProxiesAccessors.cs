@@ -56,7 +56,7 @@ namespace A
     internal static class BT { internal static void P(CP cp, string value) { cp.EditorFax = value; } }
     internal static class KT { internal static void P(CP cp, string value) { cp.EditorEMail = value; } }
 
-    // Localisation: translated texts (UA: the key itself where there is none) and control captions through JS.
+    // Localisation: translated texts (UA: the key itself where there is none; D: null, which keeps a tool's caption) and control captions through JS.
     internal static class UA { internal static string P(string key) { return JS.GetLocalizedText(key) ?? key; } }
     internal static class D { internal static string P(string key) { return JS.GetLocalizedText(key); } }
     internal static class IR { internal static void P(Control control) { JS.LocalizeControl(control); } }

@@ -162,7 +162,7 @@ namespace A
                 var progressThread = new Thread(ShowProgress);
                 progressThread.IsBackground = true;
                 progressThread.Start();
-                while (!Progress.Created) Thread.Sleep(100);
+                while (!Progress.Created && !cancelled) Thread.Sleep(100); // a cancel may close it first
                 FullReport document = null;
                 switch (type)
                 {

@@ -8,8 +8,8 @@ namespace SelbeZo.UI
   {
     public static readonly Language Instance = new Language();
 
-    /// <summary>The translation of a text (the output panel's messages).</summary>
-    public static string Translate(string text) { return Localizer.GetString(text); }
+    /// <summary>The translation of a text (the output panel's messages), or the text itself where there is none.</summary>
+    public static string Translate(string text) { return Localizer.GetString(text) ?? text; }
 
     public readonly ProgramTimelineTexts ProgramTimeline = new ProgramTimelineTexts();
     public readonly MessageTexts Messages = new MessageTexts();

@@ -36,6 +36,7 @@ namespace SelbeZo.UI
             foreach (string key in new[] { "Image", "Delete", "DeleteImage" })
                 if (toolbarsManager.Tools.IndexOf(key) < 0)
                     toolbarsManager.Tools.Add(new ButtonTool(key));
+            JoinTreePopups();
             SaveCleanState();
         }
 
@@ -61,7 +62,6 @@ namespace SelbeZo.UI
         private void ProjMan_OnRefresh(object sender, EventArgs e) => SetFileText();
 
         // MainForm.2's tool handlers.
-        private void ImportProject() => ReimportFolder();
         private void ShowProjectProperties() => SelectTreeNode(A.KL.F);
         private void ShowRoomProperties() => SelectTreeNode(SelectedRoom());
         private void AddRoom() => SelectTreeNode(A.PP.JM.KX());
@@ -85,6 +85,25 @@ namespace SelbeZo.UI
         private void ShowSpectrumLibrary() => ShowDockedPane(spectrumPanel);
         private void ShowDaylightSettings() => ShowDockedPane(daylightPanel);
         private void ShowSequencePlayer() => ShowDockedPane(scenePanel);
+
+        /// <summary>
+        /// Takes the content of a project file (a copy ExportProject wrote, say) as a new, unnamed
+        /// project: the file stays as it is, and the first save asks for a name.
+        /// </summary>
+        private void ImportProject()
+        {
+            if (!CanImportProject() || !CanModDelProject())
+                return;
+            m_openFileDialog.FileName = string.Empty;
+            if (m_openFileDialog.ShowDialog(this) != DialogResult.OK)
+                return;
+            LoadFile(m_openFileDialog.FileName);
+            if (m_currentFilename == null)
+                return;
+            m_currentFilename = null;
+            SaveCleanState();
+            SetFileText();
+        }
 
         /// <summary>Writes a copy of the project to a file of the user's choice; the open project stays as it is.</summary>
         private void ExportProject()
@@ -126,16 +145,17 @@ namespace SelbeZo.UI
     }
 
     /// <summary>
-    /// The panel calls of MainForm.2 that tell a panel the shown scene or node: the panels follow
-    /// the tree's selection through the core's notices (ProjectManager.SelectScene selects it).
+    /// The panel calls of MainForm.2 that tell a panel the shown scene or node: the timeline shows the
+    /// scene's tracks, the view its player bar; the other panels follow the tree's selection through
+    /// the core's notices (ProjectManager.SelectScene selects it).
     /// </summary>
     internal static class MainFormPanelNames
     {
         public static void SetScene(this ControlPanel panel, int sceneId) { }
         public static void SetScene(this ControlPanel panel, int sceneId, bool projectLevel) { }
         public static void HighlightLuminaire(this ControlPanel panel, int nodeId) { }
-        public static void SetScene(this TimelinePanel panel, int sceneId) { }
-        public static void SetScene(this MainPanel panel, int sceneId) { }
+        public static void SetScene(this TimelinePanel panel, int sceneId) { panel.SelectXView(sceneId); }
+        public static void SetScene(this MainPanel panel, int sceneId) { panel.ShowNode(sceneId); }
         public static void SetScene(this EvaluationPanel panel, int sceneId) { }
         public static void HighlightCalcVP(this EvaluationPanel panel, int nodeId) { }
         public static void SetScene(this ChartPanel panel, int sceneId) { }

@@ -229,6 +229,7 @@ namespace SelbeZo.UI
 
         private void CloseProject()
         {
+            New();
         }
 
         /// <summary>
@@ -291,6 +292,7 @@ namespace SelbeZo.UI
                     this.m_staticLoad = false;
                     // Selection happens after the static-load flag is cleared.
                     SelectTreeNode(this.m_treeView.RootNode);
+                    SaveCleanState();
                 }
                 catch (WrongFileException e1)
                 {
@@ -503,6 +505,7 @@ namespace SelbeZo.UI
                 SetTreeView();
                 SetListView();
                 initializeMyControls(false);
+                SaveCleanState();
                 return true;
             }
             catch (Exception e)
@@ -808,7 +811,7 @@ namespace SelbeZo.UI
         /// </summary>
         private void SaveCleanState()
         {
-            FileIO.ZipFile zip = new FileIO.ZipFile(null);
+            FileIO.ZipFile zip = new FileIO.ZipFile(m_currentFilename);
             zip.BeginUpdate();
             // The previous snapshot is closed before being replaced so only one baseline stream is
             // held.
@@ -875,6 +878,9 @@ namespace SelbeZo.UI
                 zip.Save(lastStream);
                 wasChanged = !CompareTwoStreams(lastStream, m_tempTallStream);
             }
+            // A load can complete what the file left out: the model as it stood after the load or the last save counts as unchanged too.
+            if (m_currentFilename != null && wasChanged)
+                wasChanged = !CompareTwoStreams(lastStream, m_tempTallStream);
 
             lastStream.Close();
 

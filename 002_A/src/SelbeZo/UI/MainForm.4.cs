@@ -61,12 +61,12 @@ namespace SelbeZo.UI
                 directory.Create();
             }
 
-            FileInfo[] files = directory.GetFiles(A.CA.P(48548));
+            FileInfo[] files = directory.GetFiles("*.macr"); // as SaveConfiguration writes them
             foreach (FileInfo file in files)
             {
                 // Four characters are cut from each file name to leave the bare configuration
                 // name, which assumes a three-letter extension with its dot.
-                RC(file.Name.Substring(0, file.Name.Length - 4));
+                RC(Path.GetFileNameWithoutExtension(file.Name));
             }
         }
         private void HC()
@@ -347,6 +347,7 @@ namespace SelbeZo.UI
             BP.PJP();
 
             A.JR.P(this, IP);
+            JoinPanelConfigurations();
 
             // GetFileNameWithoutExtension returns null only when N is null, so a project with no
             // file path shows as new in the title.

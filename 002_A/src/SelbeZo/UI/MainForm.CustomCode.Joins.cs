@@ -9,6 +9,7 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using Infragistics.Win;
+using Infragistics.Win.UltraWinToolbars;
 using SelbeZo.Data;
 
 // Namespaces MainForm.CustomCode imports from which it uses no name.
@@ -43,6 +44,79 @@ namespace SelbeZo.UI
         private FacadeView virtualFacade => facadeView ?? (facadeView = new FacadeView(mainPanel));
 
         private void updateFeatures() => DisableTrialOnlyElements();
+
+        // The tree's right-click menus: the keys MainForm.2 and TreePanel.OnUltraTreeMouseDown name per
+        // node type, each with the tools of the dispatcher (OpenPrj) that act on that node, and the
+        // two tools of this part that act on the tree's target and have no key in the dispatcher.
+        private const string ReplaceFileKey = "ReplaceImportFile", ReimportKey = "ReimportFolder";
+        private static readonly object[] NodeTools = { 86750, 86789, 17963, 17915, 86902, 86986 };
+        private static readonly object[][] TreePopups =
+        {
+            new object[] { 88928, 86557, 86606, 17915, 86750, 76082 },
+            new object[] { 88953, 87658, 87724, 87792, 87868, 87484, 13073, ReimportKey, NodeTools, 86448 },
+            new object[] { 88972, 86696, 17915 },
+            new object[] { 89031, 13073, 87074, 87152, 87254, 87380, 88777, 17915 },
+            new object[] { 89076, ReplaceFileKey, 76544, 86750, 86789, 86986 },
+            new object[] { 89147, 88682, 88777, 88824, 88875, 76544, ReplaceFileKey, NodeTools },
+            new object[] { StringTable.TOOLS__SELECTED_SINGLE_LUMINAIRE_RENDERED, 88682, 88777, 88824, 88875, 76544, ReplaceFileKey, NodeTools },
+            new object[] { 89176, 87484, 17915 },
+            new object[] { 89217, 77780, NodeTools },
+            new object[] { 89262, 87792, 17915 },
+            new object[] { 89315, NodeTools },
+            new object[] { 89352, 87658, 17915 },
+            new object[] { 89403, NodeTools },
+            new object[] { 89452, NodeTools },
+            new object[] { 89487, 87724, 17915 },
+            new object[] { 89540, NodeTools },
+            new object[] { 89591, NodeTools },
+            new object[] { 89628, 87868, 17915 },
+            new object[] { 89689, NodeTools },
+            new object[] { 89734, 86659, 87576, 87658, 87724, NodeTools },
+            new object[] { 89757, 86659, 17915 },
+            new object[] { 89804, ReplaceFileKey, 86750, 86789, 86986 },
+            new object[] { 89849, 86789, 17963 },
+            new object[] { 89902, 86789 },
+            new object[] { 90003, 86789, 17963 },
+            new object[] { 8720, 86789, 17963 },
+            new object[] { StringTable.TOOLS__SELECTED_FACADE_LUMINAIRE, 86789, 86986 },
+            new object[] { StringTable.TOOLS__SELECTED_FACADE_LUMINAIRE_PRESET, 86789, 86986 },
+            new object[] { StringTable.TOOLS__SELECTED_FACADE_CONTROL_GROUP, 86789, 86986 },
+            new object[] { StringTable.TOOLS__SELECTED_GROUP_MEMBER_NO_LUMINAIRE, 86789, 86986 },
+            new object[] { StringTable.TOOLS__SELECTED_SCENE_DAYLIGHT, 86789, 86986 },
+            new object[] { StringTable.TOOLS__SELECTED_FACADE_LUMINAIRE_GROUP, 86789 },
+            new object[] { StringTable.TOOLS__SELECTED_FACADE_LUMINAIRE_PRESET_GROUP, 86789 },
+            new object[] { StringTable.TOOLS__SELECTED_GROUP_MEMBER_NO_LUMINAIRE_GROUP, 86789 },
+            new object[] { StringTable.TOOLS__SELECTED_DAYLIGHTS, 86789 },
+        };
+
+        private static string ToolKey(object key) => key is int id ? A.StringTable.Get(id) : (string)key;
+
+        private void JoinTreePopups()
+        {
+            toolbarsManager.BeginUpdate();
+            foreach (string key in new[] { ReplaceFileKey, ReimportKey })
+                if (toolbarsManager.Tools.IndexOf(key) < 0)
+                    toolbarsManager.Tools.Add(new ButtonTool(key) { SharedProps = { Caption = key } });
+            foreach (object[] row in TreePopups)
+            {
+                string key = ToolKey(row[0]);
+                if (toolbarsManager.Tools.IndexOf(key) >= 0)
+                    continue;
+                PopupMenuTool menu = new PopupMenuTool(key);
+                toolbarsManager.Tools.Add(menu);
+                for (int i = 1; i < row.Length; i++)
+                    foreach (object tool in row[i] as object[] ?? new[] { row[i] })
+                        menu.Tools.Add(toolbarsManager.Tools[ToolKey(tool)]);
+            }
+            toolbarsManager.EndUpdate();
+            toolbarsManager.ToolClick += (sender, e) =>
+            {
+                if (e.Tool.Key == ReplaceFileKey)
+                    ReplaceImportFile();
+                else if (e.Tool.Key == ReimportKey)
+                    ReimportFolder();
+            };
+        }
 
         /// <summary>The dock layout as it stands, as XML.</summary>
         private string CurrentLayout()

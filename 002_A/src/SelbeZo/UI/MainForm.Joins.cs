@@ -26,6 +26,7 @@ namespace SelbeZo.UI
         {
             toolbarsManager.ToolClick += OpenPrj;
             toolbarsManager.BeforeToolDropdown += OnMostRecentlyUsedFiles;
+            treePanel.SelectionChange += ShowSelectedScene;
         }
 
         partial void EL(int left, int top, int width, int height, FormWindowState state)

@@ -24,7 +24,18 @@ namespace SelbeZo.UI
         public void PTP() { UpdateSceneMembers(); }
 
         /// <summary>The view rendered at the given size (a frame of a recording).</summary>
-        public Bitmap URP(int width, int height) { return RenderImage(width, height); }
+        public Bitmap URP(int width, int height)
+        {
+            ResultRenderer.Current.PadToFixedSize = true;
+            try
+            {
+                return RenderImage(width, height);
+            }
+            finally
+            {
+                ResultRenderer.Current.PadToFixedSize = false;
+            }
+        }
 
         /// <summary>The selected facade luminaire.</summary>
         public OS AWP

@@ -50,8 +50,8 @@ namespace SelbeZo.UI
         public event EventHandler MeasuringEnded;
 
         /// <summary>
-        /// Hands the project's renames, plane results, measuring tape mode (HI/EI: IJ, AJ) and
-        /// luminance picking (RI/WI: CJ, SJ) on to the view's events.
+        /// Hands the project's renames, plane results, measuring tape mode (HI/EI: IJ, AJ),
+        /// luminance picking (RI/WI: CJ, SJ) and room outline edits (US: XJ) on to the view's events.
         /// </summary>
         private void Attach()
         {
@@ -68,13 +68,21 @@ namespace SelbeZo.UI
             project.AJ += delegate(object sender, EventArgs e) { Raise(MeasuringEnded); };
             project.CJ += delegate(object sender, EventArgs e) { Raise(LuminancePickingStarted); };
             project.SJ += delegate(object sender, EventArgs e) { Raise(LuminancePickingEnded); };
+            project.XJ += delegate(object sender, CS e) { Raise(RoomRegionEditRequested, e); };
         }
 
+        // Views of closed windows stay subscribed (MainPanel never unsubscribes); they are passed over.
         private void Raise(EventHandler<CS> handler, CS e)
         {
             if (handler != null)
             {
-                handler(this, e);
+                foreach (EventHandler<CS> target in handler.GetInvocationList())
+                {
+                    if (!(target.Target is Control && ((Control)target.Target).IsDisposed))
+                    {
+                        target(this, e);
+                    }
+                }
             }
         }
 
@@ -82,7 +90,13 @@ namespace SelbeZo.UI
         {
             if (handler != null)
             {
-                handler(this, EventArgs.Empty);
+                foreach (EventHandler target in handler.GetInvocationList())
+                {
+                    if (!(target.Target is Control && ((Control)target.Target).IsDisposed))
+                    {
+                        target(this, EventArgs.Empty);
+                    }
+                }
             }
         }
 
@@ -184,17 +198,23 @@ namespace SelbeZo.UI
         {
             if (roomId > 0)
             {
-                Raise(RoomRegionEditRequested, new CS(roomId));
+                // The core gives an unset outline the whole image and raises XJ.
+                PP.JM.US(roomId);
             }
         }
 
         public void SetRoomEditState(bool edited, int roomId) { editedRooms[roomId] = edited; }
 
+        /// <summary>The room's outline was written: its mask is made again (raising
+        /// RegionEditApplied here made the view's handler call itself without end).</summary>
         public void ApplyRoomRegion(int roomId)
         {
-            Raise(RegionEditApplied);
+            PP.JM.FI(roomId);
             Raise(NodeChanged, new CS(roomId));
         }
+
+        /// <summary>Ends a region edit and keeps the edited outline.</summary>
+        public void ApplyRegionEdit() { Raise(RegionEditApplied); }
 
         /// <summary>A change made in the view; a scale set with the tape also ends tape mode.</summary>
         public void NotifyChanged()
@@ -232,6 +252,8 @@ namespace SelbeZo.UI
         public bool UseFixedSize { get; set; }
         public int FixedWidth { get; set; }
         public int FixedHeight { get; set; }
+        /// <summary>Set while a frame of a recording is rendered at the video's size.</summary>
+        public bool PadToFixedSize { get; set; }
         private bool planView;
 
         /// <summary>The plan (the facade background) is shown while the measuring tape is out.</summary>
@@ -288,14 +310,15 @@ namespace SelbeZo.UI
             {
                 return image;
             }
-            // The result is scaled down (never up) to fit and centred, as MainPanel maps clicks.
+            // The result is scaled down (never up) to fit. The view's picture box centres it itself
+            // and draws regions on it from its corner; a recorded frame is centred in the full size.
             float zoom = Math.Min(1f, Math.Min(FixedWidth / (float)image.Width, FixedHeight / (float)image.Height));
-            Bitmap fitted = new Bitmap(FixedWidth, FixedHeight);
+            float width = image.Width * zoom, height = image.Height * zoom;
+            Bitmap fitted = PadToFixedSize ? new Bitmap(FixedWidth, FixedHeight) : new Bitmap(Math.Max(1, (int)width), Math.Max(1, (int)height));
             using (Graphics graphics = Graphics.FromImage(fitted))
             {
                 graphics.InterpolationMode = InterpolationMode.HighQualityBilinear;
-                float width = image.Width * zoom, height = image.Height * zoom;
-                graphics.DrawImage(image, (FixedWidth - width) / 2f, (FixedHeight - height) / 2f, width, height);
+                graphics.DrawImage(image, (fitted.Width - width) / 2f, (fitted.Height - height) / 2f, width, height);
             }
             image.Dispose();
             return fitted;
@@ -547,6 +570,10 @@ namespace SelbeZo.UI
         public const string AddRoomPoint = "Add room point";
         public const string ClickStartPoint = "Click the start point.";
         public const string Unit = "m";
+        public const string EditRoomOutline = "Edit room outline";
+        public const string ApplyOutline = "Apply outline";
+        public const string CancelOutline = "Cancel outline";
+        public const string Fullscreen = "Full screen";
     }
 
     /// <summary>The export dialog's filter and its image formats.</summary>

@@ -3957,6 +3957,7 @@ namespace SelbeZo.UI
 
         private void MainPanel_Load(object sender, EventArgs e)
         {
+            JoinView();
         }
         #endregion
 

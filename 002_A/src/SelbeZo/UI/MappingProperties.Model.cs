@@ -56,8 +56,10 @@ namespace SelbeZo.UI
 
         public ToneMapping ToneMapping { get { return scene.TP; } }
         public float Gamma { get { return scene.QP > 0f ? scene.QP : 2.2f; } }
-        public float MaxWhite { get { return scene.HP; } }
-        public float Lwa { get { return scene.WP; } }
+        // The page's first parameter (0..1, the only one of global photographic) is the key the
+        // core's OS sets as 4353 (WP); its second, 1..100000 cd/m², is the white (4369, HP).
+        public float MaxWhite { get { return scene.WP; } }
+        public float Lwa { get { return scene.HP; } }
         public bool PhysicalExposureMetering
         {
             get
@@ -95,12 +97,12 @@ namespace SelbeZo.UI
                 }
                 else
                 {
-                    scene.HP = parameter.Value;
+                    scene.WP = parameter.Value;
                 }
             }
             if (lwa.HasValue)
             {
-                scene.WP = lwa.Value;
+                scene.HP = lwa.Value;
             }
             Scene_Changed(scene);
         }

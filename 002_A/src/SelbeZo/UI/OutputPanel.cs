@@ -1182,7 +1182,7 @@ namespace SelbeZo.UI
 			{
 				// Keys with no '_' use the whole key, which fails to parse for option keys and
 				// leaves id at 0; those keys are matched exactly below and do not use it.
-				id = Convert.ToInt32(node.Key.Substring(node.Key.LastIndexOf('_') + 1));
+				id = (node.Tag is NodeInfo && ((NodeInfo)node.Tag).Id >= 0) ? ((NodeInfo)node.Tag).Id : Convert.ToInt32(node.Key.Substring(node.Key.LastIndexOf('_') + 1));
 			}
 			catch (Exception)
 			{
@@ -1315,7 +1315,7 @@ namespace SelbeZo.UI
 				UltraTreeNode roomOutput = new UltraTreeNode(StringTable.Get(40888) + room.Id, Language.Translate(StringTable.Get(41610)));
 				index = roomOutput.LeftImages.Add(Resources.blueGradTreeNodeTick);
 				roomOutput.Override.NodeStyle = NodeStyle.CheckBox;
-				roomOutput.Tag = new NodeInfo { Kind = TreeNodeKind.Option };
+				roomOutput.Tag = new NodeInfo { Kind = TreeNodeKind.Option, Id = room.Id };
 				index = luminairesGroup.Nodes.Add(roomOutput);
 
 				UltraTreeNode controlsGroup = new UltraTreeNode(StringTable.Get(41687) + room.Id, Language.Translate(StringTable.Get(41718)));

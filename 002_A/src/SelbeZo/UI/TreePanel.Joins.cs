@@ -43,13 +43,13 @@ namespace SelbeZo.UI
         public List<A.PX> GetSelectedNodePlugInInfo() { return GetSelection(); }
 
         // The names MainForm.CustomCode uses for the tree (its myUltraTree): copy takes the
-        // selection and its parent as the source, paste the current selection as the target.
+        // selection and its parent as the source; the target of paste, replace and import is the selected node.
         public List<A.PX> GetVirtualNodeSelection() { return GetSelection(); }
         public void DeleteSelectedItem() { DeleteSelection(); }
         public void RenameSelectedItem() { RenameSelectedTreeNode(); }
         public int SourceParentId { get { return ParentID; } }
         public VirtualNodeType SourceNodeType { get { return SelectedType; } }
-        public int TargetParentId { get { return ParentID; } }
+        public int TargetParentId { get { return SelectedID; } }
         public VirtualNodeType TargetNodeType { get { return SelectedType; } }
 
         A.PX ActiveNode()

@@ -394,7 +394,7 @@ namespace SelbeZo.UI.Dialogs
             {
                 case 0: settings.PM = DisplayMode.Edit; break;
                 case 1: settings.PM = DisplayMode.Presentation; break;
-                case 2: settings.PM = DisplayMode.EliDefinition; break;
+                // (FillDisplayModes lists two built-in modes: index 2 is the first user entry.)
                 default:
                     settings.PM = DisplayMode.User;
                     settings.MM = comboDisplayMode.SelectedItem.DisplayText;

@@ -110,9 +110,10 @@ namespace SelbeZo.UI
 
     public TimelineController()
     {
-      // An action changed in the engine: its timeline is redrawn; the scene time moved: every
-      // timeline of the scene moves its frame marker.
+      // An action changed in the engine, or a timeline was rewritten (an import, a paste): its
+      // timeline is redrawn; the scene time moved: every timeline of the scene moves its frame marker.
       A.CC.RP.PP += (s, e) => this.RoomModified?.Invoke(this, new RoomEventArgs(e.L, e.D));
+      A.CC.RP.JP += (s, e) => this.RoomModified?.Invoke(this, new RoomEventArgs(e.J, e.L));
       A.CC.RP.N += (s, e) => this.OnFrame(e.P, this.FrameModified);
     }
 

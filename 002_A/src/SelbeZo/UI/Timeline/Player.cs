@@ -195,35 +195,67 @@ namespace SelbeZo.UI
     }
   }
 
-  /// <summary>The player bar's button images; the images are not in the tree, so they are blank.</summary>
+  /// <summary>The player bar's button images; the images are not in the tree, so each is a plain drawn sign.</summary>
   internal static class IconResources
   {
-    private static Bitmap Blank { get { return new Bitmap(16, 16); } }
+    // A sign: bars (x) and triangles (from x to the tip's x) across the middle of 16 pixels.
+    private static Bitmap Sign(float[] bars, float[] triangles, Color color)
+    {
+      Bitmap image = new Bitmap(16, 16);
+      using (Graphics graphics = Graphics.FromImage(image))
+      using (Brush brush = new SolidBrush(color))
+      {
+        foreach (float x in bars)
+          graphics.FillRectangle(brush, x, 3, 2, 10);
+        for (int i = 0; i < triangles.Length; i += 2)
+          graphics.FillPolygon(brush, new[] { new PointF(triangles[i], 3), new PointF(triangles[i + 1], 8), new PointF(triangles[i], 13) });
+      }
+      return image;
+    }
 
-    public static Bitmap StartNormal { get { return Blank; } }
-    public static Bitmap StartHot { get { return Blank; } }
-    public static Bitmap StartPressed { get { return Blank; } }
-    public static Bitmap BackwardNormal { get { return Blank; } }
-    public static Bitmap BackwardHot { get { return Blank; } }
-    public static Bitmap BackwardPressed { get { return Blank; } }
-    public static Bitmap RecordNormal { get { return Blank; } }
-    public static Bitmap RecordHot { get { return Blank; } }
-    public static Bitmap RecordPressed { get { return Blank; } }
-    public static Bitmap PlayNormal { get { return Blank; } }
-    public static Bitmap PlayHot { get { return Blank; } }
-    public static Bitmap PlayPressed { get { return Blank; } }
-    public static Bitmap StopNormal { get { return Blank; } }
-    public static Bitmap StopHot { get { return Blank; } }
-    public static Bitmap StopPressed { get { return Blank; } }
-    public static Bitmap PauseNormal { get { return Blank; } }
-    public static Bitmap PauseHot { get { return Blank; } }
-    public static Bitmap PausePressed { get { return Blank; } }
-    public static Bitmap ForwardNormal { get { return Blank; } }
-    public static Bitmap ForwardHot { get { return Blank; } }
-    public static Bitmap ForwardPressed { get { return Blank; } }
-    public static Bitmap EndNormal { get { return Blank; } }
-    public static Bitmap EndHot { get { return Blank; } }
-    public static Bitmap EndPressed { get { return Blank; } }
+    private static Bitmap Record
+    {
+      get
+      {
+        Bitmap image = new Bitmap(16, 16);
+        using (Graphics graphics = Graphics.FromImage(image))
+          graphics.FillEllipse(Brushes.Red, 3, 3, 10, 10);
+        return image;
+      }
+    }
+
+    private static Bitmap Start { get { return Sign(new float[] { 3 }, new float[] { 13, 5 }, Color.Black); } }
+    private static Bitmap Backward { get { return Sign(new float[0], new float[] { 8, 2, 14, 8 }, Color.Black); } }
+    private static Bitmap Play { get { return Sign(new float[0], new float[] { 4, 12 }, Color.Black); } }
+    private static Bitmap Stop { get { return Sign(new float[] { 4, 6, 8, 10 }, new float[0], Color.Black); } }
+    private static Bitmap Pause { get { return Sign(new float[] { 4, 10 }, new float[0], Color.Black); } }
+    private static Bitmap Forward { get { return Sign(new float[0], new float[] { 2, 8, 8, 14 }, Color.Black); } }
+    private static Bitmap End { get { return Sign(new float[] { 11 }, new float[] { 3, 11 }, Color.Black); } }
+
+    public static Bitmap StartNormal { get { return Start; } }
+    public static Bitmap StartHot { get { return Start; } }
+    public static Bitmap StartPressed { get { return Start; } }
+    public static Bitmap BackwardNormal { get { return Backward; } }
+    public static Bitmap BackwardHot { get { return Backward; } }
+    public static Bitmap BackwardPressed { get { return Backward; } }
+    public static Bitmap RecordNormal { get { return Record; } }
+    public static Bitmap RecordHot { get { return Record; } }
+    public static Bitmap RecordPressed { get { return Record; } }
+    public static Bitmap PlayNormal { get { return Play; } }
+    public static Bitmap PlayHot { get { return Play; } }
+    public static Bitmap PlayPressed { get { return Play; } }
+    public static Bitmap StopNormal { get { return Stop; } }
+    public static Bitmap StopHot { get { return Stop; } }
+    public static Bitmap StopPressed { get { return Stop; } }
+    public static Bitmap PauseNormal { get { return Pause; } }
+    public static Bitmap PauseHot { get { return Pause; } }
+    public static Bitmap PausePressed { get { return Pause; } }
+    public static Bitmap ForwardNormal { get { return Forward; } }
+    public static Bitmap ForwardHot { get { return Forward; } }
+    public static Bitmap ForwardPressed { get { return Forward; } }
+    public static Bitmap EndNormal { get { return End; } }
+    public static Bitmap EndHot { get { return End; } }
+    public static Bitmap EndPressed { get { return End; } }
   }
 }
 

@@ -1,5 +1,7 @@
 using System;
 using System.Drawing;
+using System.Windows.Forms;
+using SelbeZo.Utility;
 
 namespace SelbeZo.UI
 {
@@ -8,6 +10,24 @@ namespace SelbeZo.UI
   /// </summary>
   public partial class TimelineElement
   {
+    /// <summary>
+    /// The layout its designer resources held, on each layout pass: the header row (check, name, the
+    /// four buttons at the right, tall enough for the show/hide sign), the chart under it
+    /// (OnResizeTimeline and UpdateClockTime set its size) and a grey rule at the foot.
+    /// </summary>
+    protected override void OnLayout(LayoutEventArgs e)
+    {
+      base.OnLayout(e);
+      this.m_Enable.SetBounds(2, 6, 18, 18);
+      this.m_Name.SetBounds(22, 6, 200, 18);
+      Control[] buttons = { this.m_ButtonVisibility, this.m_ButtonInsertPoints, this.m_LockMultiTimeline, this.m_ButtonSettings };
+      for (int i = 0; i < buttons.Length; i++)
+        buttons[i].SetBounds(this.Width - 24 * (buttons.Length - i) - 15, 3, 22, 24);
+      this.m_ButtonVisibility.Text = this.m_ShowTop ? IL.ChartShownText : IL.ChartHiddenText;
+      this.m_Chart.Location = new Point(0, 30);
+      this.m_GroupBox.SetBounds(0, this.Height - 4, this.Width, 2);
+    }
+
     public int LuminaireModelUID
     {
       get { return this.m_TimelineID; }
