@@ -168,7 +168,11 @@ namespace Program.Tests
                 Call(main, "JoinPanelConfigurations");
                 var menu = (Infragistics.Win.UltraWinToolbars.PopupMenuTool)main.ToolbarsManager.Tools[CA.P(17436)];
                 Assert.Contains("DialogTest", menu.Tools.Select(t => t.SharedProps.Caption));
-                pane.Show();
+                // Its menu entry shows the pane again; the main panel's entries show the panel that fills the window.
+                MethodInfo show = main.GetType().GetMethod("ShowDockedPane", BindingFlags.Instance | BindingFlags.NonPublic);
+                show.Invoke(main, new object[] { main.CX });
+                show.Invoke(main, new object[] { pane.Control });
+                Assert.False(Get<bool>(pane, "Closed"));
                 using (OptionsForm options = A.QV.P())
                 {
                     options.Show();

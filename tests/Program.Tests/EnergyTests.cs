@@ -111,6 +111,17 @@ namespace Program.Tests
             var (rooms, scenes) = TwoRooms();
             PP.JM.HL(rooms[0], "North office");
             PP.JM.HL(rooms[1], "South office");
+            PP.JM.HL(scenes[1], "Evening");
+            // In the output panel's tree the user unchecks the second room's scenes: they stay out of the report.
+            var output = new OutputPanel();
+            output.BuildTimelineTree();
+            var tree = (Infragistics.Win.UltraWinTree.UltraTree)typeof(OutputPanel).GetField("m_utUltraTree", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(output);
+            IEnumerable<Infragistics.Win.UltraWinTree.UltraTreeNode> Nodes(Infragistics.Win.UltraWinTree.TreeNodesCollection nodes) =>
+                nodes.Cast<Infragistics.Win.UltraWinTree.UltraTreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
+            var scenesFolder = Nodes(tree.Nodes).Single(n => n.Text == "Evening").Parent;
+            scenesFolder.CheckedState = CheckState.Unchecked;
+            typeof(OutputPanel).GetMethod("_uTree_AfterCheck", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(output, new object[] { tree, new Infragistics.Win.UltraWinTree.NodeEventArgs(scenesFolder) });
             string pdf = Path.Combine(Path.GetTempPath(), "energytests-report.pdf");
             File.Delete(pdf);
             var shown = ExportPdf(pdf);
@@ -120,6 +131,8 @@ namespace Program.Tests
                 // A bookmark per room, each with its luminaires and scenes below it.
                 Assert.Equal(new[] { "North office", "South office" }, doc.Outlines.Skip(1).Select(o => o.Title));
                 Assert.True(doc.PageCount > 10);
+                Assert.Contains("Static scenes", doc.Outlines[1].Outlines.Select(o => o.Title));
+                Assert.DoesNotContain("Static scenes", doc.Outlines[2].Outlines.Select(o => o.Title));
             }
             File.Delete(pdf);
         }
@@ -203,6 +216,35 @@ namespace Program.Tests
             panel.KeySetzen(scenes[0]);
             Assert.Equal("82", panel.CopyString().Split('\t')[2]);
             panel.FindForm().Close();
+        }
+
+        /// <summary>A scene picked in the main window's tree shows its figures in the energy pane, each row
+        /// under the one before (the panel's layout resources).</summary>
+        [Fact]
+        public void SceneSelectedInTheTreeShowsInTheEnergyPane()
+        {
+            var (rooms, scenes) = TwoRooms();
+            MainForm.DM();
+            MainForm form = MainForm.LM;
+            try
+            {
+                form.Show();
+                form.Tree.InitDataBase();
+                form.Tree.Select(VirtualNodeType.Node, scenes[0], true);
+                Application.DoEvents();
+                const System.Reflection.BindingFlags field = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                var panel = All((EnergyPanel)typeof(MainForm).GetField("energyPanel", field).GetValue(form)).OfType<EnergyAndCOInformations>().Single();
+                Assert.Equal("65", panel.CopyString().Split('\t')[2]);    // the week's energy of the scene
+                Control header = All(panel).Single(c => c.Name == "lblHeatingDesc"), energy = All(panel).Single(c => c.Name == "lblCoolingDesc");
+                Assert.True(energy.Top >= header.Bottom && energy.Width > 0);
+            }
+            finally
+            {
+                typeof(MainForm).GetField("m_goodQuit", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(form, true);
+                form.Dispose();
+                MainForm.DM();
+                PP.JM.TX();
+            }
         }
     }
 }

@@ -104,12 +104,12 @@ namespace Program.Tests
         List<int> Ids(NodeType type) => PP.JM.SM(0, type).Select(n => n.W).ToList();
 
         // Mono's file dialog: type the name, press its Open/Save button.
-        Action Choose(string dialogField, string file) => () =>
+        static void Type(FileDialog dialog, string file)
         {
-            var dialog = (FileDialog)Get(form, dialogField);
             ((ComboBox)Get(dialog, "fileNameComboBox")).Text = file;
             ((Button)Get(dialog, "openSaveButton")).PerformClick();
-        };
+        }
+        Action Choose(string dialogField, string file) => () => Type((FileDialog)Get(form, dialogField), file);
 
         // A right click on the node in the tree (TreePanel's handler), then a click on the tool of that key in the menu it shows.
         void RightClick(int id, string toolKey)
@@ -161,6 +161,11 @@ namespace Program.Tests
             tree.VP(VirtualNodeType.Node, first);
             Click(85974);
             Assert.Equal(scenes + 1, PP.JM.SM(first, NodeType.StaticScene).Count);
+
+            tree.VP(VirtualNodeType.Node, scene);           // duplicate it in its own folder
+            scenes = PP.JM.SM(room, NodeType.StaticScene).Count;
+            Click(86853);
+            Assert.Equal(scenes + 1, PP.JM.SM(room, NodeType.StaticScene).Count);
 
             tree.VP(VirtualNodeType.Node, scene);           // delete it
             Click(86789);
@@ -234,6 +239,19 @@ namespace Program.Tests
             int scenes = PP.JM.SM(room, NodeType.StaticScene).Count;
             RightClick(room, A.StringTable.Get(87658));
             Assert.Equal(scenes + 1, PP.JM.SM(room, NodeType.StaticScene).Count);
+        }
+
+        [Fact]
+        public void PhotometryFileOpensAsANewProjectWithItsLuminaire()
+        {
+            Call("CreateNewProject");
+            string ldt = EulumdatTests.WriteLdt(dir);
+            Assert.Equal(1, Answer(DialogResult.OK, () => Click(88723), () =>
+                Type((FileDialog)Get(Application.OpenForms.Cast<Form>().Single(f => f.Modal), "owner"), ldt)));
+            KL entry = PP.JM.SM(0, NodeType.FacadeLuminaireLibraryEntry).Single();
+            Assert.Equal("Test Luminaire", entry.O);
+            Assert.NotNull(TreeNode(entry.W));
+            Assert.Equal(0, Answer(DialogResult.Cancel, () => Assert.True((bool)Call("CanModDelProject"))));
         }
 
         [Fact]

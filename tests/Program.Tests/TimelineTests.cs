@@ -309,5 +309,36 @@ namespace Program.Tests
                 System.IO.File.Delete(picture);
             }
         }
+
+        [Fact]
+        public void LiveRecordingSamplesTheLevelsIntoANewDynamicSceneKeptOnStore()
+        {
+            int room = PP.JM.KX();
+            int luminaire = PP.JM.NX(room, NodeType.SingleLuminaire);
+            int source = PP.JM.NX(room, NodeType.StaticScene);
+            CC.RP.WP(source, luminaire);
+            // MainForm.2's ShowRecordFromLxDialog: a record scene holding the scene's luminaires.
+            int scene = RecordManager.Instance.CreateRecordScene(source);
+            Assert.Equal(NodeType.DynamicScene, PP.JM.LM(scene));
+            using (var form = RecordFromLxFormFactory.Create(scene))
+            using (var store = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                store.Tick += (s, e) => System.Windows.Forms.Application.OpenForms.OfType<SelbeZo.UI.Dialogs.DynamicSceneStoreForm>()
+                    .ToList().ForEach(f => ((System.Windows.Forms.IButtonControl)f.AcceptButton).PerformClick());
+                store.Start();
+                form.Show();
+                // The live level while recording is the scene's own level of the luminaire (no sensor is read).
+                CC.RP.DJ(scene, luminaire, 0.3f);
+                System.Threading.Thread.Sleep(300);
+                Call(form, "Timer_Tick", null, EventArgs.Empty);
+                Call(form, "StopButton_Click", null, EventArgs.Empty);
+                Assert.Equal(System.Windows.Forms.DialogResult.OK, form.DialogResult);
+            }
+            // The samples after the start carry the live level; the last, at the stop, sets the scene's length.
+            var samples = PP.JM.BM(scene).Q.Single().S.Where(a => a.EP > TimeSpan.Zero && a.EP < TimeSpan.FromSeconds(5)).ToList();
+            Assert.NotEmpty(samples);
+            Assert.All(samples, a => Assert.Equal(0.3f, a.IP, 3));
+            Assert.Equal(samples.Last().EP, PP.JM.BM(scene).W.VP);
+        }
     }
 }

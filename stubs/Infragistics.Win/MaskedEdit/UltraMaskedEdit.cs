@@ -45,6 +45,18 @@ namespace Infragistics.Win.UltraWinMaskedEdit
             return text != null && TimeSpan.TryParse(text, out t) && t.Ticks % TimeSpan.TicksPerSecond != 0 ? TimeSpan.FromSeconds(Math.Floor(t.TotalSeconds)).ToString() : value;
         }
 
+        // A mask is typed over: a digit replaces the next digit, stepping over the mask's separators.
+        protected override void OnKeyPress(System.Windows.Forms.KeyPressEventArgs e)
+        {
+            if (InputMask.Length > 0 && char.IsDigit(e.KeyChar) && SelectionLength == 0)
+            {
+                int at = SelectionStart;
+                while (at < Text.Length && !char.IsDigit(Text[at])) at++;
+                if (at < Text.Length) Select(at, 1);
+            }
+            base.OnKeyPress(e);
+        }
+
         protected override void OnTextChanged(EventArgs e)
         {
             base.OnTextChanged(e);

@@ -18,6 +18,16 @@ namespace SelbeZo.UI
             ApplyToolbarStyle();
             CreateZoomlinePanel(PP.JM.GI());
         }
+
+        /// <summary>The controllers of the scene selected in the tree (MainForm.2's luminairePanel.SetScene).</summary>
+        public void SetScene(int sceneId, bool projectLevel = false)
+        {
+            SelbeZo.Data.NodeType type = PP.JM.LM(sceneId);
+            if (type == SelbeZo.Data.NodeType.StaticScene || type == SelbeZo.Data.NodeType.DynamicScene)
+            {
+                CreateZoomlinePanel(sceneId);
+            }
+        }
     }
 
     /// <summary>

@@ -52,8 +52,8 @@ namespace SelbeZo.UI
         public event EventHandler<EventArgs> ProjectOpened { add { A.PP.JM.RJ += value; } remove { A.PP.JM.RJ -= value; } }
         public event EventHandler<A.CS> RoomChanged { add { A.PP.JM.WJ += value; } remove { A.PP.JM.WJ -= value; } }
         public event EventHandler<EventArgs> ProjectDataChanged { add { A.PP.JM.TJ += value; } remove { A.PP.JM.TJ -= value; } }
-        /// <summary>The main form hands the selection to the panel (InformationPanel.SetSelectedNodeId).</summary>
-        public event EventHandler<A.CS> SelectedNodeIdChanged { add { } remove { } }
+        /// <summary>The node selected in the tree (A.PP's MJ, raised by its selection KS).</summary>
+        public event EventHandler<A.CS> SelectedNodeIdChanged { add { A.PP.JM.MJ += value; } remove { A.PP.JM.MJ -= value; } }
 
         public ProjectData ProjectData { get { return ProjectData.Instance; } }
 

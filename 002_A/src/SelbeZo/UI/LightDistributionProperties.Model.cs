@@ -29,7 +29,8 @@ namespace SelbeZo.UI
         /// <summary>The same object for the same projection, so Flip is kept.</summary>
         public static IOpticalData For(T projection)
         {
-            return projection == null ? null : wrappers.GetValue(projection, p => new IOpticalData(p));
+            // A luminaire whose file gave no photometry has no light distribution to show.
+            return projection == null || projection.Photometry == null ? null : wrappers.GetValue(projection, p => new IOpticalData(p));
         }
 
         public LDTFile PhotometricData { get { return projection.Photometry; } }

@@ -690,6 +690,7 @@ namespace SelbeZo.UI
 		private void ShowDockedPane(Control control)
 		{
 			DockablePaneBase pane = (DockablePaneBase)dockManager.PaneFromControl(control);
+			if (pane == null) return; // the main panel fills the window: it has no pane and is always shown
 			pane.Show();
 			bool b = pane.Activate();
 		}

@@ -66,11 +66,11 @@ namespace SelbeZo.UI
         private void ShowRoomProperties() => SelectTreeNode(SelectedRoom());
         private void AddRoom() => SelectTreeNode(A.PP.JM.KX());
         private void AddFacade() => SelectTreeNode(A.PP.JM.BX());
-        private void AddScene(NodeType type) => AddNode(type);
+        private void AddScene(NodeType type) { if (type == NodeType.DynamicScene) AddDynamicScene(); else AddNode(type); }
         private void AddNode(NodeType type) => SelectTreeNode(A.PP.JM.NX(SelectedRoom(), type));
         private void AddLuminaireFromLibrary(NodeType type) => ImportLuminaires(type);
         private void AddFacadeLuminaire() => ImportFacadeObjects();
-        private void DuplicateNode() { CopySelection(); PasteSelection(); }
+        private void DuplicateNode() => MoveSelectionToRealCut();
         private void ShowNodeProperties() => ZP.SM();
         private void ShowPhotometricData() => ZP.SM();
         private void ShowColorTemperature() => ZP.SM();

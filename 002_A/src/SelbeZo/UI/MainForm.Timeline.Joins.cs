@@ -1,5 +1,8 @@
-// MainForm.2's OnProjectControl for the panels that show the selected scene (timeline, player bar).
+// MainForm.2's OnProjectControl for the panels that show the selected scene (timeline, player bar), and
+// its add-dynamic-scene tool for static scenes selected in the tree (the inspector's creator).
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using SelbeZo.Data;
 
 namespace SelbeZo.UI
@@ -16,6 +19,31 @@ namespace SelbeZo.UI
             int node = treePanel.SelectedVirtualNodeType == VirtualNodeType.Node ? treePanel.SelectedNodeID : treePanel.UP;
             scenePanel.SetScene(node);
             lightTransportPanel.SetScene(node);
+            luminairePanel.SetScene(node);
+            energyPanel.KeySetzen(node);
+        }
+
+        /// <summary>
+        /// With several static scenes selected the inspector shows the creator that makes a dynamic scene
+        /// of them (CreateDynamicSceneProperties); otherwise an empty dynamic scene is added.
+        /// </summary>
+        private void AddDynamicScene()
+        {
+            List<int> scenes = treePanel.GetSelection().Where(node => node.Type == VirtualNodeType.Node
+                && ProjectManager.Instance.GetNodeType(node.ID) == NodeType.StaticScene).Select(node => node.ID).ToList();
+            if (scenes.Count > 1)
+                treePanel.ShowDynamicSceneCreator(scenes);
+            else
+                AddNode(NodeType.DynamicScene);
+        }
+    }
+
+    public partial class TreePanel
+    {
+        /// <summary>The inspector's creator of a dynamic scene from the static scenes.</summary>
+        internal void ShowDynamicSceneCreator(List<int> staticScenes)
+        {
+            inspectorControl.ShowVirtualDynamicSceneFolder(staticScenes);
         }
     }
 }

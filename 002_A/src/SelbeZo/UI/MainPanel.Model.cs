@@ -71,14 +71,15 @@ namespace SelbeZo.UI
             project.XJ += delegate(object sender, CS e) { Raise(RoomRegionEditRequested, e); };
         }
 
-        // Views of closed windows stay subscribed (MainPanel never unsubscribes); they are passed over.
+        // Views of closed or never shown windows stay subscribed (MainPanel never unsubscribes);
+        // they are passed over.
         private void Raise(EventHandler<CS> handler, CS e)
         {
             if (handler != null)
             {
                 foreach (EventHandler<CS> target in handler.GetInvocationList())
                 {
-                    if (!(target.Target is Control && ((Control)target.Target).IsDisposed))
+                    if (!(target.Target is Control) || Shown((Control)target.Target))
                     {
                         target(this, e);
                     }
@@ -86,13 +87,15 @@ namespace SelbeZo.UI
             }
         }
 
+        private static bool Shown(Control view) { return !view.IsDisposed && view.IsHandleCreated; }
+
         private void Raise(EventHandler handler)
         {
             if (handler != null)
             {
                 foreach (EventHandler target in handler.GetInvocationList())
                 {
-                    if (!(target.Target is Control && ((Control)target.Target).IsDisposed))
+                    if (!(target.Target is Control) || Shown((Control)target.Target))
                     {
                         target(this, EventArgs.Empty);
                     }
@@ -105,6 +108,8 @@ namespace SelbeZo.UI
         public UC GetScene(int nodeId) { return PP.JM.KM(nodeId); }
         public KL GetNodeInfo(int nodeId) { return PP.JM.XM(nodeId); }
         public bool HasResults { get { return PP.JM.XT; } }
+        /// <summary>The scene the core shows (the last scene selected).</summary>
+        public int ActiveSceneId { get { return PP.JM.GI(); } }
 
         /// <summary>A dynamic scene's timeline, null for any other node.</summary>
         public object GetAnimation(int nodeId) { return PP.JM.LM(nodeId) == NodeType.DynamicScene ? PP.JM.BM(nodeId) : null; }
@@ -246,6 +251,7 @@ namespace SelbeZo.UI
         private Size lastSize = Size.Empty;
         private ZM.Engine engine;
         private bool rendering;
+        private CC lights;
 
         public static ResultRenderer Current { get { return current; } }
 
@@ -285,6 +291,13 @@ namespace SelbeZo.UI
             {
                 engine = ZM.VJ;
                 engine.O += delegate(object sender, EventArgs e) { if (!rendering) Controller.Current.OnViewChanged(); };
+            }
+            if (lights != CC.RP)
+            {
+                // A light or a scene changed in the core (A.CC: T, O) shows the view again.
+                lights = CC.RP;
+                CC.RP.T += delegate(object sender, CL e) { if (!rendering) Controller.Current.OnViewChanged(); };
+                CC.RP.O += delegate(object sender, DL e) { if (!rendering) Controller.Current.OnViewChanged(); };
             }
         }
 

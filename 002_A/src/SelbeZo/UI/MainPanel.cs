@@ -735,6 +735,8 @@ namespace SelbeZo.UI
 
                 int selectedId = MainForm.Instance.Tree.SelectedNodeId;
                 Scene scene = Presenter.Current.GetScene(selectedId);
+                // Dragging a library entry from the tree selects it: the scene is then the one shown.
+                if (scene == null) scene = Presenter.Current.GetScene(selectedId = Presenter.Current.ActiveSceneId);
                 SceneItem item = Presenter.Current.GetSceneItem(nodeId);
                 int facadeId = Presenter.Current.GetAncestorId(nodeId, NodeType.Facade);
                 if (scene != null && item != null)
@@ -2458,6 +2460,8 @@ namespace SelbeZo.UI
                 case CopyMode.Complete:
                     {
                         var pane = MainForm.Instance.DockManager.PaneFromControl(this);
+                        // In this build the view fills the main window's centre, not a dock pane.
+                        if (pane == null) goto case CopyMode.Content;
                         image = new Bitmap(pane.ActualSize.Width, pane.ActualSize.Height);
                         Graphics g = Graphics.FromImage(image);
                         pane.Element.Draw(g, new Rectangle(0, 0, pane.ActualSize.Width, pane.ActualSize.Height), true, Infragistics.Win.AlphaBlendMode.Standard);

@@ -17,7 +17,7 @@ namespace SelbeZo.UI {
     /// <summary>
     /// User control for changing mapping-related properties 
     /// </summary>
-    public class MappingProperties : UserControl, ITranslatable {
+    public partial class MappingProperties : UserControl, ITranslatable {
         private System.ComponentModel.IContainer components;
         private Infragistics.Win.UltraWinEditors.UltraCheckEditor ultraCheckEditor1;
         private Infragistics.Win.Misc.UltraLabel ultraLabel1;

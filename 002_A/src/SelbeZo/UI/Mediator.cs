@@ -84,6 +84,8 @@ namespace SelbeZo.UI
         private void Raise(int sceneId, int nodeId)
         {
             LuminaireLevelsChanged?.Invoke(this, new CL(sceneId, nodeId));
+            // The view shows the new levels.
+            Controller.Current.OnViewChanged();
         }
     }
 }

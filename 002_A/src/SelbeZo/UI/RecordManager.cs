@@ -10,9 +10,10 @@ namespace SelbeZo.UI
     {
         public static readonly RecordManager Instance = new RecordManager();
 
-        public int CreateRecordScene(int nodeId)
+        /// <summary>A new dynamic scene of the scene's room with the scene's luminaires (A.CC.JX), to record into.</summary>
+        public int CreateRecordScene(int sceneId)
         {
-            return A.PP.JM.NX(ProjectManager.Instance.RoomOf(nodeId), Data.NodeType.DynamicScene);
+            return A.CC.RP.JX(sceneId);
         }
 
         /// <summary>A scene belongs to the one open project already.</summary>

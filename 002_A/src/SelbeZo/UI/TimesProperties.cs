@@ -7,7 +7,7 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win;
 namespace SelbeZo.UI
 {
-  public class TimesProperties : UserControl, ILanguageListener
+  public partial class TimesProperties : UserControl, ILanguageListener
   {
     private sealed class TimeRow
     {

@@ -11,7 +11,7 @@ namespace SelbeZo.UI
 	/// <summary>
 	/// Summary description for VideoPanel.
 	/// </summary>
-	public class VideoPanel : UserControl
+	public partial class VideoPanel : UserControl
 	{
 		/// <summary>
 		/// The unit the width and height editors currently show. GetData and ApplySizeMode read it.

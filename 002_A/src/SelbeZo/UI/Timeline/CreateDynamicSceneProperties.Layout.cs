@@ -1,0 +1,65 @@
+// The layout the creator's designer resources held: rows of 22 pixels (header, start, a duration for
+// each static scene as InitEntries adds them, end), the create and update buttons under them.
+using System;
+using System.Windows.Forms;
+
+namespace SelbeZo.UI
+{
+  public partial class CreateDynamicSceneProperties
+  {
+    private bool layingOut;
+
+    protected override void OnHandleCreated(EventArgs e)
+    {
+      base.OnHandleCreated(e);
+      PanelDimming.Layout += (s, a) => LayOutRows();
+      Resize += (s, a) => LayOutRows();
+      LayOutRows();
+    }
+
+    private void LayOutRows()
+    {
+      if (layingOut)
+        return;
+      layingOut = true;
+      try
+      {
+        int width = ClientSize.Width - (ScheduleScrollBar.Visible ? ScheduleScrollBar.Width : 0);
+        int count = m_PanelSceneEventDuration == null ? 0 : m_PanelSceneEventDuration.Count;
+        CreatorRow(lbTiDimValue, H2, 0, width);
+        CreatorRow(lbMinDimValue, m_pnlSeperator1, 22, width);
+        for (int i = 0; i < count; i++)
+        {
+          CreatorRow(m_PanelSceneEventDuration[i].Label, m_PanelSceneEventDuration[i].DurationControl, 44 + 22 * i, width);
+          Place(m_PanelSceneEventDuration[i].Duration, 3, 0, 60, 21);
+        }
+        CreatorRow(ultraLabel2, PanelDummy, 44 + 22 * count, width);
+        Place(timeSpanPicker24h2, 3, 0, 60, 21);
+        Place(timeSpanPicker24h1, 3, 0, 60, 21);
+        // The buttons' images are not in the tree: they show their names.
+        CreateButton.Text = CreateButton.Name;
+        UpdateButton.Text = UpdateButton.Name;
+        Place(CreateButton, 2, ultraLabel2.Bottom + 3, 110, 24);
+        Place(UpdateButton, 116, ultraLabel2.Bottom + 3, 110, 24);
+        Place(PanelDimming, 0, 0, width, CreateButton.Bottom + 3);
+      }
+      finally
+      {
+        layingOut = false;
+      }
+    }
+
+    private static void CreatorRow(Control label, Control value, int top, int width)
+    {
+      Place(label, 2, top, 142, 21);
+      Place(value, 146, top, Math.Max(width - 148, 60), 21);
+    }
+
+    /// <summary>Places the control; the property pages' stacking (PageLayout) may have docked it.</summary>
+    private static void Place(Control control, int x, int y, int width, int height)
+    {
+      control.Dock = DockStyle.None;
+      control.SetBounds(x, y, width, height);
+    }
+  }
+}
