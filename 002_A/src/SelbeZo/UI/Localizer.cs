@@ -1,13 +1,14 @@
 namespace SelbeZo.UI
 {
     /// <summary>
-    /// Translated texts of the UI files, from the program's translation tables (A.JS).
+    /// Translated texts of the UI files, from the program's translation tables (A.JS); the key
+    /// itself where there is no translation.
     /// </summary>
     internal static class Localizer
     {
         public static string GetString(string key)
         {
-            return A.JS.GetLocalizedText(key);
+            return A.JS.GetLocalizedText(key) ?? key;
         }
 
         /// <summary>Sets the control's and its children's translated texts.</summary>
@@ -18,7 +19,7 @@ namespace SelbeZo.UI
 
         public static string _(string key)
         {
-            return A.JS.GetLocalizedText(key);
+            return A.JS.GetLocalizedText(key) ?? key;
         }
 
         public static void Localize(System.Windows.Forms.Control control)

@@ -32,7 +32,7 @@ namespace SelbeZo.UI
             new[] { 85533, 85590 },
             new[] { 86123, 86001, 86136, 87027, 87074, 87107, 87152, 87183, 87254, 87311, 87380, 87435, 87484, 87519, 87576, 87619, 87658, 87683, 87724, 87751, 87792, 87819, 87868 },
             new[] { 40643, 40223, 40258, 40295, 40332, 40375, 85590 },
-            new[] { 85781, 85814, 87903, 87924, 87933, 87946, 87955, 87966, 87973, 87994, 88013, 88042, 88069, 88090, 88131, 88160, 88179, 88214, 88273, 17501, 15967, 88318, 88337, 88364, 88383, 88440, 88489, 88534, 88573, 88600, 88641, 88682, 88723, 76544, 88760, 88777, 88824, 88875, 17540 },
+            new[] { 85781, 85814, 87903, 87924, 87933, 87946, 87955, 87966, 87973, 87994, 88013, 88042, 88069, 88090, 88131, 88160, 88179, 88214, 88273, 17501, 15967, 88318, 88337, 88364, 88383, 88440, 88489, 88534, 88573, 88600, 88641, 88682, 88723, 76544, 88760, 88777, 88824, 88875, 17540, 85845, 85941 },
         };
 
         /// <summary>Tools that keep a checked state (the output panel's context menu 40643).</summary>
@@ -40,8 +40,9 @@ namespace SelbeZo.UI
 
         /// <summary>
         /// The menu bar's menus, and the tools of the main toolbar. The tools that MainForm hides in
-        /// its menus as unused (options, licence, help; the report also in the output panel's menu)
-        /// stand on the toolbar as well, where nothing hides them.
+        /// its menus as unused (options, licence, help; the report also in the output panel's menu;
+        /// project export and recording from lux in the last menu) stand there as well, where nothing
+        /// hides them.
         /// </summary>
         private static readonly int[] MenuBarIDs = { 85241, 85311, 86123, 85781 };
         private static readonly int[] MainToolbarIDs = { 86358, 86383, 85263, 79015, 85590, 85941, 86032, 15612, 85629, 85684, 85713, 85742, 85486 };
