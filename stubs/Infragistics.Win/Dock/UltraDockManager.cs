@@ -294,6 +294,8 @@ namespace Infragistics.Win.UltraWinDock
                     area.Splitter = new Splitter();
                     host.Controls.Add(area.Window);
                     host.Controls.Add(area.Splitter);
+                    DockAreaPane resized = area;
+                    area.Window.Resize += delegate { Split(resized); };
                 }
                 bool vertical = area.DockedLocation == DockedLocation.DockedLeft || area.DockedLocation == DockedLocation.DockedRight;
                 DockStyle dock = area.DockedLocation == DockedLocation.DockedLeft ? DockStyle.Left : area.DockedLocation == DockedLocation.DockedRight
@@ -313,15 +315,28 @@ namespace Infragistics.Win.UltraWinDock
                 {
                     DockableWindow w = shown[i];
                     w.Dock = i == shown.Count - 1 ? DockStyle.Fill : vertical ? DockStyle.Top : DockStyle.Left;
-                    if (vertical) w.Height = area.Window.Height / shown.Count; else w.Width = area.Window.Width / shown.Count;
                     w.SendToBack();
                 }
+                Split(area);
                 host.Controls.SetChildIndex(area.Window, 0);
                 host.Controls.SetChildIndex(area.Splitter, 0);
             }
             foreach (Control c in new ArrayList(host.Controls))
                 if (c.Dock == DockStyle.Fill) host.Controls.SetChildIndex(c, 0);
             host.ResumeLayout();
+        }
+
+        // The shown panes of an area share its length evenly, also when the host resizes the area.
+        private static void Split(DockAreaPane area)
+        {
+            bool vertical = area.DockedLocation == DockedLocation.DockedLeft || area.DockedLocation == DockedLocation.DockedRight;
+            var shown = new List<Control>();
+            foreach (DockableControlPane p in area.Panes) if (!p.Closed && p.Window != null) shown.Add(p.Window);
+            foreach (Control w in shown)
+            {
+                if (w.Dock == DockStyle.Fill) continue;
+                if (vertical) w.Height = area.Window.Height / shown.Count; else w.Width = area.Window.Width / shown.Count;
+            }
         }
     }
 }
