@@ -31,6 +31,7 @@ namespace Program.Tests
             PP.JM.TX();
             project = PP.JM;
             room = project.SM(0, NodeType.Room)[0].W;
+            HD.W.H.AX = false;                                   // no modal warning on sizes that are not multiples of 4
         }
 
         public void Dispose()
@@ -41,18 +42,25 @@ namespace Program.Tests
                 form.Dispose();
                 MainForm.DM();
             }
+            HD.W.H.AX = true;
             ZM.EJ();
             PP.JM.TX();
             Directory.Delete(dir, true);
         }
 
-        // An RGBE file of grey pixels (r = g = b, so luminance = value), one row.
+        // A room's images are a multiple of 4 pixels wide and high (A.PP.PD rounds them down), so
+        // the helpers write each given pixel as a B x B block: pixel i covers x = B * i to B * i + B - 1
+        // of a B pixels high image.
+        const int B = 4;
+
+        // An RGBE file of grey pixels (r = g = b, so luminance = value), one row of blocks.
         unsafe string Hdr(string name, params float[] greys)
         {
-            var rgb = new float[greys.Length * 3];
-            for (int i = 0; i < rgb.Length; i++) rgb[i] = greys[i / 3];
+            int width = greys.Length * B;
+            var rgb = new float[width * B * 3];
+            for (int i = 0; i < rgb.Length; i++) rgb[i] = greys[i / 3 % width / B];
             int id;
-            fixed (float* p = rgb) id = HdrLibrary.hdrCreateHDRFromRaw(greys.Length, 1, (IntPtr)p);
+            fixed (float* p = rgb) id = HdrLibrary.hdrCreateHDRFromRaw(width, B, (IntPtr)p);
             string file = Path.Combine(dir, name);
             HdrLibrary.hdrSaveHDR(file, id);
             HdrLibrary.hdrDeleteHDR(new[] { id }, 1);
@@ -62,9 +70,10 @@ namespace Program.Tests
         string Png(string name, params Color[] pixels)
         {
             string file = Path.Combine(dir, name);
-            using (var bitmap = new Bitmap(pixels.Length, 1))
+            using (var bitmap = new Bitmap(pixels.Length * B, B))
             {
-                for (int x = 0; x < pixels.Length; x++) bitmap.SetPixel(x, 0, pixels[x]);
+                for (int x = 0; x < bitmap.Width; x++)
+                    for (int y = 0; y < B; y++) bitmap.SetPixel(x, y, pixels[x / B]);
                 bitmap.Save(file);
             }
             return file;
@@ -94,8 +103,8 @@ namespace Program.Tests
             ImportIntoScene(out int scene, Png("light.png", Color.Red, Color.Lime, Color.Blue));
             using (Bitmap view = View())
             {
-                Assert.Equal(new Size(3, 1), view.Size);
-                Color red = view.GetPixel(0, 0), green = view.GetPixel(1, 0), blue = view.GetPixel(2, 0);
+                Assert.Equal(new Size(3 * B, B), view.Size);
+                Color red = view.GetPixel(0, 0), green = view.GetPixel(B, 0), blue = view.GetPixel(2 * B, 0);
                 Assert.True(red.R > 0 && red.G == 0 && red.B == 0);
                 Assert.True(green.G > 0 && green.R == 0 && green.B == 0);
                 Assert.True(blue.B > 0 && blue.R == 0 && blue.G == 0);
@@ -110,14 +119,14 @@ namespace Program.Tests
             CC.RP.DJ(scene, lights[1], 0.25f);
             using (View()) { }
             Assert.Equal(0.5f * 1f + 0.25f * 4f, LuminanceMap.GetValue(0, 0), 3);
-            Assert.Equal(0.5f * 2f + 0.25f * 0.5f, LuminanceMap.GetValue(1, 0), 3);
+            Assert.Equal(0.5f * 2f + 0.25f * 0.5f, LuminanceMap.GetValue(B, 0), 3);
             byte dimmed;
-            using (Bitmap view = View()) dimmed = view.GetPixel(1, 0).R;
+            using (Bitmap view = View()) dimmed = view.GetPixel(B, 0).R;
             CC.RP.DJ(scene, lights[1], 0f);
             using (Bitmap view = View())
             {
-                Assert.Equal(1f, LuminanceMap.GetValue(1, 0), 3);
-                Assert.True(view.GetPixel(1, 0).R < dimmed);
+                Assert.Equal(1f, LuminanceMap.GetValue(B, 0), 3);
+                Assert.True(view.GetPixel(B, 0).R < dimmed);
             }
         }
 
@@ -139,7 +148,7 @@ namespace Program.Tests
             ImportIntoScene(out int scene, Hdr("light.hdr", 1f, 2f, 4f, 8f, 16f));
             int plane = project.NX(room, NodeType.CalculationPlane);
             project.NM(plane).FP.L = RegionMode.Rectangle;
-            project.NM(plane).FP.D = new Rectangle(0, 0, 4, 1);
+            project.NM(plane).FP.D = new Rectangle(0, 0, 4 * B, B);
             using (View()) { }
             Presenter.Current.CalculateArea(plane);
             CalculationArea area = Presenter.Current.GetCalculationArea(plane);
@@ -274,19 +283,19 @@ namespace Program.Tests
         public void RoomOutlineEditedInTheViewIsKeptOnApply()
         {
             ImportIntoScene(out int scene, Png("light.png", Color.Red, Color.Lime, Color.Blue, Color.White));
-            project.AM(room).UP = new Size(8, 8);                // as the room's first image sets it
+            Assert.Equal(new Size(4 * B, B), project.AM(room).UP);   // the room's first image sets its size
             MainPanel view = ShowInWindow(scene);
             Tool(view, "tlEditRoomOutline");
-            Assert.Equal(new Rectangle(0, 0, 7, 7), project.AM(room).EP.D);   // an unset outline is the whole image
+            Assert.Equal(new Rectangle(0, 0, 4 * B - 1, B - 1), project.AM(room).EP.D);   // and its outline: the whole image
             var edited = (IM)typeof(MainPanel).GetField("editedRegion", Any).GetValue(view);
-            edited.Rectangle = new Rectangle(1, 2, 4, 3);
+            edited.Rectangle = new Rectangle(1, 1, 4, 2);
             Tool(view, "tlApplyRegion");
-            Assert.Equal(new Rectangle(1, 2, 4, 3), project.AM(room).EP.D);
+            Assert.Equal(new Rectangle(1, 1, 4, 2), project.AM(room).EP.D);
             Tool(view, "tlEditRoomOutline");
             edited = (IM)typeof(MainPanel).GetField("editedRegion", Any).GetValue(view);
             edited.Rectangle = new Rectangle(0, 0, 2, 2);
             Tool(view, "tlCancelRegion");
-            Assert.Equal(new Rectangle(1, 2, 4, 3), project.AM(room).EP.D);
+            Assert.Equal(new Rectangle(1, 1, 4, 2), project.AM(room).EP.D);
         }
 
         [Fact]

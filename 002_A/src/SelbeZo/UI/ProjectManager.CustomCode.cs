@@ -110,22 +110,24 @@ namespace SelbeZo.UI
     }
 
     /// <summary>
-    /// Nothing is imported outside a room. A room's files are checked as the room's images
-    /// (A.PP.UL); a facade takes photometry and images as they are.
+    /// Nothing is imported outside a room. A room's files are checked as the room's background
+    /// images (A.PP.PD): they must share one type and size, and the first import fixes the room's
+    /// image type, size and outline; a facade takes photometry and images as they are.
     /// </summary>
     public bool ValidateLibraryConnections(int roomId, string[] files)
     {
       if (PP.JM.CM(roomId, NodeType.Room) == 0)
         return false;
-      return PP.JM.LM(roomId) == NodeType.Facade || PP.JM.UL(roomId, files);
+      return PP.JM.LM(roomId) == NodeType.Facade || PP.JM.PD(roomId, files);
     }
 
+    /// <summary>
+    /// For an Advanced room, every image needs its companion and value files, and the value files
+    /// must be valid (A.PP.UL, which shows its own messages); other rooms need nothing more.
+    /// </summary>
     public bool AreImportFilesPresent(int roomId, string[] files)
     {
-      foreach (string file in files)
-        if (!File.Exists(file))
-          return false;
-      return true;
+      return PP.JM.UL(roomId, files);
     }
 
     /// <summary>A library entry reads the file as its photometry (A.PP.FA); a luminaire or background takes it as its image (A.PP.BL).</summary>
