@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 
 namespace SelbeZo.UI
@@ -9,6 +10,20 @@ namespace SelbeZo.UI
     /// </summary>
     internal static class PageLayout
     {
+        /// <summary>Places the control; the stacking below may have docked it.</summary>
+        public static void Place(Control control, int x, int y, int width, int height)
+        {
+            control.Dock = DockStyle.None;
+            control.SetBounds(x, y, width, height);
+        }
+
+        /// <summary>A caption and its value side by side, as the pages' rows stand.</summary>
+        public static void Row(Control label, Control value, int top, int width)
+        {
+            Place(label, 2, top, 142, 21);
+            Place(value, 146, top, Math.Max(width - 148, 60), 21);
+        }
+
         /// <summary>Stacks the content of every page of the tab control.</summary>
         public static void Arrange(Control tabs)
         {

@@ -2,6 +2,7 @@
 // each static scene as InitEntries adds them, end), the create and update buttons under them.
 using System;
 using System.Windows.Forms;
+using static SelbeZo.UI.PageLayout;
 
 namespace SelbeZo.UI
 {
@@ -26,14 +27,14 @@ namespace SelbeZo.UI
       {
         int width = ClientSize.Width - (ScheduleScrollBar.Visible ? ScheduleScrollBar.Width : 0);
         int count = m_PanelSceneEventDuration == null ? 0 : m_PanelSceneEventDuration.Count;
-        CreatorRow(lbTiDimValue, H2, 0, width);
-        CreatorRow(lbMinDimValue, m_pnlSeperator1, 22, width);
+        Row(lbTiDimValue, H2, 0, width);
+        Row(lbMinDimValue, m_pnlSeperator1, 22, width);
         for (int i = 0; i < count; i++)
         {
-          CreatorRow(m_PanelSceneEventDuration[i].Label, m_PanelSceneEventDuration[i].DurationControl, 44 + 22 * i, width);
+          Row(m_PanelSceneEventDuration[i].Label, m_PanelSceneEventDuration[i].DurationControl, 44 + 22 * i, width);
           Place(m_PanelSceneEventDuration[i].Duration, 3, 0, 60, 21);
         }
-        CreatorRow(ultraLabel2, PanelDummy, 44 + 22 * count, width);
+        Row(ultraLabel2, PanelDummy, 44 + 22 * count, width);
         Place(timeSpanPicker24h2, 3, 0, 60, 21);
         Place(timeSpanPicker24h1, 3, 0, 60, 21);
         // The buttons' images are not in the tree: they show their names.
@@ -47,19 +48,6 @@ namespace SelbeZo.UI
       {
         layingOut = false;
       }
-    }
-
-    private static void CreatorRow(Control label, Control value, int top, int width)
-    {
-      Place(label, 2, top, 142, 21);
-      Place(value, 146, top, Math.Max(width - 148, 60), 21);
-    }
-
-    /// <summary>Places the control; the property pages' stacking (PageLayout) may have docked it.</summary>
-    private static void Place(Control control, int x, int y, int width, int height)
-    {
-      control.Dock = DockStyle.None;
-      control.SetBounds(x, y, width, height);
     }
   }
 }

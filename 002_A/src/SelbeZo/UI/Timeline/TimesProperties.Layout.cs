@@ -2,6 +2,7 @@
 // points RefreshContent adds, end), the override box under them.
 using System;
 using System.Windows.Forms;
+using static SelbeZo.UI.PageLayout;
 
 namespace SelbeZo.UI
 {
@@ -25,15 +26,15 @@ namespace SelbeZo.UI
       try
       {
         int width = m_pnlContentHolder.ClientSize.Width;
-        TimesRow(lblHeaderName, lblHeaderTime, 0, width);
-        TimesRow(lblTimeStart, m_pnlTimesIndicator, 22, width);
+        Row(lblHeaderName, lblHeaderTime, 0, width);
+        Row(lblTimeStart, m_pnlTimesIndicator, 22, width);
         for (int i = 0; i < m_rows.Count; i++)
         {
-          TimesRow(m_rows[i].Label, m_rows[i].Panel, 44 + 22 * i, width);
+          Row(m_rows[i].Label, m_rows[i].Panel, 44 + 22 * i, width);
           Place(m_rows[i].Picker, 3, 0, 60, 21);
         }
         int end = 44 + 22 * m_rows.Count;
-        TimesRow(lblTimeEnd, m_pnlTimeEnd, end, width);
+        Row(lblTimeEnd, m_pnlTimeEnd, end, width);
         Place(m_lblRemains, 2, end + 22, width - 4, 21);
         Place(m_dtpTimeStart, 3, 0, 60, 21);
         Place(m_dtpTimeEnd, 3, 0, 60, 21);
@@ -48,19 +49,6 @@ namespace SelbeZo.UI
       {
         layingOut = false;
       }
-    }
-
-    private static void TimesRow(Control label, Control value, int top, int width)
-    {
-      Place(label, 2, top, 142, 21);
-      Place(value, 146, top, Math.Max(width - 148, 60), 21);
-    }
-
-    /// <summary>Places the control; the property pages' stacking (PageLayout) may have docked it.</summary>
-    private static void Place(Control control, int x, int y, int width, int height)
-    {
-      control.Dock = DockStyle.None;
-      control.SetBounds(x, y, width, height);
     }
   }
 }
