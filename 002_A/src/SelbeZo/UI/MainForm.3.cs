@@ -807,7 +807,8 @@ namespace SelbeZo.UI
         /// <summary>
         /// Takes the baseline snapshot for an unnamed project, serialized the same way
         /// CanModDelProject serializes, so that a freshly created or reset project compares as
-        /// unchanged. Must be called after the model reaches its clean state.
+        /// unchanged (and a loaded or saved one, as the load or save left it). Must be called after
+        /// the model reaches its clean state.
         /// </summary>
         private void SaveCleanState()
         {

@@ -79,7 +79,7 @@ namespace SelbeZo.UI
             {
                 foreach (EventHandler<CS> target in handler.GetInvocationList())
                 {
-                    if (!(target.Target is Control) || Shown((Control)target.Target))
+                    if (Reaches(target))
                     {
                         target(this, e);
                     }
@@ -87,7 +87,11 @@ namespace SelbeZo.UI
             }
         }
 
-        private static bool Shown(Control view) { return !view.IsDisposed && view.IsHandleCreated; }
+        private static bool Reaches(Delegate target)
+        {
+            Control view = target.Target as Control;
+            return view == null || !view.IsDisposed && view.IsHandleCreated;
+        }
 
         private void Raise(EventHandler handler)
         {
@@ -95,7 +99,7 @@ namespace SelbeZo.UI
             {
                 foreach (EventHandler target in handler.GetInvocationList())
                 {
-                    if (!(target.Target is Control) || Shown((Control)target.Target))
+                    if (Reaches(target))
                     {
                         target(this, EventArgs.Empty);
                     }

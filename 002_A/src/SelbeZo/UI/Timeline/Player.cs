@@ -201,28 +201,19 @@ namespace SelbeZo.UI
     // A sign: bars (x) and triangles (from x to the tip's x) across the middle of 16 pixels.
     private static Bitmap Sign(float[] bars, float[] triangles, Color color)
     {
-      Bitmap image = new Bitmap(16, 16);
-      using (Graphics graphics = Graphics.FromImage(image))
-      using (Brush brush = new SolidBrush(color))
+      return ElementSigns.Draw(graphics =>
       {
-        foreach (float x in bars)
-          graphics.FillRectangle(brush, x, 3, 2, 10);
-        for (int i = 0; i < triangles.Length; i += 2)
-          graphics.FillPolygon(brush, new[] { new PointF(triangles[i], 3), new PointF(triangles[i + 1], 8), new PointF(triangles[i], 13) });
-      }
-      return image;
+        using (Brush brush = new SolidBrush(color))
+        {
+          foreach (float x in bars)
+            graphics.FillRectangle(brush, x, 3, 2, 10);
+          for (int i = 0; i < triangles.Length; i += 2)
+            graphics.FillPolygon(brush, new[] { new PointF(triangles[i], 3), new PointF(triangles[i + 1], 8), new PointF(triangles[i], 13) });
+        }
+      });
     }
 
-    private static Bitmap Record
-    {
-      get
-      {
-        Bitmap image = new Bitmap(16, 16);
-        using (Graphics graphics = Graphics.FromImage(image))
-          graphics.FillEllipse(Brushes.Red, 3, 3, 10, 10);
-        return image;
-      }
-    }
+    private static Bitmap Record { get { return ElementSigns.Draw(graphics => graphics.FillEllipse(Brushes.Red, 3, 3, 10, 10)); } }
 
     private static Bitmap Start { get { return Sign(new float[] { 3 }, new float[] { 13, 5 }, Color.Black); } }
     private static Bitmap Backward { get { return Sign(new float[0], new float[] { 8, 2, 14, 8 }, Color.Black); } }
