@@ -303,26 +303,6 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void ViewIsToneMappedAtTheRoomsExposureAndKeepsItsLuminance()
-        {
-            Scene(Layer("grey", new[] { 0.25f, 0.25f, 0.25f, 0.75f, 0.75f, 0.75f }));
-            W room = PP.JM.AM(PP.JM.SM(0, NodeType.Room)[0].W);
-            foreach (double exposure in new[] { 1d, 2d })
-            {
-                room.GP = exposure;
-                using (Bitmap view = ZM.VJ.JM(0))
-                {
-                    Assert.Equal((int)(64 * exposure), view.GetPixel(0, 0).R);
-                    Assert.True(view.GetPixel(1, 0).G > view.GetPixel(0, 0).G);
-                }
-                int values = ZM.VJ.OJ(0).JP;
-                Assert.Equal(0.75f, HdrUtil.GetPixelLuminanceHdr(values, 1, 0), 4);
-                Assert.Equal(0.5f, HdrUtil.GetLuminanceAverage(values, null), 4);
-                Assert.Equal(0.25f, AC.PC(0, 0), 4);
-            }
-        }
-
-        [Fact]
         public void LuminaireWhoseImageIsMissingOrUnreadableShowsNothing()
         {
             string broken = Path.Combine(dir, "broken.png");

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Program.Tests
 {
-    /// <summary>Energy, evaluation, ELI/LENI, information and report jobs (issue 12), through the panels
+    /// <summary>Energy, evaluation, ELI/LENI, information and report jobs, through the panels
     /// and the core classes as the program calls them.</summary>
     [Collection("Core")]
     public class EnergyTests

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Program.Tests
 {
-    // The project jobs of issue 8 as the main window runs them: its tool dispatcher (OpenPrj), the
+    // The project jobs as the main window runs them: its tool dispatcher (OpenPrj), the
     // handlers it calls and the project tree (TreePanel), on one main window made as the start makes it.
     [Collection("Core")]
     public class ProjectTests : IDisposable

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Program.Tests
 {
-    // The start of issue 7, as the exe runs it: YI.Main with the no-splash switch and a data folder.
+    // The start of the program, as the exe runs it: YI.Main with the no-splash switch and a data folder.
     [Collection("Core")]
     public class StartTests
     {

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Program.Tests
 {
-    /// <summary>Timelines, daylight sequences, dynamic scenes, playback and recording (issue 10), each in a room of its own.</summary>
+    /// <summary>Timelines, daylight sequences, dynamic scenes, playback and recording, each in a room of its own.</summary>
     [Collection("Core")]
     public class TimelineTests
     {
@@ -57,13 +57,10 @@ namespace Program.Tests
                 var points = two.Chart.ChartList[0].Points;
                 points.Remove(points.Last());
                 Edited(two);
-                // A key frame at the scene's time takes the nearest point's level.
-                CC.RP.ZJ(scene, TimeSpan.FromHours(14));
-                MyApp.Controller.RequestKeyFrame(scene, second);
                 Assert.Equal("08:00=1 12:00=0.25 17:00=1", Track(scene, 0));
-                Assert.Equal("08:00=1 14:00=1", Track(scene, 1));
+                Assert.Equal("08:00=1", Track(scene, 1));
                 Assert.Equal("8=1 12=0.25 17=1", Points(one));
-                Assert.Equal("8=1 14=1", Points(two));
+                Assert.Equal("8=1", Points(two));
                 CC.RP.ZJ(scene, TimeSpan.FromHours(10));
                 Assert.Equal(0.625f, CC.RP.SJ(scene, first), 3);
             }

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Program.Tests
 {
-    // The view of issue 9: images imported as the main window imports them (ProjectManager), the
+    // The view jobs: images imported as the main window imports them (ProjectManager), the
     // scene composed by the image engine (ResultRenderer, A.ZM), and what the view's panels ask of
     // the project (Presenter, Plugin, NodeTree).
     [Collection("Core")]
@@ -218,7 +218,7 @@ namespace Program.Tests
         {
             Facade(out int scene, out int[] luminaires, 160, 80);
             MainPanel view = ShowInWindow(scene);
-            Presenter.Current.StartMeasuring();                 // the facade background panel's tape button
+            project.HI();                                       // the facade background page's tape button
             Click(view, 50, 50, dialog => { });
             Click(view, 150, 50, dialog => Enter(dialog, "numericEditor", 5));
             Assert.Equal(0.05, Presenter.Current.GetPlan(scene).Scale, 4);   // 5 m over 100 pixels

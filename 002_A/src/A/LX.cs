@@ -2159,8 +2159,7 @@ namespace A
             {
                 group.D.Add(int.Parse(memberNode.InnerText));
             }
-            // A missing type defaults to the fixed name given here. It must parse as a
-            // LuminaireType.
+            // A missing type keeps the group's own type.
             group.S = (SelbeZo.Data.LuminaireType)System.Enum.Parse(typeof(SelbeZo.Data.LuminaireType), ReadString(element, CA.P(8801), group.S.ToString()));
             group.T = ReadInt(element, CA.P(53953));
             group.W = ReadBool(element, CA.P(52645), true);

@@ -4483,8 +4483,6 @@ namespace A
 					{
 						float num = A.AC.PC(i, j);
 						A.AC.NM();
-						// The same else-if applies here: a value that sets a new maximum is not
-						// also checked against the minimum.
 						if (num > statistics.Max)
 						{
 							statistics.Max = num;
@@ -6780,9 +6778,6 @@ namespace A
 						// so every update happens under a lock on the owning PP instance.
 						lock (this.Stats.Owner)
 						{
-							// The else-if means a value that raises Max is never tested against
-							// Min; the first sample can only set Max, so Min stays float.MaxValue
-							// until some later value falls below the first one.
 							if (value > this.Stats.Max)
 							{
 								this.Stats.Max = value;

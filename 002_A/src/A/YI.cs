@@ -444,8 +444,6 @@ namespace A
                 {
                     if (text3.StartsWith(CA.P(130924), System.StringComparison.InvariantCultureIgnoreCase))
                     {
-                        // Skips the first 10 characters, so this only works while the matched
-                        // prefix is exactly that long.
                         text = text3.Substring(CA.P(130924).Length);
                         flag2 = true;
                     }

@@ -239,8 +239,8 @@ namespace SelbeZo.UI {
             this.chartOverview.ControlPressed = false;
             this.chartOverview.Dimmable = false;
             this.chartOverview.DisplayIntensityGrid = 10;
-            // The designer's TimeSpan texts are hidden (placeholders that do not parse): the chart keeps its own defaults.
-            this.chartOverview.DisplayTimelineGrid = this.chartOverview.DisplayTimelineGrid;
+            // The designer's TimeSpan texts (DisplayTimelineGrid, PlayableFrameFrom/To, PlayTime, SnapTimelineGrid,
+            // WorkingTimeFrom/To) are hidden (placeholders that do not parse): the chart keeps its own defaults.
             this.chartOverview.DraggedTime = 0F;
             this.chartOverview.Editable = true;
             this.chartOverview.Enabled = false;
@@ -258,22 +258,16 @@ namespace SelbeZo.UI {
             this.chartOverview.MinX = 0F;
             this.chartOverview.Name = A.CA.P(125660);
             this.chartOverview.PlayableBackgroundColor = System.Drawing.Color.FromArgb(255, 255, 255);
-            this.chartOverview.PlayableFrameFrom = this.chartOverview.PlayableFrameFrom;
-            this.chartOverview.PlayableFrameTo = this.chartOverview.PlayableFrameTo;
-            this.chartOverview.PlayTime = this.chartOverview.PlayTime;
             this.chartOverview.ReadonlyMode = false;
             this.chartOverview.ShiftPressed = false;
             this.chartOverview.ShowPoints = true;
             this.chartOverview.Size = new System.Drawing.Size(353, 259);
             this.chartOverview.SnapIntensityGrid = 0;
-            this.chartOverview.SnapTimelineGrid = this.chartOverview.SnapTimelineGrid;
             this.chartOverview.TabIndex = 36;
             this.chartOverview.TimelineLocked = false;
             this.chartOverview.VerticalLines = true;
             this.chartOverview.WorkingBackgroundColor = System.Drawing.Color.FromArgb(255, 255, 255);
             this.chartOverview.WorkingTime = false;
-            this.chartOverview.WorkingTimeFrom = this.chartOverview.WorkingTimeFrom;
-            this.chartOverview.WorkingTimeTo = this.chartOverview.WorkingTimeTo;
             this.chartOverview.XAxisTitle = "";
             this.chartOverview.YAxisTitle = "";
             this.chartOverview.YAxisUnit = A.CA.P(2777);

@@ -711,7 +711,7 @@ namespace SelbeZo.UI
 			this.m_TimeOfDay.EditAs = Infragistics.Win.UltraWinMaskedEdit.EditAsType.String;
 			this.m_TimeOfDay.InputMask = "";
 			resources.ApplyResources( this.m_TimeOfDay, "m_TimeOfDay" );
-			this.m_TimeOfDay.MaxTimeSpan = this.m_TimeOfDay.MaxTimeSpan; // the designer texts are empty: defaults
+			// MaxTimeSpan keeps its default: the designer's text is empty.
 			this.m_TimeOfDay.MinTimeSpan = System.TimeSpan.Parse( "00:00:00" );
 			this.m_TimeOfDay.Name = "m_TimeOfDay";
 			this.m_TimeOfDay.AllowNull = true;

@@ -32,7 +32,6 @@ namespace SelbeZo.UI
 		protected override void OnLoad(EventArgs p_EventArgs)
 		{
 			base.OnLoad(p_EventArgs);
-			JoinProjectCommands();
 
 			// A true result from the license check ends loading here, before any project events
 			// are wired, so none of the steps below run.

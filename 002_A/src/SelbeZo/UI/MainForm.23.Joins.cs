@@ -28,8 +28,9 @@ namespace SelbeZo.UI
         internal void ShowHelpViewer() => RS();
 
         /// <summary>
-        /// MainForm.3's part of the load: the tools of its object menu, which no menu of this
-        /// window shows, and the start's project as the unchanged state the save prompt compares to.
+        /// The rest of the window's build (ZS): the tools of its object menu, which no menu of this
+        /// window shows, the tree's menus, and the start's project as the unchanged state the save
+        /// prompt compares to.
         /// </summary>
         private void JoinProjectCommands()
         {

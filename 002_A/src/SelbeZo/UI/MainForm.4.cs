@@ -64,8 +64,6 @@ namespace SelbeZo.UI
             FileInfo[] files = directory.GetFiles("*.macr"); // as SaveConfiguration writes them
             foreach (FileInfo file in files)
             {
-                // Four characters are cut from each file name to leave the bare configuration
-                // name, which assumes a three-letter extension with its dot.
                 RC(Path.GetFileNameWithoutExtension(file.Name));
             }
         }

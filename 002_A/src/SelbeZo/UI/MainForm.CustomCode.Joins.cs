@@ -38,7 +38,7 @@ namespace SelbeZo.UI
     {
         // The core checks every membership change on its own (A.PP.CD): nothing to batch or recheck.
         private readonly AllocationChecks allocationChecks = new AllocationChecks();
-        // Generation D's loupe property grid and two display items: this window has none, so these stay hidden.
+        // The loupe property grid and two display items that the code hides: this window has none, so these are plain controls.
         private readonly Control loupePropertyGrid = new Control(), displayItem = new Control(), displayItem1 = new Control();
         private FacadeView facadeView;
         private FacadeView virtualFacade => facadeView ?? (facadeView = new FacadeView(mainPanel));

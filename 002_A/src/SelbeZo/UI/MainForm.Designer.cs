@@ -298,6 +298,7 @@ namespace SelbeZo.UI
             toolbarsManager.EndInit();
             ResumeLayout(false);
             PerformLayout();
+            JoinProjectCommands();
         }
 
         /// <summary>The min and max positions of WINDOWPLACEMENT, in Win32's field names.</summary>

@@ -170,8 +170,6 @@ namespace SelbeZo.UI
             {
                 DisableTrialOnlyElements();
 
-                // (The no-splash start, A.YI.L, closed the window here, before it was shown: disposed, the start then failed.)
-
                 // Applies the saved placement values in the same order SaveWindowPlacement writes
                 // them: left, top, width, height, state.
                 EL(A.HD.W.H.SL, A.HD.W.H.IL, A.HD.W.H.AL, A.HD.W.H.RL, A.HD.W.H.TL);
@@ -763,7 +761,7 @@ namespace SelbeZo.UI
         }
 
         /// <summary>
-        /// Sequential layout of int fields and System.Drawing.Point/RECT (four ints) matches the
+        /// Sequential layout of int fields and POINT (two ints)/RECT (four ints) matches the
         /// native WINDOWPLACEMENT, so Marshal.SizeOf gives the size Win32 expects.
         /// </summary>
         [StructLayout(LayoutKind.Sequential)]

@@ -236,13 +236,9 @@ namespace SelbeZo.UI
         }
 
         public void NotifySceneChanged() { Raise(SceneChanged, new CS(PP.JM.GI())); }
-        public void NotifyUpdated(int nodeId) { Raise(NodeUpdated, new CS(nodeId)); }
-        public void SelectCalculationArea(int planeId) { Raise(CalculationAreaSelected, new CS(planeId)); }
         public void CancelRegionEdit() { Raise(RegionEditCancelled); }
         public void StartLuminancePicking() { PP.JM.RI(); }
         public void EndLuminancePicking() { PP.JM.WI(); }
-        public void StartMeasuring() { PP.JM.HI(); }
-        public void EndMeasuring() { PP.JM.EI(); }
     }
 
     /// <summary>
@@ -387,8 +383,6 @@ namespace SelbeZo.UI
         }
 
         internal void OnViewChanged() { if (ResultChanged != null) ResultChanged(this, new NodeRefreshEventArgs(-1)); }
-        internal void OnResultAdded() { if (ResultAdded != null) ResultAdded(this, new ResultEventArgs()); }
-        internal void OnResultRemoved() { if (ResultRemoved != null) ResultRemoved(this, new ResultEventArgs()); }
     }
 
     internal sealed class NodeRefreshEventArgs : EventArgs

@@ -468,7 +468,7 @@ namespace SelbeZo.UI
 			this.endTimePicker.EditAs = Infragistics.Win.UltraWinMaskedEdit.EditAsType.Time;
 			this.endTimePicker.InputMask = "HH:mm:ss";
 			resources.ApplyResources(endTimePicker, "DS");
-			this.endTimePicker.XP = this.endTimePicker.XP; // a maximum of 0 would hold every time at 0: the full day stays
+			// XP of this and the start and specific time pickers keeps its whole day: the designer's maximum of 00:00:00 would hold every time at 0.
 			this.endTimePicker.MP = System.TimeSpan.Parse("00:00:00");
 			this.endTimePicker.Name = "DS";
 			this.endTimePicker.N = true;
@@ -487,7 +487,6 @@ namespace SelbeZo.UI
 			this.startTimePicker.EditAs = Infragistics.Win.UltraWinMaskedEdit.EditAsType.Time;
 			this.startTimePicker.InputMask = "HH:mm:ss";
 			resources.ApplyResources(startTimePicker, "CS");
-			this.startTimePicker.XP = this.startTimePicker.XP; // as endTimePicker
 			this.startTimePicker.MP = System.TimeSpan.Parse("00:00:00");
 			this.startTimePicker.Name = "CS";
 			this.startTimePicker.N = true;
@@ -538,7 +537,6 @@ namespace SelbeZo.UI
 			this.specificTimePicker.EditAs = Infragistics.Win.UltraWinMaskedEdit.EditAsType.Time;
 			this.specificTimePicker.InputMask = "hh:mm:ss tt";
 			resources.ApplyResources(specificTimePicker, "WS");
-			this.specificTimePicker.XP = this.specificTimePicker.XP; // as endTimePicker
 			this.specificTimePicker.MP = System.TimeSpan.Parse("00:00:00");
 			this.specificTimePicker.Name = "WS";
 			this.specificTimePicker.N = true;

@@ -80,26 +80,6 @@ namespace SelbeZo.UI
     {
       PP.JM.MS(sceneId);
     }
-
-    internal void OnTimelineNameChanged(int nodeId)
-    {
-      this.TimelineNameChanged?.Invoke(this, new TimelineEventArgs(nodeId));
-    }
-
-    internal void OnTimelineDimmableChanged(int nodeId)
-    {
-      this.TimelineDimmableChanged?.Invoke(this, new TimelineEventArgs(nodeId));
-    }
-
-    internal void OnTimelineSelected(int nodeId)
-    {
-      this.TimelineSelected?.Invoke(this, new TimelineEventArgs(nodeId));
-    }
-
-    internal void OnProjectSettingsChanged()
-    {
-      this.ProjectSettingsChanged?.Invoke(this, EventArgs.Empty);
-    }
   }
 
   internal sealed class TimelineController
@@ -210,12 +190,6 @@ namespace SelbeZo.UI
     public void JumpToTime(int sceneId, TimeSpan time)
     {
       A.CC.RP.ZJ(sceneId, time);
-    }
-
-    /// <summary>Asks the timeline element of the node to select or insert a point at the current frame.</summary>
-    public void RequestKeyFrame(int sceneId, int nodeId)
-    {
-      this.KeyFrameRequested?.Invoke(this, new TimelineElementEventArgs(sceneId, nodeId));
     }
 
     private static RoomTimeline FindTimeline(int sceneId, int nodeId)
