@@ -317,27 +317,54 @@ namespace Program.Tests
             int luminaire = PP.JM.NX(room, NodeType.SingleLuminaire);
             int source = PP.JM.NX(room, NodeType.StaticScene);
             CC.RP.WP(source, luminaire);
-            // MainForm.2's ShowRecordFromLxDialog: a record scene holding the scene's luminaires.
-            int scene = RecordManager.Instance.CreateRecordScene(source);
-            Assert.Equal(NodeType.DynamicScene, PP.JM.LM(scene));
-            using (var form = RecordFromLxFormFactory.Create(scene))
-            using (var store = new System.Windows.Forms.Timer { Interval = 100 })
+            MainForm.DM();
+            MainForm window = MainForm.LM;
+            int scene = 0;
+            try
             {
-                store.Tick += (s, e) => System.Windows.Forms.Application.OpenForms.OfType<SelbeZo.UI.Dialogs.DynamicSceneStoreForm>()
-                    .ToList().ForEach(f => ((System.Windows.Forms.IButtonControl)f.AcceptButton).PerformClick());
-                store.Start();
-                form.Show();
-                // The live level while recording is the scene's own level of the luminaire (no sensor is read).
-                CC.RP.DJ(scene, luminaire, 0.3f);
-                System.Threading.Thread.Sleep(300);
-                Call(form, "Timer_Tick", null, EventArgs.Empty);
-                Call(form, "StopButton_Click", null, EventArgs.Empty);
-                Assert.Equal(System.Windows.Forms.DialogResult.OK, form.DialogResult);
+                window.Show();
+                window.Tree.InitDataBase();
+                // MainForm.2's ShowRecordFromLxDialog records from the scene selected in the tree into a new scene
+                // holding its luminaires, which the control panel then shows.
+                window.Tree.Select(VirtualNodeType.Node, source, true);
+                using (var answer = new System.Windows.Forms.Timer { Interval = 100 })
+                {
+                    answer.Tick += (s, e) =>
+                    {
+                        var form = System.Windows.Forms.Application.OpenForms.OfType<SelbeZo.UI.Dialogs.RecordFromLxForm>().SingleOrDefault();
+                        if (form != null && scene == 0)
+                        {
+                            scene = (int)Field(form, "studioId");
+                            var controller = ((System.Windows.Forms.Control)Field(Field(window, "controlPanel"), "sPnl")).Controls.OfType<LuminaireController>().Single(c => c.RefId == luminaire);
+                            var level = (SelbeZo.Controls.NumericEditorEx)Field(((IList)Field(controller, "m_Channels")).Cast<object>().Last(), "NumericEditorEx1");
+                            // The live level while recording is the scene's own level of the luminaire (no sensor is
+                            // read): it stays, then is moved twice on the control panel.
+                            foreach (float live in new[] { 1f, 1f, 0.3f, 0.6f })
+                            {
+                                level.CurrentValue = live;
+                                System.Threading.Thread.Sleep(300);
+                                Call(form, "Timer_Tick", null, EventArgs.Empty);
+                            }
+                            form.BeginInvoke((Action)(() => Call(form, "StopButton_Click", null, EventArgs.Empty)));
+                        }
+                        System.Windows.Forms.Application.OpenForms.OfType<SelbeZo.UI.Dialogs.DynamicSceneStoreForm>()
+                            .ToList().ForEach(f => ((System.Windows.Forms.IButtonControl)f.AcceptButton).PerformClick());
+                    };
+                    answer.Start();
+                    Call(window, "ShowRecordFromLxDialog");
+                }
             }
-            // The samples after the start carry the live level; the last, at the stop, sets the scene's length.
-            var samples = PP.JM.BM(scene).Q.Single().S.Where(a => a.EP > TimeSpan.Zero && a.EP < TimeSpan.FromSeconds(5)).ToList();
-            Assert.NotEmpty(samples);
-            Assert.All(samples, a => Assert.Equal(0.3f, a.IP, 3));
+            finally
+            {
+                typeof(MainForm).GetField("m_goodQuit", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(window, true);
+                window.Dispose();
+                MainForm.DM();
+            }
+            Assert.Equal(NodeType.DynamicScene, PP.JM.LM(scene));
+            Assert.Equal(room, PP.JM.CM(scene, NodeType.Room));
+            // The samples after the start keep each level it had, in turn; the last, at the stop, sets the scene's length.
+            var samples = PP.JM.BM(scene).Q.Single().S.Where(a => a.EP > TimeSpan.Zero && a.EP < TimeSpan.FromSeconds(10)).ToList();
+            Assert.Equal(new[] { 1f, 0.3f, 0.6f }, samples.Select(a => (float)Math.Round(a.IP, 3)).Distinct());
             Assert.Equal(samples.Last().EP, PP.JM.BM(scene).W.VP);
         }
     }

@@ -1569,19 +1569,24 @@ namespace A
         }
 
         /// <summary>
-        /// Returns the last count actions, newest first, or null when the timeline has fewer.
+        /// Returns the last count actions up to the newest (the one added last), newest first, or null
+        /// when the timeline has fewer; actions later in the day (its preset times, its end at 24:00) are not counted.
         /// </summary>
         public List<JJ> XM(int sceneId, int nodeId, int count)
         {
             MI timeline = FindTimeline(sceneId, nodeId);
             if (timeline != null)
             {
-                if (timeline.S.Count >= count)
+                JJ newest = null;
+                foreach (JJ action in timeline.S)
+                    if (newest == null || action.QP > newest.QP) newest = action;
+                int end = timeline.S.IndexOf(newest) + 1;
+                if (end >= count)
                 {
                     List<JJ> lastActions = new List<JJ>();
                     for (int offset = 1; offset <= count; offset++)
                     {
-                        lastActions.Add(timeline.S[timeline.S.Count - offset]);
+                        lastActions.Add(timeline.S[end - offset]);
                     }
 
                     return lastActions;

@@ -12,11 +12,15 @@ namespace SelbeZo.UI
         /// <summary>
         /// Hands the tree's selection to the timeline and the view: the scene itself, or the scene whose
         /// member or daylight is selected. OnProjectControl's InitProjectWthRoom makes the same panel calls
-        /// but also reselects and rebuilds the tree, so it is not run on each selection.
+        /// but also reselects and rebuilds the tree, so it is not run on each selection; a selected scene
+        /// becomes the window's current scene as InitProjectWthRoom sets it (recording from lux starts from it).
         /// </summary>
         private void ShowSelectedScene(object sender, EventArgs e)
         {
             int node = treePanel.SelectedVirtualNodeType == VirtualNodeType.Node ? treePanel.SelectedNodeID : treePanel.UP;
+            NodeType type = ProjectManager.Instance.GetNodeType(node);
+            if (type == NodeType.StaticScene || type == NodeType.DynamicScene)
+                actual_room_ID = treePanel.ActSelectedRoom_ID = node;
             scenePanel.SetScene(node);
             lightTransportPanel.SetScene(node);
             luminairePanel.SetScene(node);
