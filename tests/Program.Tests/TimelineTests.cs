@@ -281,10 +281,11 @@ namespace Program.Tests
             // Two seconds of playback at two frames a second: four frames, 08:00 to 17:00 in steps of three hours.
             PP.JM.BM(scene).W.TP = TimeSpan.FromSeconds(2);
             A.GC settings = HD.W.H;
-            var saved = (settings.FX, settings.BM, settings.NM, settings.UM, settings.PX, settings.JX);
+            var saved = (settings.FX, settings.BM, settings.NM, settings.UM, settings.DM, settings.PX, settings.JX);
             string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString());
             System.IO.Directory.CreateDirectory(folder);
-            (settings.FX, settings.BM, settings.NM, settings.UM, settings.PX, settings.JX) = (folder, RenderMode.Single, 2, "png", "rec", 0);
+            // The frames take the image format of the options (DM); UM is the video page's arrow effect.
+            (settings.FX, settings.BM, settings.NM, settings.UM, settings.DM, settings.PX, settings.JX) = (folder, RenderMode.Single, 2, "*^Mountain", "png", "rec", 0);
             try
             {
                 using (var form = new SelbeZo.UI.Dialogs.RecordForm(scene, H8))
@@ -304,7 +305,7 @@ namespace Program.Tests
             }
             finally
             {
-                (settings.FX, settings.BM, settings.NM, settings.UM, settings.PX, settings.JX) = saved;
+                (settings.FX, settings.BM, settings.NM, settings.UM, settings.DM, settings.PX, settings.JX) = saved;
                 System.IO.Directory.Delete(folder, true);
                 System.IO.File.Delete(picture);
             }

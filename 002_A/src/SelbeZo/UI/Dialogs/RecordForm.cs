@@ -230,7 +230,7 @@ namespace SelbeZo.UI.Dialogs
                 if (isVideo)
                     extension = A.CA.P(63250); // VideoExtension
                 else
-                    extension = "." + A.HD.W.H.UM;
+                    extension = "." + A.HD.W.H.DM;
 
                 //
                 // 記録ファイル名を作る
@@ -399,7 +399,7 @@ namespace SelbeZo.UI.Dialogs
 
                     fileName = folder + number + extension;
 
-                    A.ZM.VJ.CX(image, fileName, A.HD.W.H.UM);
+                    A.ZM.VJ.CX(image, fileName, A.HD.W.H.DM);
                 }
                 // Each captured bitmap is disposed once it has been written.
                 image.Dispose();
