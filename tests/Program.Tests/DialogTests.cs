@@ -182,6 +182,20 @@ namespace Program.Tests
                 }
                 Assert.Equal((DisplayMode.User, "DialogTest"), (HD.W.H.PM, HD.W.H.MM));
                 Assert.True(Get<bool>(pane, "Closed"));
+                // The built-in modes chosen in the options: presentation shows the view alone, edit the panes a reset
+                // shows but the ELI ones.
+                string[] Shown(int mode)
+                {
+                    using (OptionsForm options = A.QV.P())
+                    {
+                        options.Show();
+                        Get<UltraComboEditor>(options, "comboDisplayMode").SelectedIndex = mode;
+                        Get<UltraButton>(options, "buttonOK").PerformClick();
+                    }
+                    return dock.ControlPanes.Cast<DockableControlPane>().Where(p => !Get<bool>(p, "Closed")).Select(p => p.Control.Name).ToArray();
+                }
+                Assert.Empty(Shown(1));
+                Assert.Equal(new[] { "treePanel", "informationPanel", "controlPanel", "energyPanel", "evaluationPanel", "timelinePanel", "chartPanel", "outputPanel" }, Shown(0));
 
                 // The delete dialog lists it by its name; its OK deletes the file.
                 var listed = new List<string>();

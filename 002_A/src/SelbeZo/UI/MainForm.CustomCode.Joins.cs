@@ -5,8 +5,6 @@ global using CustomData = A.KL;
 global using FacadeItem = A.KL;
 global using FacadeData = A.W;
 using System.Collections.Generic;
-using System.IO;
-using System.Text;
 using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinToolbars;
@@ -118,16 +116,6 @@ namespace SelbeZo.UI
             };
         }
 
-        /// <summary>The dock layout as it stands, as XML.</summary>
-        private string CurrentLayout()
-        {
-            using (MemoryStream stream = new MemoryStream())
-            {
-                dockManager.SaveAsXML(stream);
-                return Encoding.UTF8.GetString(stream.ToArray());
-            }
-        }
-
         private sealed class AllocationChecks
         {
             public void BatchCheckRegion() { }
@@ -149,10 +137,19 @@ namespace SelbeZo.UI
             public bool HideFacade;
         }
 
-        // Generation D's built-in dock layouts are not in the tree: each mode keeps the layout as it stands.
-        private static class EditMode { public static string GetLayout() => Instance.CurrentLayout(); }
-        private static class PresentationMode { public static string GetLayout() => Instance.CurrentLayout(); }
-        private static class EliDefinitionMode { public static string GetLayout() => Instance.CurrentLayout(); }
+        // Generation D's built-in dock layouts, in the dock manager's layout format: the areas of the window
+        // with their panes, {0} closing the others and {1} the ELI panes. Edit shows every pane, as a reset
+        // leaves them; presentation only the view with its player bar; ELI definition the ELI panes.
+        private const string BuiltInLayout = "<DockLayout>"
+            + "<Area location='DockedLeft'><Pane control='treePanel' closed='{0}'/><Pane control='informationPanel' closed='{0}'/></Area>"
+            + "<Area location='DockedRight'><Pane control='controlPanel' closed='{0}'/><Pane control='energyPanel' closed='{0}'/>"
+            + "<Pane control='evaluationPanel' closed='{0}'/><Pane control='eliLeniStampPanel' closed='{1}'/>"
+            + "<Pane control='eliEvaluationPanel' closed='{1}'/><Pane control='eliRequirementsPanel' closed='{1}'/></Area>"
+            + "<Area location='DockedBottom'><Pane control='timelinePanel' closed='{0}'/><Pane control='chartPanel' closed='{0}'/>"
+            + "<Pane control='outputPanel' closed='{0}'/></Area></DockLayout>";
+        private static class EditMode { public static string GetLayout() => string.Format(BuiltInLayout, false, false); }
+        private static class PresentationMode { public static string GetLayout() => string.Format(BuiltInLayout, true, true); }
+        private static class EliDefinitionMode { public static string GetLayout() => string.Format(BuiltInLayout, true, false); }
 
         private static class Building
         {
