@@ -219,7 +219,7 @@ namespace Program.Tests
         }
 
         /// <summary>A scene picked in the main window's tree shows its figures in the energy pane, each row
-        /// under the one before (the panel's layout resources).</summary>
+        /// under the one before (the panel's layout resources), and in the chart and evaluation panes.</summary>
         [Fact]
         public void SceneSelectedInTheTreeShowsInTheEnergyPane()
         {
@@ -237,6 +237,16 @@ namespace Program.Tests
                 Assert.Equal("65", panel.CopyString().Split('\t')[2]);    // the week's energy of the scene
                 Control header = All(panel).Single(c => c.Name == "lblHeatingDesc"), energy = All(panel).Single(c => c.Name == "lblCoolingDesc");
                 Assert.True(energy.Top >= header.Bottom && energy.Width > 0);
+                // The chart pane shows the scene's energy log with the same figures.
+                var chart = All((ChartPanel)typeof(MainForm).GetField("chartPanel", field).GetValue(form)).OfType<EnergyAndCOInformations>().Single();
+                Assert.Equal("65", chart.CopyString().Split('\t')[2]);
+                // A dynamic scene picked reaches the evaluation pane, whose caption gives the unlicensed copy's answer.
+                int dynamic = PP.JM.NX(rooms[0], NodeType.DynamicScene);
+                form.Tree.Select(VirtualNodeType.Node, dynamic, true);
+                Application.DoEvents();
+                var evaluation = (EvaluationPanel)typeof(MainForm).GetField("evaluationPanel", field).GetValue(form);
+                Assert.Equal(Tools.Translate(Tools.String_EvaluationPanel_Title) + Tools.TitleSeparator + Tools.Translate(Tools.String_DynamicSceneNotLicensed),
+                    form.DockManager.PaneFromControl(evaluation).Text);
             }
             finally
             {

@@ -134,6 +134,12 @@ namespace SelbeZo.UI
 
 namespace SelbeZo.UI
 {
+    public partial class EvaluationPanel
+    {
+        /// <summary>MainForm.2's HighlightCalcVP: a node picked in the tree, which the panel takes as its handler of a selected calculation plane does.</summary>
+        internal void HighlightCalcVP(int nodeId) { HandleCalcProfileSelected(this, new A.CS(nodeId)); }
+    }
+
     internal static class EvaluationPanelNames
     {
         /// <summary>The name the main form uses for relocalising the panel.</summary>

@@ -146,7 +146,8 @@ namespace SelbeZo.UI
 
     /// <summary>
     /// The panel calls of MainForm.2 that tell a panel the shown scene or node: the timeline shows the
-    /// scene's tracks, the view its player bar; the other panels follow the tree's selection through
+    /// scene's tracks, the view its player bar, the evaluation panel takes the scene as its calculation
+    /// object and the chart panel its energy log; the other panels follow the tree's selection through
     /// the core's notices (ProjectManager.SelectScene selects it).
     /// </summary>
     internal static class MainFormPanelNames
@@ -156,9 +157,8 @@ namespace SelbeZo.UI
         public static void HighlightLuminaire(this ControlPanel panel, int nodeId) { }
         public static void SetScene(this TimelinePanel panel, int sceneId) { panel.SelectXView(sceneId); }
         public static void SetScene(this MainPanel panel, int sceneId) { panel.ShowNode(sceneId); }
-        public static void SetScene(this EvaluationPanel panel, int sceneId) { }
-        public static void HighlightCalcVP(this EvaluationPanel panel, int nodeId) { }
-        public static void SetScene(this ChartPanel panel, int sceneId) { }
+        public static void SetScene(this EvaluationPanel panel, int sceneId) { panel.SelectNewCalcObject(sceneId); }
+        public static void SetScene(this ChartPanel panel, int sceneId) { panel.ChangeCurrentLogLine(sceneId); }
 
         /// <summary>The timeline reads the project when a node is selected.</summary>
         public static void InitDataBase(this TimelinePanel panel) { }

@@ -1,4 +1,4 @@
-// MainForm.2's OnProjectControl for the panels that show the selected scene (timeline, player bar), and
+// MainForm.2's OnProjectControl for the panels that show the selected scene (timeline, player bar, evaluation, chart), and
 // its add-dynamic-scene tool for static scenes selected in the tree (the inspector's creator).
 using System;
 using System.Collections.Generic;
@@ -13,14 +13,19 @@ namespace SelbeZo.UI
         /// Hands the tree's selection to the timeline and the view: the scene itself, or the scene whose
         /// member or daylight is selected. OnProjectControl's InitProjectWthRoom makes the same panel calls
         /// but also reselects and rebuilds the tree, so it is not run on each selection; a selected scene
-        /// becomes the window's current scene as InitProjectWthRoom sets it (recording from lux starts from it).
+        /// becomes the window's current scene as InitProjectWthRoom sets it (recording from lux starts from it),
+        /// and the scene of the evaluation and chart panels.
         /// </summary>
         private void ShowSelectedScene(object sender, EventArgs e)
         {
             int node = treePanel.SelectedVirtualNodeType == VirtualNodeType.Node ? treePanel.SelectedNodeID : treePanel.UP;
             NodeType type = ProjectManager.Instance.GetNodeType(node);
             if (type == NodeType.StaticScene || type == NodeType.DynamicScene)
+            {
                 actual_room_ID = treePanel.ActSelectedRoom_ID = node;
+                resultsPanel.SetScene(node);
+                spectrumPanel.SetScene(node);
+            }
             scenePanel.SetScene(node);
             lightTransportPanel.SetScene(node);
             luminairePanel.SetScene(node);
