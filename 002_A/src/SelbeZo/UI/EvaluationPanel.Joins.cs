@@ -136,7 +136,7 @@ namespace SelbeZo.UI
 {
     public partial class EvaluationPanel
     {
-        /// <summary>MainForm.2's HighlightCalcVP: a node picked in the tree, which the panel takes as its handler of a selected calculation plane does.</summary>
+        /// <summary>MainForm.2's HighlightCalcVP: the node picked in the tree goes to the panel's handler of a selected calculation plane.</summary>
         internal void HighlightCalcVP(int nodeId) { HandleCalcProfileSelected(this, new A.CS(nodeId)); }
     }
 
