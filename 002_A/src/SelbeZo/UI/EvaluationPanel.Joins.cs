@@ -134,6 +134,12 @@ namespace SelbeZo.UI
 
 namespace SelbeZo.UI
 {
+    public partial class EvaluationPanel
+    {
+        /// <summary>MainForm.2's HighlightCalcVP: the node picked in the tree goes to the panel's handler of a selected calculation plane.</summary>
+        internal void HighlightCalcVP(int nodeId) { HandleCalcProfileSelected(this, new A.CS(nodeId)); }
+    }
+
     internal static class EvaluationPanelNames
     {
         /// <summary>The name the main form uses for relocalising the panel.</summary>
