@@ -137,7 +137,7 @@ namespace SelbeZo.UI
             public bool HideFacade;
         }
 
-        // Generation D's built-in dock layouts, in the dock manager's layout format: the areas of the window
+        // The display modes' built-in dock layouts, in the dock manager's layout format: the areas of the window
         // with their panes, {0} closing the others and {1} the ELI panes. Edit shows every pane, as a reset
         // leaves them; presentation only the view with its player bar; ELI definition the ELI panes.
         private const string BuiltInLayout = "<DockLayout>"
