@@ -40,6 +40,7 @@ namespace Program.Tests
                 if (kept[i] == null) File.Delete(files[i]); else File.WriteAllBytes(files[i], kept[i]);
             HD.Q();
             HD.W.K();
+            ((System.Collections.IDictionary)Get<object>(AP.LJ[HD.W.H.NX], "entries")).Remove("Leeds");
         }
 
         private static T Get<T>(object owner, string name)
@@ -88,9 +89,14 @@ namespace Program.Tests
         {
             HD.Q();
             HD.W.K();
+            // A second city in the settings' country, to choose.
+            AP.LJ[HD.W.H.NX].C(new AP.j("Leeds", 0.5f));
             using (OptionsForm form = A.QV.P())
             {
                 form.Show();
+                UltraComboEditor city = Get<UltraComboEditor>(form, "comboCity");
+                city.SelectedItem = city.Items.Cast<Infragistics.Win.ValueListItem>().Single(i => (string)i.DataValue == "Leeds");
+                Get<UltraComboEditor>(form, "comboImageFormat").SelectedIndex = 2;
                 Get<UltraCheckEditor>(form, "checkPlayback").Checked = !HD.W.H.LX;
                 bool playback = !HD.W.H.LX;
                 UltraComboEditor currency = Get<UltraComboEditor>(form, "comboCurrency");
@@ -104,7 +110,8 @@ namespace Program.Tests
                 Get<WeekdaysController>(form, "weekdaysController2").SelectedWeekday = SelbeZo.Utils.CalculationProperties.Weekday.Weekend;
                 Get<TimeSpanPicker24h>(form, "timeFrom2").NullableTime = TimeSpan.FromHours(6);
                 Get<TimeSpanPicker24h>(form, "timeTo2").NullableTime = TimeSpan.FromHours(9);
-                Get<UltraButton>(form, "buttonOK").PerformClick();
+                // The new image format asks for a restart.
+                Answering(() => Get<UltraButton>(form, "buttonOK").PerformClick());
                 Assert.False(form.Visible);
 
                 // The exit saves; a restart builds the settings anew and loads them.
@@ -120,6 +127,14 @@ namespace Program.Tests
                 Assert.Equal(2, settings.LL.Count);
                 QC tariff = settings.LL[1];
                 Assert.Equal((0.25f, CM.Weekend, TimeSpan.FromHours(6), TimeSpan.FromHours(9), 2), (tariff.W, tariff.Q, tariff.H, tariff.O, tariff.Preset));
+
+                // The dialog opened again shows the chosen city and image format.
+                using (OptionsForm again = A.QV.P())
+                {
+                    again.Show();
+                    Assert.Equal("Leeds", Get<UltraComboEditor>(again, "comboCity").SelectedItem.DataValue);
+                    Assert.Equal(2, Get<UltraComboEditor>(again, "comboImageFormat").SelectedIndex);
+                }
             }
         }
 

@@ -55,13 +55,16 @@ namespace SelbeZo.Utils
         internal static float GetCO2(string country, string city) { return AP.SJ(country, city); }
     }
 
-    /// <summary>The open project's properties (A.PP.JM.IM).</summary>
+    /// <summary>
+    /// The open project's properties (A.PP.JM.IM); the city the dialog selects is the settings' own
+    /// (HD.W.H.UX, SelectedCity2), the one its OK stores.
+    /// </summary>
     internal sealed class ProductPropertiesSetting
     {
         internal static readonly ProductPropertiesSetting Instance = new ProductPropertiesSetting();
         internal ProductPropertiesSetting Properties { get { return this; } }
         internal ProductPropertiesSetting PersistenceProperties { get { return this; } }
-        internal string CityCode { get { return PP.JM.IM.IP.T; } }
+        internal string CityCode { get { return HD.W.H.UX; } }
         internal string Branding { get { return PP.JM.IM.VP; } set { PP.JM.IM.VP = value; } }
     }
 

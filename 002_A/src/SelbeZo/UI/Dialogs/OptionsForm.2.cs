@@ -92,19 +92,19 @@ namespace SelbeZo.UI.Dialogs
 			// A format that is not listed leaves the selection as the designer set it.
 			switch(settings.ImageFormat)
 			{
-				case "png":
+				case var format when format == A.CA.P(17084):
 				    comboImageFormat.SelectedIndex = 0;
 					break;
-				case "jpg":
+				case var format when format == A.CA.P(17091):
 				    comboImageFormat.SelectedIndex = 1;
 					break;
-				case "bmp":
+				case var format when format == A.CA.P(17098):
 				    comboImageFormat.SelectedIndex = 2;
 					break;
-                case "tiff":
+                case var format when format == A.CA.P(17105):
                     comboImageFormat.SelectedIndex = 3;
                     break;
-				case "swf":
+				case var format when format == A.CA.P(6263):
 				    // The remainder keeps the index inside the list when it has fewer than five
 				    // entries; with exactly four it wraps round to the first entry.
 				    comboImageFormat.SelectedIndex = 4 % comboImageFormat.Items.Count;
@@ -1092,8 +1092,6 @@ namespace SelbeZo.UI.Dialogs
                 string v = map[k];
 
                 ValueListItem tItem = comboCity.Items.Add(k,v);
-                // The city selected here is the one stored in the product properties, not
-                // SelectedCity2 from the settings.
                 if (k.Equals(ProductPropertiesSetting.Instance.Properties.PersistenceProperties.CityCode))
                 {
 					comboCity.SelectedItem = tItem;
