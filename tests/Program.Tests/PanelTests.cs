@@ -46,7 +46,17 @@ namespace Program.Tests
             Raise(editor, "OnLeave");
         }
 
-        /// <summary>Saves the project model as the program does and opens it again.</summary>
+        /// <summary>Types the keys into the editor as the user does after clicking it (which selects its text), then leaves it.</summary>
+        private static void TypeKeys(TextBox editor, string keys)
+        {
+            Raise(editor, "OnEnter");
+            editor.SelectAll();
+            foreach (char key in keys)
+                editor.GetType().GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor, new object[] { new KeyPressEventArgs(key) });
+            Raise(editor, "OnLeave");
+        }
+
+        /// <summary>Saves the project model as the program does and opens it again (the window's open completes it, PP.ND).</summary>
         private static void SaveAndReopen()
         {
             var file = new SelbeZo.Moduls.FileIO.ZipFile(null);
@@ -56,6 +66,7 @@ namespace Program.Tests
                 stream.Position = 0;
                 file.Load(stream);
             }
+            PP.JM.ND();
         }
 
         /// <summary>A luminaire of the room that is a light of the room's static scene.</summary>
@@ -111,15 +122,16 @@ namespace Program.Tests
                 page.LoadSettings(KL.F);
                 Get<UltraCheckEditor>(page, "uCheckCostEfficientMode").Checked = true;
                 Get<UltraNumericEditor>(page, "PowerHolidays").Value = 0.31;
-                // A day and a night tariff that cover the whole week.
+                // A day and a night tariff that cover the whole week, the times typed over the row's
+                // times (the first row holds 00:00:00-24:00) or into its empty boxes, with or without colons.
                 Get<UltraNumericEditor>(page, "time0").Value = 0.3;
                 Get<WeekdaysController>(page, "weekdaysController_0").SelectedDays = CM.All;
-                Get<TimeSpanPicker24h>(page, "tsp0").TimeValue = TimeSpan.FromHours(6);
-                Get<TimeSpanPicker24h>(page, "tsp1").TimeValue = TimeSpan.FromHours(22);
+                TypeKeys(Get<TimeSpanPicker24h>(page, "tsp0"), "0600");
+                TypeKeys(Get<TimeSpanPicker24h>(page, "tsp1"), "22:00");
                 Get<UltraNumericEditor>(page, "time1").Value = 0.1;
                 Get<WeekdaysController>(page, "weekdaysController_1").SelectedDays = CM.All;
-                Get<TimeSpanPicker24h>(page, "tsp2").TimeValue = TimeSpan.FromHours(22);
-                Get<TimeSpanPicker24h>(page, "tsp3").TimeValue = TimeSpan.FromHours(6);
+                TypeKeys(Get<TimeSpanPicker24h>(page, "tsp2"), "22");
+                TypeKeys(Get<TimeSpanPicker24h>(page, "tsp3"), "060000");
                 Raise(page, "OnLeave");
 
                 SaveAndReopen();

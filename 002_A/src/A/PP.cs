@@ -3298,7 +3298,11 @@ namespace A
 			{
 				KX();
 			}
-			UpdateProjectFactor();
+			// A project with its own factor (IP.H, saved with it) keeps it.
+			if (!this.project.IP.H)
+			{
+				UpdateProjectFactor();
+			}
 			if (LM(activeSceneId) == SelbeZo.Data.NodeType.DynamicScene)
 			{
 				A.CC.RP.ZJ(activeSceneId, BM(activeSceneId).O);

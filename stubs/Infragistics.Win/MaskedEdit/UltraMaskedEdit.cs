@@ -1,5 +1,6 @@
 // Stand-in for the Infragistics control library: the masked text editor (Infragistics.Win.UltraWinMaskedEdit).
 using System;
+using System.Linq;
 using Infragistics.Win.UltraWinEditors;
 
 namespace Infragistics.Win.UltraWinMaskedEdit
@@ -7,7 +8,8 @@ namespace Infragistics.Win.UltraWinMaskedEdit
     public enum EditAsType { UseSpecifiedMask, String, Time, TimeSpan, Double, Integer, Date }
     public enum MaskedEditTabNavigation { NextControl, NextSection }
 
-    // A text box whose Value follows the text (a TimeSpan when edited as a time), raising ValueChanged.
+    // A text box whose Value follows the text (a TimeSpan when edited as a time; empty and nullable, DBNull as
+    // the library's editors give), raising ValueChanged.
     public class UltraMaskedEdit : UltraWinEditorMaskedControlBase
     {
         object value;
@@ -24,7 +26,7 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 
         public object Value
         {
-            get { return value ?? (Nullable ? null : Text); }
+            get { return value ?? (Nullable ? (object)DBNull.Value : Text); }
             set
             {
                 value = Masked(value);
@@ -45,17 +47,39 @@ namespace Infragistics.Win.UltraWinMaskedEdit
             return text != null && TimeSpan.TryParse(text, out t) && t.Ticks % TimeSpan.TicksPerSecond != 0 ? TimeSpan.FromSeconds(Math.Floor(t.TotalSeconds)).ToString() : value;
         }
 
-        // A mask is typed over: a digit replaces the next digit, stepping over the mask's separators.
+        // A mask is typed over: a digit replaces the next digit, stepping over the mask's separators. A
+        // mask with literal characters (a time's colons) keeps them, as the library does: a digit takes
+        // the next place from the caret (from the start of a selection), at the end of the text after
+        // the mask's literals; a literal steps over its own; an empty box takes the mask's form at 0.
         protected override void OnKeyPress(System.Windows.Forms.KeyPressEventArgs e)
         {
-            if (InputMask.Length > 0 && char.IsDigit(e.KeyChar) && SelectionLength == 0)
+            string mask = InputMask;
+            bool literal = IsLiteral(e.KeyChar) && mask.IndexOf(e.KeyChar) >= 0;
+            if (!mask.Any(IsLiteral) || !(char.IsDigit(e.KeyChar) || literal))
             {
-                int at = SelectionStart;
-                while (at < Text.Length && !char.IsDigit(Text[at])) at++;
-                if (at < Text.Length) Select(at, 1);
+                if (mask.Length > 0 && char.IsDigit(e.KeyChar) && SelectionLength == 0)
+                {
+                    int next = SelectionStart;
+                    while (next < Text.Length && !char.IsDigit(Text[next])) next++;
+                    if (next < Text.Length) Select(next, 1);
+                }
+                base.OnKeyPress(e);
+                return;
             }
-            base.OnKeyPress(e);
+            e.Handled = true;
+            string text = Text.Length > 0 ? Text : new string(mask.Select(c => IsLiteral(c) ? c : '0').ToArray());
+            int at = Math.Min(SelectionStart, text.Length);
+            while (at < text.Length && !char.IsDigit(text[at]) && text[at] != e.KeyChar) at++;
+            if (at == text.Length)
+                while (at < mask.Length && IsLiteral(mask[at]) && mask[at] != e.KeyChar) text += mask[at++];
+            if (at >= text.Length && at >= mask.Length) return;
+            if (literal && (at < text.Length ? text[at] : mask[at]) != e.KeyChar) return;
+            Text = text.Substring(0, at) + e.KeyChar + (at < text.Length ? text.Substring(at + 1) : string.Empty);
+            Select(at + 1, 0);
         }
+
+        // The places of a mask are letters, digits and #; the rest is literal.
+        static bool IsLiteral(char c) { return !char.IsLetterOrDigit(c) && c != '#' && !char.IsControl(c); }
 
         protected override void OnTextChanged(EventArgs e)
         {
