@@ -100,7 +100,7 @@ namespace Program.Tests
         [Fact]
         public void ImportedImageShowsInTheView()
         {
-            ImportIntoScene(out int scene, Png("light.png", Color.Red, Color.Lime, Color.Blue));
+            int[] lights = ImportIntoScene(out int scene, Png("light.png", Color.Red, Color.Lime, Color.Blue));
             using (Bitmap view = View())
             {
                 Assert.Equal(new Size(3 * B, B), view.Size);
@@ -109,6 +109,9 @@ namespace Program.Tests
                 Assert.True(green.G > 0 && green.R == 0 && green.B == 0);
                 Assert.True(blue.B > 0 && blue.R == 0 && blue.G == 0);
             }
+            typeof(PP).GetField("activeSceneId", Any).SetValue(project, 0);   // no scene selected yet, as after the start
+            project.SelectNodeAndShowInfo(lights[0], VirtualNodeType.Node);   // the luminaire selected in the tree
+            using (Bitmap view = View()) Assert.True(view.GetPixel(0, 0).R > 0);
         }
 
         [Fact]

@@ -309,7 +309,12 @@ namespace A
 				HdrUtil.ExecutePipeline(0, 0);
 				Bitmap view = ToBitmap(ldr, size);
 				HdrUtil.DeleteLdr(new int[] { ldr }, 1);
-				UpdateHistogram();
+				if (scene != null)
+				{
+					// The histogram shows the active scene's range (Histogram); a luminaire selected
+					// before any scene is shown without it.
+					UpdateHistogram();
+				}
 				Changed();
 				return view;
 			}
