@@ -145,6 +145,25 @@ namespace Program.Tests
             using (Bitmap view = View()) Assert.Equal(before, view.GetPixel(0, 0).G);
         }
 
+        // The view's export to a picture (MainPanel.SaveToFile): .bmp and .jpg hold the luminance times 179.
+        [Fact]
+        public void ViewExportedToBmpAndJpgIsAPictureOfTheScaledLuminance()
+        {
+            ImportIntoScene(out int scene, Hdr("light.hdr", 0.25f, 1f));
+            MainPanel view = ShowInWindow(scene);
+            foreach (string name in new[] { "view.bmp", "view.jpg" })
+            {
+                string file = Path.Combine(dir, name);
+                typeof(MainPanel).GetMethod("SaveToFile", Any).Invoke(view, new object[] { file });
+                using (var picture = new Bitmap(file))
+                {
+                    Assert.Equal(new Size(2 * B, B), picture.Size);
+                    Assert.InRange(picture.GetPixel(0, 0).G, 42, 48);
+                    Assert.InRange(picture.GetPixel(B, 0).G, 176, 182);
+                }
+            }
+        }
+
         [Fact]
         public void CalculationPlaneGivesMinimumMeanAndMaximum()
         {

@@ -508,7 +508,7 @@ namespace A
 				return Size.Empty;
 			}
 
-			private static Bitmap ToBitmap(int ldr, Size size)
+			internal static Bitmap ToBitmap(int ldr, Size size)
 			{
 				byte[] pixels = new byte[size.Width * size.Height * 4];
 				Marshal.Copy(HdrUtil.GetLdrAsArgbData(ldr), pixels, 0, pixels.Length);

@@ -345,7 +345,10 @@ namespace SelbeZo.UI
 
         public void Clear(int index) { lastSize = Size.Empty; }
 
-        /// <summary>Writes the luminance (value) image, scaled by factor, as an RGBE file.</summary>
+        /// <summary>
+        /// Writes the luminance (value) image, scaled by factor: a .bmp or .jpg as a picture whose 8-bit
+        /// levels are the scaled values (the HDR library's linear map of 0..255), any other name as an RGBE file.
+        /// </summary>
         public void ExportResult(string fileName, int index, float factor)
         {
             MX values = ZM.VJ.OJ(index);
@@ -354,7 +357,28 @@ namespace SelbeZo.UI
                 return;
             }
             HdrUtil.ImageSetExposureHdr(values.JP, factor);
-            HdrUtil.SaveRgbe(fileName, values.JP);
+            string format = System.IO.Path.GetExtension(fileName).ToLowerInvariant();
+            if (format == ".bmp" || format == ".jpg")
+            {
+                Size size = new Size(HdrUtil.GetWidthHdr(values.JP), HdrUtil.GetHeightHdr(values.JP));
+                int ldr = HdrUtil.CreateLdr(size.Width, size.Height);
+                HdrUtil.SetSource(new int[] { values.JP }, 1);
+                HdrUtil.SetDestination(ldr);
+                HdrUtil.SetControlParamI(0x1000, 0x2000);
+                HdrUtil.SetControlParamI(0x1008, 0);
+                HdrUtil.SetControlParamF(0x1105, 0f);
+                HdrUtil.SetControlParamF(0x1106, 255f);
+                HdrUtil.ExecutePipeline(0, 0);
+                using (Bitmap picture = ZM.Engine.ToBitmap(ldr, size))
+                {
+                    ZM.VJ.CX(picture, fileName, format);
+                }
+                HdrUtil.DeleteLdr(new int[] { ldr }, 1);
+            }
+            else
+            {
+                HdrUtil.SaveRgbe(fileName, values.JP);
+            }
             HdrUtil.ImageSetExposureHdr(values.JP, 1f);
         }
 
