@@ -306,6 +306,18 @@ namespace Program.Tests
             Assert.Equal("Test Luminaire", entry.O);
             Assert.NotNull(TreeNode(entry.W));
 
+            string broken = Path.Combine(dir, "broken.ldt"), unsigned = Path.Combine(dir, "unsigned.valtarel");
+            File.WriteAllLines(broken, new[] { "one", "two", "three" });    // files that give no photometry:
+            File.WriteAllText(unsigned, "<zopf version=\"1\"><Products /></zopf>");
+            drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { broken, unsigned }), 0, at.X, at.Y, DragDropEffects.Copy, DragDropEffects.Copy);
+            for (int i = 0; i < 2; i++)
+                typeof(TreePanel).GetMethod("OnUltraTreeDragOver", Any).Invoke(tree, new object[] { UltraTree, drop });
+            Assert.Equal(2, Answer(DialogResult.OK, () => typeof(TreePanel).GetMethod("OnUltraTreeDragDrop", Any).Invoke(tree, new object[] { UltraTree, drop })));
+            Assert.Equal(entry.W, PP.JM.SM(facade, NodeType.FacadeLuminaireLibraryEntry).Single().W);   // each told, neither kept
+            string project = Path.Combine(dir, "facade.vldx");               // and the project saves
+            Assert.Equal(1, Answer(DialogResult.OK, () => Click(86408), Choose("saveFileDialog1", project)));
+            Assert.True(File.Exists(project));
+
             string other = Path.Combine(dir, "other");      // its file replaced from the tree's menu
             Directory.CreateDirectory(other);
             string washer = EulumdatTests.WriteLdt(other, "Wall Washer");

@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
 using SelbeZo.Data;
 
 namespace SelbeZo.UI.Viewer
@@ -22,13 +24,28 @@ namespace SelbeZo.UI.Viewer
         }
 
         /// <summary>
-        /// Imports into the facade (or its node) given; returns the id of the new library entry.
+        /// Imports into the facade (or its node) given; returns the id of the new library entry. A
+        /// file that gives no photometry leaves no entry and is reported as MainForm.addLightAimObjById
+        /// reports a file it cannot read; then -1.
         /// </summary>
         public int Import(int facadeId, string fileName)
         {
             int entryId = A.PP.JM.NX(facadeId, NodeType.FacadeLuminaireLibraryEntry);
-            A.PP.JM.FA(entryId, fileName);
-            return entryId;
+            string reason = null;
+            try
+            {
+                A.PP.JM.FA(entryId, fileName);
+            }
+            catch (EULumdatReader.IncorrectFileException e)
+            {
+                reason = e.Message;
+            }
+            if (A.PP.JM.WM(entryId).JP.XP != null)
+                return entryId;
+            A.PP.JM.RL(entryId);
+            MessageBox.Show(string.Format(UIDescriptions.Localization.Instance.GetDisplayString(DisplayStringID.DS_wrong_obj_file) + UIDescriptions.Localization.Instance.GetDisplayString(DisplayStringID.DS_wrong_obj_file2), Path.GetFileName(fileName), reason),
+                UIDescriptions.Localization.Instance.GetDisplayString(DisplayStringID.DS_VIVALDIError), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            return -1;
         }
     }
 }
