@@ -273,7 +273,7 @@ namespace Program.Tests
             Call("UpdateMostRecentMenu");
             var toolbars = (UltraToolbarsManager)Get(form, "toolbarsManager");
             string key = A.StringTable.Get(86207) + gone;
-            ToolBase tool = toolbars.Tools[key];
+            ToolBase tool = ((PopupMenuTool)toolbars.Tools[A.StringTable.Get(85050)]).Tools[key];   // its entry in the recent-files menu
             Assert.Equal(gone, tool.SharedProps.Caption);
 
             Assert.Equal(1, Answer(DialogResult.Yes, () => Click(tool)));

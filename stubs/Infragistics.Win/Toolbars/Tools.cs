@@ -83,7 +83,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
     public abstract class ToolBase : SubObjectBase, IDisposable
     {
-        readonly SharedProps shared;
+        SharedProps shared;
 
         protected ToolBase(string key)
         {
@@ -116,7 +116,8 @@ namespace Infragistics.Win.UltraWinToolbars
 
         internal void Changed() { Manager?.SyncItems(Key); }
         internal void RaiseToolClick(ToolClickEventArgs e) { ToolClick?.Invoke(this, e); }
-        internal ToolBase CreateInstance() { return (ToolBase)Activator.CreateInstance(GetType(), Key); }
+        // An instance holds the one SharedProps object of its key, which it keeps once its root is removed.
+        internal ToolBase CreateInstance() { var t = (ToolBase)Activator.CreateInstance(GetType(), Key); t.shared = SharedProps; return t; }
 
         public void Dispose() { Collection = null; }
     }
