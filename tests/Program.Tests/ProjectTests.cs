@@ -273,7 +273,7 @@ namespace Program.Tests
             Call("UpdateMostRecentMenu");
             var toolbars = (UltraToolbarsManager)Get(form, "toolbarsManager");
             string key = A.StringTable.Get(86207) + gone;
-            ToolBase tool = toolbars.Tools[key];
+            ToolBase tool = ((PopupMenuTool)toolbars.Tools[A.StringTable.Get(85050)]).Tools[key];   // its entry in the recent-files menu
             Assert.Equal(gone, tool.SharedProps.Caption);
 
             Assert.Equal(1, Answer(DialogResult.Yes, () => Click(tool)));
@@ -305,6 +305,18 @@ namespace Program.Tests
             KL entry = PP.JM.SM(facade, NodeType.FacadeLuminaireLibraryEntry).Single();
             Assert.Equal("Test Luminaire", entry.O);
             Assert.NotNull(TreeNode(entry.W));
+
+            string broken = Path.Combine(dir, "broken.ldt"), unsigned = Path.Combine(dir, "unsigned.valtarel");
+            File.WriteAllLines(broken, new[] { "one", "two", "three" });    // files that give no photometry:
+            File.WriteAllText(unsigned, "<zopf version=\"1\"><Products /></zopf>");
+            drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { broken, unsigned }), 0, at.X, at.Y, DragDropEffects.Copy, DragDropEffects.Copy);
+            for (int i = 0; i < 2; i++)
+                typeof(TreePanel).GetMethod("OnUltraTreeDragOver", Any).Invoke(tree, new object[] { UltraTree, drop });
+            Assert.Equal(2, Answer(DialogResult.OK, () => typeof(TreePanel).GetMethod("OnUltraTreeDragDrop", Any).Invoke(tree, new object[] { UltraTree, drop })));
+            Assert.Equal(entry.W, PP.JM.SM(facade, NodeType.FacadeLuminaireLibraryEntry).Single().W);   // each told, neither kept
+            string project = Path.Combine(dir, "facade.vldx");               // and the project saves
+            Assert.Equal(1, Answer(DialogResult.OK, () => Click(86408), Choose("saveFileDialog1", project)));
+            Assert.True(File.Exists(project));
 
             string other = Path.Combine(dir, "other");      // its file replaced from the tree's menu
             Directory.CreateDirectory(other);

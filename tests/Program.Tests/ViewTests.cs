@@ -100,7 +100,7 @@ namespace Program.Tests
         [Fact]
         public void ImportedImageShowsInTheView()
         {
-            ImportIntoScene(out int scene, Png("light.png", Color.Red, Color.Lime, Color.Blue));
+            int[] lights = ImportIntoScene(out int scene, Png("light.png", Color.Red, Color.Lime, Color.Blue));
             using (Bitmap view = View())
             {
                 Assert.Equal(new Size(3 * B, B), view.Size);
@@ -109,6 +109,9 @@ namespace Program.Tests
                 Assert.True(green.G > 0 && green.R == 0 && green.B == 0);
                 Assert.True(blue.B > 0 && blue.R == 0 && blue.G == 0);
             }
+            typeof(PP).GetField("activeSceneId", Any).SetValue(project, 0);   // no scene selected yet, as after the start
+            project.SelectNodeAndShowInfo(lights[0], VirtualNodeType.Node);   // the luminaire selected in the tree
+            using (Bitmap view = View()) Assert.True(view.GetPixel(0, 0).R > 0);
         }
 
         [Fact]
@@ -140,6 +143,25 @@ namespace Program.Tests
             using (Bitmap view = View()) Assert.True(view.GetPixel(0, 0).G > before);
             Plugin.CurrentInstance.ChangeToPhysicalMetering(scene);
             using (Bitmap view = View()) Assert.Equal(before, view.GetPixel(0, 0).G);
+        }
+
+        // The view's export to a picture (MainPanel.SaveToFile): .bmp and .jpg hold the luminance times 179.
+        [Fact]
+        public void ViewExportedToBmpAndJpgIsAPictureOfTheScaledLuminance()
+        {
+            ImportIntoScene(out int scene, Hdr("light.hdr", 0.25f, 1f));
+            MainPanel view = ShowInWindow(scene);
+            foreach (string name in new[] { "view.bmp", "view.jpg" })
+            {
+                string file = Path.Combine(dir, name);
+                typeof(MainPanel).GetMethod("SaveToFile", Any).Invoke(view, new object[] { file });
+                using (var picture = new Bitmap(file))
+                {
+                    Assert.Equal(new Size(2 * B, B), picture.Size);
+                    Assert.InRange(picture.GetPixel(0, 0).G, 42, 48);
+                    Assert.InRange(picture.GetPixel(B, 0).G, 176, 182);
+                }
+            }
         }
 
         [Fact]

@@ -309,7 +309,12 @@ namespace A
 				HdrUtil.ExecutePipeline(0, 0);
 				Bitmap view = ToBitmap(ldr, size);
 				HdrUtil.DeleteLdr(new int[] { ldr }, 1);
-				UpdateHistogram();
+				if (scene != null)
+				{
+					// The histogram shows the active scene's range (Histogram); a luminaire selected
+					// before any scene is shown without it.
+					UpdateHistogram();
+				}
 				Changed();
 				return view;
 			}
@@ -503,7 +508,7 @@ namespace A
 				return Size.Empty;
 			}
 
-			private static Bitmap ToBitmap(int ldr, Size size)
+			internal static Bitmap ToBitmap(int ldr, Size size)
 			{
 				byte[] pixels = new byte[size.Width * size.Height * 4];
 				Marshal.Copy(HdrUtil.GetLdrAsArgbData(ldr), pixels, 0, pixels.Length);
