@@ -61,7 +61,7 @@ namespace Program.Tests
         }
 
         /// <summary>Runs the action; each modal window it opens is handed to answer, then closed. Gives the windows' types.</summary>
-        private static List<Type> Answering(Action action, Action<Form> answer = null)
+        internal static List<Type> Answering(Action action, Action<Form> answer = null)
         {
             // Windows of other tests (other threads, or left open before) are not this action's.
             var seen = new List<Form>();

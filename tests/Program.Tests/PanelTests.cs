@@ -120,6 +120,14 @@ namespace Program.Tests
             using (var page = new LocalSettings())
             {
                 page.LoadSettings(KL.F);
+                // Left untouched (its row's end box entered and left), the page keeps the stored row
+                // 00:00-24:00, which covers the week: no warning.
+                TimeSpanPicker24h end = Get<TimeSpanPicker24h>(page, "tsp1");
+                Raise(end, "OnEnter");
+                Raise(end, "OnLeave");
+                Assert.Empty(DialogTests.Answering(() => Raise(page, "OnLeave")));
+                Assert.Equal(TimeSpan.FromDays(1), PP.JM.IM.RP.Periods.Single().End);
+
                 Get<UltraCheckEditor>(page, "uCheckCostEfficientMode").Checked = true;
                 Get<UltraNumericEditor>(page, "PowerHolidays").Value = 0.31;
                 // A day and a night tariff that cover the whole week, the times typed over the row's

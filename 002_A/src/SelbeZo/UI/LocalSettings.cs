@@ -1558,7 +1558,7 @@ namespace SelbeZo.UI
       this.tsp9.EditAs = Infragistics.Win.UltraWinMaskedEdit.EditAsType.Time;
       this.tsp9.InputMask = "hh:mm:ss";
       resources.ApplyResources(this.tsp9, "tsp9");
-      this.tsp9.MaxTime = System.TimeSpan.Parse("23:59:59");
+      this.tsp9.MaxTime = System.TimeSpan.Parse("1.00:00:00");
       this.tsp9.MinTime = System.TimeSpan.Parse("00:00:00");
       this.tsp9.Name = "tsp9";
       this.tsp9.AllowNull = true;
@@ -1607,7 +1607,7 @@ namespace SelbeZo.UI
       this.tsp7.EditAs = Infragistics.Win.UltraWinMaskedEdit.EditAsType.Time;
       this.tsp7.InputMask = "hh:mm:ss";
       resources.ApplyResources(this.tsp7, "tsp7");
-      this.tsp7.MaxTime = System.TimeSpan.Parse("23:59:59");
+      this.tsp7.MaxTime = System.TimeSpan.Parse("1.00:00:00");
       this.tsp7.MinTime = System.TimeSpan.Parse("00:00:00");
       this.tsp7.Name = "tsp7";
       this.tsp7.AllowNull = true;
@@ -1656,7 +1656,7 @@ namespace SelbeZo.UI
       this.tsp5.EditAs = Infragistics.Win.UltraWinMaskedEdit.EditAsType.Time;
       this.tsp5.InputMask = "hh:mm:ss";
       resources.ApplyResources(this.tsp5, "tsp5");
-      this.tsp5.MaxTime = System.TimeSpan.Parse("23:59:59");
+      this.tsp5.MaxTime = System.TimeSpan.Parse("1.00:00:00");
       this.tsp5.MinTime = System.TimeSpan.Parse("00:00:00");
       this.tsp5.Name = "tsp5";
       this.tsp5.AllowNull = true;
@@ -1705,7 +1705,7 @@ namespace SelbeZo.UI
       this.tsp3.EditAs = Infragistics.Win.UltraWinMaskedEdit.EditAsType.Time;
       this.tsp3.InputMask = "hh:mm:ss";
       resources.ApplyResources(this.tsp3, "tsp3");
-      this.tsp3.MaxTime = System.TimeSpan.Parse("23:59:59");
+      this.tsp3.MaxTime = System.TimeSpan.Parse("1.00:00:00");
       this.tsp3.MinTime = System.TimeSpan.Parse("00:00:00");
       this.tsp3.Name = "tsp3";
       this.tsp3.AllowNull = true;
@@ -1754,7 +1754,7 @@ namespace SelbeZo.UI
       this.tsp1.EditAs = Infragistics.Win.UltraWinMaskedEdit.EditAsType.Time;
       this.tsp1.InputMask = "hh:mm:ss";
       resources.ApplyResources(this.tsp1, "tsp1");
-      this.tsp1.MaxTime = System.TimeSpan.Parse("23:59:59");
+      this.tsp1.MaxTime = System.TimeSpan.Parse("1.00:00:00");
       this.tsp1.MinTime = System.TimeSpan.Parse("00:00:00");
       this.tsp1.Name = "tsp1";
       this.tsp1.AllowNull = true;
