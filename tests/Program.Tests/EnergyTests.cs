@@ -250,9 +250,7 @@ namespace Program.Tests
             }
             finally
             {
-                typeof(MainForm).GetField("m_goodQuit", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(form, true);
-                form.Dispose();
-                MainForm.DM();
+                ViewTests.Close(form);
                 PP.JM.TX();
             }
         }

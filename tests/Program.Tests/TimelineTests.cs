@@ -354,9 +354,7 @@ namespace Program.Tests
             }
             finally
             {
-                typeof(MainForm).GetField("m_goodQuit", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(window, true);
-                window.Dispose();
-                MainForm.DM();
+                ViewTests.Close(window);
             }
             Assert.Equal(NodeType.DynamicScene, PP.JM.LM(scene));
             Assert.Equal(room, PP.JM.CM(scene, NodeType.Room));

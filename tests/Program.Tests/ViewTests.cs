@@ -29,6 +29,7 @@ namespace Program.Tests
             Directory.CreateDirectory(dir);
             ZM.EJ();
             PP.JM.TX();
+            closedCharts.ForEach(chart => chart.ChangeCurrentLogLine(-1));
             project = PP.JM;
             room = project.SM(0, NodeType.Room)[0].W;
             HD.W.H.AX = false;                                   // no modal warning on sizes that are not multiples of 4
@@ -36,16 +37,22 @@ namespace Program.Tests
 
         public void Dispose()
         {
-            if (form != null)
-            {
-                typeof(MainForm).GetField("m_goodQuit", Any).SetValue(form, true);
-                form.Dispose();
-                MainForm.DM();
-            }
+            if (form != null) Close(form);
             HD.W.H.AX = true;
             ZM.EJ();
             PP.JM.TX();
             Directory.Delete(dir, true);
+        }
+
+        // Closes a test's window. Its tree and chart pane keep following the core (one window a run):
+        // the next test's project lets their scene go.
+        static readonly System.Collections.Generic.List<ChartPanel> closedCharts = new System.Collections.Generic.List<ChartPanel>();
+        internal static void Close(MainForm form)
+        {
+            typeof(MainForm).GetField("m_goodQuit", Any).SetValue(form, true);
+            closedCharts.Add((ChartPanel)typeof(MainForm).GetField("chartPanel", Any).GetValue(form));
+            form.Dispose();
+            MainForm.DM();
         }
 
         // A room's images are a multiple of 4 pixels wide and high (A.PP.PD rounds them down), so

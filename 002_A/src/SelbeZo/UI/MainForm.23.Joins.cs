@@ -159,7 +159,7 @@ namespace SelbeZo.UI
         public static void SetScene(this TimelinePanel panel, int sceneId) { panel.SelectXView(sceneId); }
         public static void SetScene(this MainPanel panel, int sceneId) { panel.ShowNode(sceneId); }
         public static void SetScene(this EvaluationPanel panel, int sceneId) { panel.SelectNewCalcObject(sceneId); }
-        public static void SetScene(this ChartPanel panel, int sceneId) { panel.ChangeCurrentLogLine(sceneId); }
+        public static void SetScene(this ChartPanel panel, int sceneId) { panel.ChangeCurrentLogLine(A.PP.JM.KM(sceneId) != null ? sceneId : -1); } // a scene's log line; other nodes none
 
         /// <summary>The timeline reads the project when a node is selected.</summary>
         public static void InitDataBase(this TimelinePanel panel) { }
