@@ -171,14 +171,19 @@ namespace Program.Tests
         }
 
         // x, y: a pixel of the image, which the view shows fitted and centred.
-        static void Click(MainPanel panel, int x, int y, Action<Form> answer)
+        static Point InView(MainPanel panel, int x, int y)
         {
             var pictureBox = (Control)typeof(MainPanel).GetField("picBox", Any).GetValue(panel);
             panel.UpdateZoomFactor();
             float zoom = (float)typeof(MainPanel).GetField("zoomFactor", Any).GetValue(panel);
             Size image = ResultRenderer.Current.GetResult(0).ImageSize;
-            x = (int)((pictureBox.Width - zoom * image.Width) / 2 + zoom * x);
-            y = (int)((pictureBox.Height - zoom * image.Height) / 2 + zoom * y);
+            return new Point((int)((pictureBox.Width - zoom * image.Width) / 2 + zoom * x), (int)((pictureBox.Height - zoom * image.Height) / 2 + zoom * y));
+        }
+
+        static void Click(MainPanel panel, int x, int y, Action<Form> answer)
+        {
+            var pictureBox = (Control)typeof(MainPanel).GetField("picBox", Any).GetValue(panel);
+            Point at = InView(panel, x, y);
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += delegate
             {
@@ -192,8 +197,8 @@ namespace Program.Tests
                 }
             };
             timer.Start();
-            typeof(MainPanel).GetMethod("PicBox_MouseMove", Any).Invoke(panel, new object[] { pictureBox, new MouseEventArgs(MouseButtons.None, 0, x, y, 0) });
-            typeof(MainPanel).GetMethod("PicBox_MouseClick", Any).Invoke(panel, new object[] { pictureBox, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+            typeof(MainPanel).GetMethod("PicBox_MouseMove", Any).Invoke(panel, new object[] { pictureBox, new MouseEventArgs(MouseButtons.None, 0, at.X, at.Y, 0) });
+            typeof(MainPanel).GetMethod("PicBox_MouseClick", Any).Invoke(panel, new object[] { pictureBox, new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0) });
             timer.Stop();
         }
 
@@ -209,8 +214,8 @@ namespace Program.Tests
             Facade(out int scene, out int[] luminaires, 160, 80);
             MainPanel view = ShowInWindow(scene);
             Presenter.Current.StartLuminancePicking();
-            Click(view, 90, 40, dialog => Enter(dialog, "npLuminanceValue", 500));
-            Assert.Equal(500f, project.KM(scene).LuminanceFactor * LuminanceMap.GetValue(10, 10), 1);
+            Click(view, 150, 40, dialog => Enter(dialog, "npLuminanceValue", 500));   // on the wall, out of the luminaires' light
+            Assert.Equal(500f, project.KM(scene).LuminanceFactor * LuminanceMap.GetValue(140, 10), 1);
         }
 
         [Fact]
@@ -252,6 +257,24 @@ namespace Program.Tests
             project.BS(scene);
         }
 
+        // The tree's drag of a library entry from its folder onto the view (MainPanel's drop), let go
+        // over the image pixel at; held over the view first until the drop timer has added it.
+        static void Drop(MainPanel view, int entry, Point at, bool held)
+        {
+            var pictureBox = (Control)typeof(MainPanel).GetField("picBox", Any).GetValue(view);
+            int folder = PP.JM.SM(PP.JM.CM(entry, NodeType.Facade), NodeType.FacadeLuminairesFolder)[0].W;
+            var data = new DataObject(new XTreeData { ParentID = folder, Nodes = new System.Collections.Generic.List<PX> { new PX(VirtualNodeType.Node, entry) } });
+            var drag = new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
+            MethodInfo over = typeof(MainPanel).GetMethod("picBox1_DragOver", Any);
+            Cursor.Position = pictureBox.PointToScreen(InView(view, at.X - (held ? 40 : 0), at.Y));
+            over.Invoke(view, new object[] { pictureBox, drag });
+            for (DateTime end = DateTime.Now.AddSeconds(held ? 1.5 : 0); DateTime.Now < end; System.Threading.Thread.Sleep(10)) Application.DoEvents();
+            Cursor.Position = pictureBox.PointToScreen(InView(view, at.X, at.Y));
+            over.Invoke(view, new object[] { pictureBox, drag });
+            typeof(MainPanel).GetMethod("picBox1_DragDrop", Any).Invoke(view, new object[] { pictureBox, drag });
+            MainForm.Instance.Tree.IsDragging = false;          // the tree's drag ends (TreePanel, after its DoDragDrop)
+        }
+
         [Fact]
         public void TwoFacadeLuminairesPlacedAndDimmedLightTheFacade()
         {
@@ -259,7 +282,6 @@ namespace Program.Tests
             using (View()) { }
             for (int i = 0; i < 2; i++)
             {
-                NodeTree.Instance.GetFacadeLuminaire(luminaires[i]).Distance = 0.5;   // the light distribution panel's distance
                 ScenePlacement placement = Presenter.Current.GetPlacement(luminaires[i]);
                 placement.PixelPosition = new PointF(100 + 200 * i, 100);
                 placement.ApplyPosition();
@@ -267,9 +289,24 @@ namespace Program.Tests
             CC.RP.DJ(scene, luminaires[1], 0.3f);
             using (Bitmap view = View())
             {
-                int wall = view.GetPixel(200, 20).R, first = view.GetPixel(100, 120).R, second = view.GetPixel(300, 120).R;
+                int wall = view.GetPixel(200, 20).R, first = view.GetPixel(100, 160).R, second = view.GetPixel(300, 160).R;
                 Assert.True(first > second && second > wall + 10, first + " " + second + " " + wall);
                 Assert.Equal(wall, view.GetPixel(300, 60).R);
+            }
+
+            // Two more dragged from the tree onto the view, one let go at once, one held there until the
+            // drop timer adds it, land where they are let go and light the facade there.
+            MainPanel panel = ShowInWindow(scene);
+            int entry = project.SM(project.CM(scene, NodeType.Facade), NodeType.FacadeLuminaireLibraryEntry)[0].W;
+            foreach (bool held in new[] { false, true })
+            {
+                Point at = held ? new Point(350, 40) : new Point(200, 30);
+                int before;
+                using (Bitmap view = View()) before = view.GetPixel(at.X, at.Y + 15).R;
+                Drop(panel, entry, at, held);
+                PointF placed = panel.SelectedMember.PixelPosition;
+                Assert.True(Math.Abs(placed.X - at.X) <= 1 && Math.Abs(placed.Y - at.Y) <= 1, placed.ToString());
+                using (Bitmap view = View()) Assert.True(view.GetPixel(at.X, at.Y + 15).R > before + 10);
             }
         }
 

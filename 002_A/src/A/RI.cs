@@ -77,11 +77,14 @@ namespace A
 
 		/// <summary>
 		/// Adds a facade luminaire of this entry (nodeId) to the facade roomId and returns its node
-		/// id. The scene id is not needed: the caller adds the light to the scene.
+		/// id; it stands as far from the facade as the entry's photometry places it (T.Load). The
+		/// scene id is not needed: the caller adds the light to the scene.
 		/// </summary>
 		public int DP(int roomId, int sceneId, int nodeId)
 		{
-			return A.PP.JM.NX(roomId, SelbeZo.Data.NodeType.FacadeLuminaire, nodeId);
+			int id = A.PP.JM.NX(roomId, SelbeZo.Data.NodeType.FacadeLuminaire, nodeId);
+			A.PP.JM.EM(id).OM.MP = photometry.MP;
+			return id;
 		}
 	}
 }

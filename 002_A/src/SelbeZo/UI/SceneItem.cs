@@ -24,15 +24,23 @@ namespace SelbeZo.UI
             }
         }
 
-        /// <summary>Adds the node to the scene and, when placed by a drop, moves it to the drop point.</summary>
+        /// <summary>
+        /// Adds the node to the scene where the drop's placement shows it. Placed while the drag
+        /// goes on (by the view's drop timer), the drag goes on with the new luminaire, which the
+        /// scene controller has selected in the view.
+        /// </summary>
         public void AddToScene(int sceneId, int nodeId, bool placed, ScenePlacement placement)
         {
             // A library entry comes back as a new facade luminaire, whose id the member holds.
             PJ member = CC.RP.WP(sceneId, nodeId, true);
             OS luminaire = member == null ? null : PP.JM.EM(member.QP);
-            if (placed && placement != null && luminaire != null)
+            if (placement != null && luminaire != null)
             {
-                luminaire.IX = placement.Position;
+                luminaire.RX = placement.PixelPosition;
+                if (placed)
+                {
+                    MainForm.Instance.MainPanel.BeginDrag();
+                }
             }
         }
     }

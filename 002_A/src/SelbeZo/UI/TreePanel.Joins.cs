@@ -28,7 +28,7 @@ namespace SelbeZo.UI
         public VirtualNodeType SelectedVirtualNodeType { get { return SelectedType; } }
         public int ActiveNodeId { get { return ActiveNode() != null ? ActiveNode().ID : 0; } }
         public VirtualNodeType ActiveVirtualType { get { return ActiveNode() != null ? ActiveNode().Type : VirtualNodeType.None; } }
-        /// <summary>Set while something is dragged from the view.</summary>
+        /// <summary>Set by the view while a drag from the tree is over it, until the drag ends.</summary>
         public bool IsDragging { get; set; }
         public void AddToSelection(VirtualNodeType type, int id) { AddSelection(type, id); }
         public void RemoveFromSelection(VirtualNodeType type, int id) { RemoveSelection(type, id); }

@@ -1287,6 +1287,7 @@ namespace SelbeZo.UI
             sd.Nodes = GetSelection();
             this.DragCancelled = false;
             DragDropEffects de = this.DoDragDrop(sd, DragDropEffects.Copy | DragDropEffects.Move | DragDropEffects.Link);
+            IsDragging = false;
         }
 
         /// <summary>
