@@ -387,10 +387,25 @@ static float tonemap(float L, float avg)
     }
 }
 
+/* Chromatic adaptation (0x1012 on): channel gains taking the reference white (XYZ at 0x1013) to the destination white (0x1016), at equal luminance. */
+static void adaptation(float *g)
+{
+    static const float m[9] = { 3.2406f, -1.5372f, -0.4986f, -0.9689f, 1.8758f, 0.0415f, 0.0557f, -0.2040f, 1.0570f };
+    float s, d, y; int c;
+    for (c = 0; c < 3; c++) {
+        s = m[c * 3] * ctlf[0x013] + m[c * 3 + 1] * ctlf[0x014] + m[c * 3 + 2] * ctlf[0x015];
+        d = m[c * 3] * ctlf[0x016] + m[c * 3 + 1] * ctlf[0x017] + m[c * 3 + 2] * ctlf[0x018];
+        g[c] = ctli[0x012] && s > 0 && d > 0 ? d / s : 1;
+    }
+    y = 0.2126f * g[0] + 0.7152f * g[1] + 0.0722f * g[2];
+    for (c = 0; c < 3; c++) g[c] /= y;
+}
+
 void hdrExecutePipeline(int wx, int wy)
 {
-    Img *d, *s, *t; int i, k, c, n; float *acc, *raw, L, Ld, sc, avg = 0; double ls = 0;
+    Img *d, *s, *t; int i, k, c, n; float *acc, *raw, L, Ld, sc, avg = 0, g[3]; double ls = 0;
     defaults();
+    adaptation(g);
     if (!(d = get(dest))) return;
     n = d->w * d->h;
     acc = calloc((size_t)n, 4 * sizeof(float));
@@ -416,7 +431,7 @@ void hdrExecutePipeline(int wx, int wy)
         }
         Ld = tonemap(L, avg > 0 ? avg : 1);
         sc = L > 1e-9f ? Ld / L : 0;
-        for (c = 1; c < 4; c++) d->b[i * 4 + 3 - c] = clamp8(p[c] * sc);
+        for (c = 1; c < 4; c++) d->b[i * 4 + 3 - c] = clamp8(p[c] * sc * g[c - 1]);
         d->b[i * 4 + 3] = 255;
     }
     free(acc); free(raw); status = HP_OK;

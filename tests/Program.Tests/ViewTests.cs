@@ -131,15 +131,22 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void ExposureBrightensTheToneMappedView()
+        public void ExposureAndColourTemperatureOfTheMappingPageChangeTheView()
         {
             ImportIntoScene(out int scene, Hdr("light.hdr", 0.25f, 1f));
-            byte before;
-            using (Bitmap view = View()) before = view.GetPixel(0, 0).G;
+            Color before;
+            using (Bitmap view = View()) before = view.GetPixel(0, 0);
+            Assert.True(Math.Abs(before.R - before.B) <= 1, before.ToString());   // grey at the scene's 6500 K
             Plugin.CurrentInstance.ChangeExposureValue(scene, 2f);
-            using (Bitmap view = View()) Assert.True(view.GetPixel(0, 0).G > before);
+            using (Bitmap view = View()) Assert.True(view.GetPixel(0, 0).G > before.G);
             Plugin.CurrentInstance.ChangeToPhysicalMetering(scene);
-            using (Bitmap view = View()) Assert.Equal(before, view.GetPixel(0, 0).G);
+            using (Bitmap view = View()) Assert.Equal(before.G, view.GetPixel(0, 0).G);
+            SceneDO.Instance.GetNodeProperties(scene).TemperatureKelvin = 2700;   // a warm white: grey shows bluish
+            using (Bitmap view = View())
+            {
+                Color grey = view.GetPixel(0, 0);
+                Assert.True(grey.B > grey.G && grey.G > grey.R, grey.ToString());
+            }
         }
 
         [Fact]

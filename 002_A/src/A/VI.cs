@@ -18,16 +18,20 @@ namespace A
 			return new int[] { Clamp(r), Clamp(g), Clamp(b) };
 		}
 
-		/// <summary>White point XYZ (Y = 1) on the Planckian locus at kelvin, 1667 K to 25000 K.</summary>
+		/// <summary>
+		/// White point XYZ (Y = 1) at kelvin, 1667 K to 25000 K: on the Planckian locus up to 4000 K,
+		/// above on the daylight locus, so that 6500 K is the reference white D65 (ZM.J).
+		/// </summary>
 		public static float[] L(int kelvin)
 		{
 			double t = Math.Max(1667, Math.Min(25000, kelvin));
 			double x = t <= 4000
 				? -0.2661239e9 / (t * t * t) - 0.2343589e6 / (t * t) + 0.8776956e3 / t + 0.179910
-				: -3.0258469e9 / (t * t * t) + 2.1070379e6 / (t * t) + 0.2226347e3 / t + 0.240390;
+				: t <= 7000 ? -4.6070e9 / (t * t * t) + 2.9678e6 / (t * t) + 0.09911e3 / t + 0.244063
+				: -2.0064e9 / (t * t * t) + 1.9018e6 / (t * t) + 0.24748e3 / t + 0.237040;
 			double y = t <= 2222 ? -1.1063814 * x * x * x - 1.34811020 * x * x + 2.18555832 * x - 0.20219683
 				: t <= 4000 ? -0.9549476 * x * x * x - 1.37418593 * x * x + 2.09137015 * x - 0.16748867
-				: 3.0817580 * x * x * x - 5.87338670 * x * x + 3.75112997 * x - 0.37001483;
+				: -3 * x * x + 2.87 * x - 0.275;
 			return new float[] { (float)(x / y), 1f, (float)((1 - x - y) / y) };
 		}
 

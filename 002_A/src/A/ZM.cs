@@ -404,6 +404,14 @@ namespace A
 						case SelbeZo.Data.ToneMapping.GlobalPhotographicWithMaxWhite: op = 0x2007; HdrUtil.SetControlParamF(0x1111, scene.HP); break;
 					}
 					HdrUtil.SetControlParamF(0x1101, scene.WP > 0 ? scene.WP : 0.18f);
+					// The colour temperature, as A.OS hands it on: adapted from the scene's white (ZP)
+					// to the reference white J.
+					float[] white = VI.L(scene.ZP);
+					for (int i = 0; i < 3; i++)
+					{
+						HdrUtil.SetControlParamF(0x1013 + i, white[i]);
+						HdrUtil.SetControlParamF(0x1016 + i, J[i]);
+					}
 					if (scene.YP > scene.GP)
 					{
 						float scale = scene.KP > 0 ? scene.KP : 1f;
@@ -422,6 +430,7 @@ namespace A
 				}
 				HdrUtil.SetControlParamI(0x1000, op);
 				HdrUtil.SetControlParamI(0x1008, 0);
+				HdrUtil.SetControlParamI(0x1012, scene != null ? 1 : 0);
 				HdrUtil.SetControlParamF(0x1105, minimum);
 				HdrUtil.SetControlParamF(0x1106, maximum);
 			}
