@@ -1,4 +1,4 @@
-/* Stand-in for hdrutil.dll, the HDR image library behind A.HdrUtil and EULumdatReader.HdrLibrary: only the called entry points; the image ones work on pixel buffers, the rest answer plainly. */
+/* Stand-in for hdrutil.dll, the HDR image library behind A.HdrUtil and EULumdatReader.HdrLibrary: only the entry points that a job reaches, working on the pixel buffers. */
 #include <stdlib.h>
 #include <string.h>
 #include <stdio.h>
@@ -21,7 +21,7 @@
 typedef struct {
     int w, h, ldr;
     float *f;
-    unsigned char *b, *extra;
+    unsigned char *b;
     float exposure, coef[3], weight[3], param[32];
 } Img;
 
@@ -29,8 +29,6 @@ static Img **imgs;
 static int nimgs, status = HP_OK, sources[256], nsources, dest = -1, inter = -1;
 static float ctlf[0x200];
 static int ctli[0x200], ctl_init;
-static float *lut_lum; static int *lut_col, lut_n;
-static unsigned char *lum_mask; static int mask_w, mask_h;
 
 static Img *get(int id) { if (id < 1 || id > nimgs || !imgs[id - 1]) { status = HP_IMAGE_NOT_FOUND; return 0; } status = HP_OK; return imgs[id - 1]; }
 
@@ -50,7 +48,7 @@ static int add(int w, int h, int ldr)
     return nimgs;
 }
 
-static void del(int id) { Img *m = get(id); if (!m) return; free(m->f); free(m->b); free(m->extra); free(m); imgs[id - 1] = 0; if (inter == id) inter = -1; }
+static void del(int id) { Img *m = get(id); if (!m) return; free(m->f); free(m->b); free(m); imgs[id - 1] = 0; if (inter == id) inter = -1; }
 
 static float lum(Img *m, int i)
 {
@@ -70,10 +68,6 @@ static void defaults(void)
     ctlf[0x100] = 2.2f; ctlf[0x101] = 0.18f; ctlf[0x105] = 0; ctlf[0x106] = 1; ctlf[0x110] = 1; ctlf[0x111] = 1;
 }
 
-int hdrGetStatus(void) { return status; }
-float hdrGetProgress(void) { return 1; }
-float hdrLDR2HDRGetProgress(void) { return 1; }
-void hdrSetDebugMode(void) {}
 void hdrResetDebugMode(void) {}
 
 int hdrCreateHDR(int w, int h) { return add(w, h, 0); }
@@ -105,57 +99,9 @@ static int from_bytes(int w, int h, const unsigned char *p, int ldr, int ri, int
     return id;
 }
 int hdrCreateHDRFromARGBBitmap(int w, int h, const unsigned char *p) { return from_bytes(w, h, p, 0, 2, 1, 0, 4); }
-int hdrCreateHDRFromRGBABitmap(int w, int h, const unsigned char *p) { return from_bytes(w, h, p, 0, 0, 1, 2, 4); }
-int hdrCreateLDRFromARGBBitmap(int w, int h, const unsigned char *p) { return from_bytes(w, h, p, 1, 2, 1, 0, 4); }
-int hdrCreateLDRFromRGBABitmap(int w, int h, const unsigned char *p) { return from_bytes(w, h, p, 1, 0, 1, 2, 4); }
-int hdrCreateLDRFromRaw(int w, int h, const unsigned char *p) { return from_bytes(w, h, p, 1, 0, 1, 2, 3); }
 
 void *hdrGetLDRAsARGBData(int id) { Img *m = get(id); return m && m->ldr ? m->b : 0; }
 void *hdrGetHDRData(int id) { Img *m = get(id); return m && !m->ldr ? m->f : 0; }
-
-void *hdrGetLDRAsRGBAData(int id)
-{
-    Img *m = get(id); int i;
-    if (!m || !m->ldr) return 0;
-    free(m->extra); m->extra = malloc((size_t)m->w * m->h * 4);
-    for (i = 0; i < m->w * m->h; i++) { m->extra[i * 4] = m->b[i * 4 + 2]; m->extra[i * 4 + 1] = m->b[i * 4 + 1]; m->extra[i * 4 + 2] = m->b[i * 4]; m->extra[i * 4 + 3] = m->b[i * 4 + 3]; }
-    return m->extra;
-}
-
-static void put32(unsigned char *p, int v) { p[0] = v; p[1] = v >> 8; p[2] = v >> 16; p[3] = v >> 24; }
-
-/* A whole 32-bit BMP file, bottom-up rows. */
-void *hdrGetLDRAsBitmap(int id, int *size)
-{
-    Img *m = get(id); int y, n;
-    if (size) *size = 0;
-    if (!m || !m->ldr) return 0;
-    n = 54 + m->w * m->h * 4;
-    free(m->extra); m->extra = calloc(n, 1);
-    m->extra[0] = 'B'; m->extra[1] = 'M'; put32(m->extra + 2, n); put32(m->extra + 10, 54);
-    put32(m->extra + 14, 40); put32(m->extra + 18, m->w); put32(m->extra + 22, m->h);
-    m->extra[26] = 1; m->extra[28] = 32; put32(m->extra + 34, m->w * m->h * 4);
-    for (y = 0; y < m->h; y++) memcpy(m->extra + 54 + (size_t)(m->h - 1 - y) * m->w * 4, m->b + (size_t)y * m->w * 4, m->w * 4);
-    if (size) *size = n;
-    return m->extra;
-}
-
-int hdrLoadBmp(const char *name)
-{
-    FILE *f = fopen(name, "rb"); unsigned char hd[54]; int w, h, bpp, off, stride, y, x, id; unsigned char *row; Img *m;
-    if (!f || fread(hd, 1, 54, f) != 54 || hd[0] != 'B' || hd[1] != 'M') { if (f) fclose(f); status = HP_IO_ERROR; return -1; }
-    off = hd[10] | hd[11] << 8 | hd[12] << 16; w = hd[18] | hd[19] << 8 | hd[20] << 16; h = hd[22] | hd[23] << 8 | hd[24] << 16; bpp = hd[28];
-    if (bpp != 24 && bpp != 32) { fclose(f); status = HP_IO_ERROR; return -1; }
-    id = add(w, h, 1); m = get(id);
-    stride = (w * bpp / 8 + 3) & ~3; row = malloc(stride);
-    fseek(f, off, SEEK_SET);
-    for (y = h - 1; y >= 0; y--) {
-        if (fread(row, 1, stride, f) != (size_t)stride) break;
-        for (x = 0; x < w; x++) memcpy(m->b + ((size_t)y * w + x) * 4, row + x * bpp / 8, 3);
-    }
-    free(row); fclose(f);
-    return id;
-}
 
 int hdrTransform_sRGB2Linear(int id)
 {
@@ -167,7 +113,6 @@ int hdrTransform_sRGB2Linear(int id)
 }
 
 void hdrImageSetExposureHDR(int id, float e) { Img *m = get(id); if (m) m->exposure = e; }
-void hdrImageSetLuminanceCoefHDR(int id, float r, float g, float b) { Img *m = get(id); if (m) { m->coef[0] = r; m->coef[1] = g; m->coef[2] = b; } }
 void hdrSetChannelWeight(int id, float r, float g, float b) { Img *m = get(id); if (m) { m->weight[0] = r; m->weight[1] = g; m->weight[2] = b; } }
 
 int hdrImageSetParamf(int id, int type, float v)
@@ -180,30 +125,8 @@ int hdrImageSetParamf(int id, int type, float v)
     if (type >= 0 && type < 32) m->param[type] = v;
     return HP_OK;
 }
-int hdrImageSetParams(int id, int type, const char *v) { return get(id) ? HP_OK : status; }
 
 float hdrGetPixelLuminanceHDR(int id, int x, int y) { Img *m = get(id); return m && x >= 0 && y >= 0 && x < m->w && y < m->h ? lum(m, y * m->w + x) : 0; }
-float hdrGetPixelLuminanceLDR(int id, int x, int y) { return hdrGetPixelLuminanceHDR(id, x, y); }
-
-float hdrGetLuminanceAverage(int id, const unsigned short *mask)
-{
-    Img *m = get(id); double s = 0; int i, n = 0;
-    if (!m) return 0;
-    for (i = 0; i < m->w * m->h; i++) if (inmask(mask, i)) { s += lum(m, i); n++; }
-    return n ? (float)(s / n) : 0;
-}
-
-void hdrGetLuminanceMinMax(int id, const unsigned short *mask, float *out)
-{
-    Img *m = get(id); int i; float l, lo = 0, hi = 0, first = 1;
-    if (m) for (i = 0; i < m->w * m->h; i++) if (inmask(mask, i)) {
-        l = lum(m, i);
-        if (first || l < lo) lo = l;
-        if (first || l > hi) hi = l;
-        first = 0;
-    }
-    if (out) { out[0] = lo; out[1] = hi; }
-}
 
 /* Counts per bin of luminance and of each channel; bins are linear or log10-spaced between lo and hi, lumOut gets each bin's log10 luminance. */
 void hdrImageComputeHistogramHDR(int id, const unsigned short *mask, int nb, float lo, float hi, int *bl, int *br, int *bg, int *bb, float *lumOut, int logarithmic)
@@ -243,58 +166,6 @@ static void sample(Img *s, float x, float y, float *o)
     }
 }
 
-/* Resizes src into dest (bilinear); a dest that is not an image gets a new one. Returns the destination handle. */
-int hdrImageResizeHDR(int did, int sid, int w, int h, int hint)
-{
-    Img *s = get(sid), *d; int x, y; float *nf;
-    if (!s || s->ldr || w <= 0 || h <= 0) { status = s ? HP_INCORRECT_ARGS : status; return -1; }
-    nf = malloc((size_t)w * h * 4 * sizeof(float));
-    for (y = 0; y < h; y++) for (x = 0; x < w; x++)
-        sample(s, (x + 0.5f) * s->w / w - 0.5f > 0 ? (x + 0.5f) * s->w / w - 0.5f : 0, (y + 0.5f) * s->h / h - 0.5f > 0 ? (y + 0.5f) * s->h / h - 0.5f : 0, nf + ((size_t)y * w + x) * 4);
-    d = did == sid ? s : (did > 0 && did <= nimgs ? imgs[did - 1] : 0);
-    if (!d || d->ldr) { did = add(w, h, 0); d = get(did); }
-    free(d->f); d->f = nf; d->w = w; d->h = h; status = HP_OK;
-    return did;
-}
-
-void hdrImageResizeLDR(int sid, int did, int w, int h, int mode)
-{
-    Img *s = get(sid), *d = get(did); int x, y; unsigned char *nb;
-    if (!s || !d || !s->ldr || !d->ldr || w <= 0 || h <= 0) return;
-    nb = malloc((size_t)w * h * 4);
-    for (y = 0; y < h; y++) for (x = 0; x < w; x++) memcpy(nb + ((size_t)y * w + x) * 4, s->b + ((size_t)(y * s->h / h) * s->w + x * s->w / w) * 4, 4);
-    free(d->b); d->b = nb; d->w = w; d->h = h;
-}
-
-int hdrImageCrop4HDR(int id)
-{
-    Img *m = get(id); int w, h, y;
-    if (!m) return -1;
-    w = m->w & ~3; h = m->h & ~3;
-    if (w && h && w != m->w) for (y = 0; y < h; y++) {
-        if (m->ldr) memmove(m->b + (size_t)y * w * 4, m->b + (size_t)y * m->w * 4, w * 4);
-        else memmove(m->f + (size_t)y * w * 4, m->f + (size_t)y * m->w * 4, w * 4 * sizeof(float));
-    }
-    if (w && h) { m->w = w; m->h = h; }
-    return id;
-}
-
-/* Adds every source, scaled by its channel weights and exposure, into dest at its offset: layers mixed by dimming and colour. */
-int hdrCombineHDR(int did, const int *ids, const int *xs, const int *ys, int n)
-{
-    Img *d = get(did), *s; int k, x, y, c, dx, dy;
-    if (!d || d->ldr) return status = HP_IMAGE_NOT_FOUND;
-    for (k = 0; k < n; k++) {
-        if (!(s = get(ids[k])) || s->ldr) continue;
-        for (y = 0; y < s->h; y++) for (x = 0; x < s->w; x++) {
-            dx = x + (xs ? xs[k] : 0); dy = y + (ys ? ys[k] : 0);
-            if (dx < 0 || dy < 0 || dx >= d->w || dy >= d->h) continue;
-            for (c = 1; c < 4; c++) d->f[(dy * d->w + dx) * 4 + c] += s->f[(y * s->w + x) * 4 + c] * s->weight[c - 1] * s->exposure;
-        }
-    }
-    return status = HP_OK;
-}
-
 /* ---- Radiance RGBE ---- */
 static void float2rgbe(const float *rgb, unsigned char *e)
 {
@@ -314,7 +185,6 @@ void hdrSaveRgbe(const char *name, int id)
     for (i = 0; i < m->w * m->h; i++) { for (c = 0; c < 3; c++) rgb[c] = m->f[i * 4 + 1 + c]; float2rgbe(rgb, e); fwrite(e, 1, 4, f); }
     fclose(f);
 }
-void hdrSaveHDR(const char *name, int id) { hdrSaveRgbe(name, id); }
 
 /* Reads flat and run-length encoded scanlines from a memory copy of the file. */
 int hdrMemoryLoadRgbe(const unsigned char *d, int n)
@@ -344,7 +214,6 @@ int hdrMemoryLoadRgbe(const unsigned char *d, int n)
     free(line); status = HP_OK;
     return id;
 }
-int hdrLoadHDRFromMemory(const unsigned char *d, int n) { return hdrMemoryLoadRgbe(d, n); }
 
 int hdrLoadRgbe(const char *name)
 {
@@ -356,7 +225,6 @@ int hdrLoadRgbe(const char *name)
     id = hdrMemoryLoadRgbe(d, (int)n); free(d);
     return id;
 }
-int hdrLoadHDR(const char *name) { return hdrLoadRgbe(name); }
 
 /* ---- tone-mapping pipeline: sources -> (intermediate HDR) -> destination LDR ---- */
 void hdrSetSource(const int *ids, int n) { int i; nsources = n < 256 ? n : 256; for (i = 0; i < nsources; i++) sources[i] = ids[i]; }
@@ -364,15 +232,7 @@ void hdrSetDestination(int id) { dest = id; }
 void hdrSetIntermediateHDR(int id) { inter = id; }
 void hdrSetControlParamf(int cmd, float v) { defaults(); if (cmd >= 0x1000 && cmd < 0x1200) ctlf[cmd - 0x1000] = v; }
 void hdrSetControlParami(int cmd, int v) { defaults(); if (cmd >= 0x1000 && cmd < 0x1200) ctli[cmd - 0x1000] = v; }
-float hdrGetControlParamf(int cmd) { defaults(); return cmd >= 0x1000 && cmd < 0x1200 ? ctlf[cmd - 0x1000] : 0; }
 int hdrGetControlParami(int cmd) { defaults(); return cmd >= 0x1000 && cmd < 0x1200 ? ctli[cmd - 0x1000] : 0; }
-
-void hdrSetFalseColorLUT(const float *l, const int *c, int n)
-{
-    free(lut_lum); free(lut_col); lut_n = n > 0 ? n : 0;
-    lut_lum = malloc(sizeof(float) * (lut_n + 1)); lut_col = malloc(sizeof(int) * (lut_n + 1));
-    if (lut_n) { memcpy(lut_lum, l, sizeof(float) * lut_n); memcpy(lut_col, c, sizeof(int) * lut_n); }
-}
 
 static float tonemap(float L, float avg)
 {
@@ -424,11 +284,6 @@ void hdrExecutePipeline(int wx, int wy)
     for (i = 0; i < n; i++) {
         float *p = acc + i * 4;
         L = 0.2126f * p[1] + 0.7152f * p[2] + 0.0722f * p[3];
-        if (ctli[0x008] && lut_n) {
-            for (k = 0; k < lut_n - 1 && L > lut_lum[k + 1]; k++);
-            d->b[i * 4] = lut_col[k] & 255; d->b[i * 4 + 1] = lut_col[k] >> 8 & 255; d->b[i * 4 + 2] = lut_col[k] >> 16 & 255; d->b[i * 4 + 3] = 255;
-            continue;
-        }
         Ld = tonemap(L, avg > 0 ? avg : 1);
         sc = L > 1e-9f ? Ld / L : 0;
         for (c = 1; c < 4; c++) d->b[i * 4 + 3 - c] = clamp8(p[c] * sc * g[c - 1]);
@@ -445,66 +300,8 @@ float hdrPipelineGetPixelLuminance(int x, int y)
     return sum;
 }
 
-/* ---- luminance mask: pixels below lo or above hi of an HDR ---- */
-void hdrCreateLuminanceMask(int id, float lo, float hi, int *cmin, int *cmax)
-{
-    Img *m = get(id); int i, a = 0, b = 0; float l;
-    if (!m) return;
-    free(lum_mask); lum_mask = calloc((size_t)m->w * m->h, 1); mask_w = m->w; mask_h = m->h;
-    for (i = 0; i < m->w * m->h; i++) { l = lum(m, i); if (l < lo) { lum_mask[i] = 1; a++; } else if (l > hi) { lum_mask[i] = 2; b++; } }
-    if (cmin) *cmin = a; if (cmax) *cmax = b;
-}
-void hdrApplyLuminanceMask(int id, int cmin, int cmax, int ecmin, int ecmax)
-{
-    Img *m = get(id); int i, col;
-    if (!m || !m->ldr || !lum_mask || m->w != mask_w || m->h != mask_h) return;
-    for (i = 0; i < m->w * m->h; i++) if (lum_mask[i]) {
-        col = lum_mask[i] == 1 ? cmin : cmax;
-        m->b[i * 4] = col & 255; m->b[i * 4 + 1] = col >> 8 & 255; m->b[i * 4 + 2] = col >> 16 & 255;
-    }
-}
-void hdrDeleteLuminanceMask(void) { free(lum_mask); lum_mask = 0; }
-void hdrMarkEdgeLuminanceMask(int x, int y) {}
-
-/* ---- plain LDR arithmetic ---- */
-void hdrCopyLDR(int did, int sid) { Img *d = get(did), *s = get(sid); if (d && s && d->ldr && s->ldr && d->w == s->w && d->h == s->h) memcpy(d->b, s->b, (size_t)d->w * d->h * 4); }
 void hdrResetLDR(int id) { Img *m = get(id); int i; if (m && m->ldr) { memset(m->b, 0, (size_t)m->w * m->h * 4); for (i = 0; i < m->w * m->h; i++) m->b[i * 4 + 3] = 255; } }
-void hdrAddLDR(int did, int sid)
-{
-    Img *d = get(did), *s = get(sid); int i;
-    if (d && s && d->ldr && s->ldr && d->w == s->w && d->h == s->h)
-        for (i = 0; i < d->w * d->h * 4; i++) if (i % 4 != 3) d->b[i] = d->b[i] + s->b[i] > 255 ? 255 : d->b[i] + s->b[i];
-}
-void hdrAddLDRs(int did, int a, int b) { hdrCopyLDR(did, a); hdrAddLDR(did, b); }
 
-/* ---- the rest answer plainly ---- */
-void hdrSetClipMask(const unsigned char *mask) {}
-void hdrSetCompressionCurve(const float *x, const float *y, int n) {}
-void hdrApplyCAT(int id, const char *wp, const float *dst) {}
-void hdrApplyCATLDR(int id, const char *wp, const float *dst) {}
-int hdrLoadPPMBlock(const char *name, int a, int b) { status = HP_IO_ERROR; return -1; }
-int hdrGetPPMWidth(const char *name) { return 0; }
-int hdrGetPPMHeight(const char *name) { return 0; }
-int hdrReconstructHDR(int a, int b, int c, const float *l, const int *col, int n, int g) { return HP_INCORRECT_ARGS; }
-int hdrInspirerReconstructHDR(int a, int b, int c, const float *l, const int *col, int n, int g) { return HP_INCORRECT_ARGS; }
-int hdrDialuxReconstructHDR(int a, int b, int c, const unsigned char *m, const float *l, const int *col, int n, float acc, float *err) { if (err) *err = 0; return HP_INCORRECT_ARGS; }
-int hdrLDR2HDRLinear(const int *l, const float *e, const float *a, const float *s, int n) { return -1; }
-void hdrLDR2HDRComputeResponse(const int *l, const float *e, const float *a, const float *s, int n, int deg, float *resp) {}
-int hdrLDR2HDRWithResponse(const int *l, const float *e, const float *a, const float *s, int n, const float *resp, int t) { return -1; }
-int hdrLMComputeLuminanceLDR(int id, float e, float a, float s, float **r, int cc, float sc) { return HP_INCORRECT_ARGS; }
-int hdrLMComputeLuminanceHDR(int id, float e, float a, float s, float sc) { return HP_INCORRECT_ARGS; }
-void hdrLMSetOECF(float **l, const float *v, int n, float e, float a, float s) {}
-void hdrLMGetResponsePolynomial(const int *l, const float *e, const float *a, const float *s, int n, float **r) {}
-int hdrLMComputeLuminanceHDRMulti(int o, const int *l, int n, float acc, const float *e, const float *a, const float *s, float sc, float *err) { if (err) *err = 0; return HP_INCORRECT_ARGS; }
-int hdrLMComputeLuminanceLDRMulti(int o, const int *l, int n, float acc, const float *e, const float *a, const float *s, float **r, int cc, float sc, float *err) { if (err) *err = 0; return HP_INCORRECT_ARGS; }
-int hdrLMComputeLuminanceOECFMultiHDR(int o, const int *l, int n, float acc, const float *e, const float *a, const float *s, float sc, float *err) { if (err) *err = 0; return HP_INCORRECT_ARGS; }
-int hdrLMComputeLuminanceOECFMultiLDR(int o, const int *l, int n, float acc, const float *e, const float *a, const float *s, float sc, float *err) { if (err) *err = 0; return HP_INCORRECT_ARGS; }
-void hdrDay2NightLDR(int s, int d, const float *col, float br, float co) {}
-void hdrDay2NightHDR(int h, int l, int m, const float *col, float br, float co) {}
-void hdrFacadeLighting(int s, int d, int m, int col, float in) {}
-void hdrFacadeLightingLDR(int s, int d, int m, int col, int mode, float in) {}
-void hdrFacadeLightingLDR_RGB(int s, int d, int m, int r, int g, int b, int mode, float in) {}
-void hdrFacadeLightingRegisterIM(int im, int s, int m, int col, float in, const unsigned char *mask) {}
 /* Adds LDR l into image im (LDR or HDR), centred at (cx, cy) with half extents (hw, hh) and turned by rot degrees (A.AC.MS). */
 void hdrFacadeLightingRegisterIMLDR(int im, int l, float cx, float cy, float hw, float hh, float rot, unsigned char mode, const unsigned char *mask)
 {
@@ -523,5 +320,3 @@ void hdrFacadeLightingRegisterIMLDR(int im, int l, float cx, float cy, float hw,
         }
     }
 }
-void hdrFacadeLightingCombineIMsLDR(int d, const int *ims, int n) {}
-void hdrBlurLDR(int s, int d, int r, int mode) {}

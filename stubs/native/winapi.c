@@ -1,4 +1,4 @@
-/* Stand-in for the Windows API entry points the program calls (user32, kernel32, gdi32, advapi32, uxtheme, WindowsMediaHelper.dll): harmless results under Mono, mapped by dllmap in A.exe.config. */
+/* Stand-in for the Windows API entry points the program calls that a job reaches (user32, kernel32, gdi32, uxtheme, WindowsMediaHelper.dll): harmless results under Mono, mapped by dllmap in A.exe.config. */
 #include <string.h>
 #include <stdint.h>
 
@@ -22,18 +22,8 @@ int DeleteObject(P o) { return 1; }
 
 /* kernel32 */
 P LoadLibrary(const char *f) { return 0; }
-int FreeLibrary(P m) { return 1; }
-int SetDllDirectory(const char *p) { return 1; }
 void RtlMoveMemory(void *d, const void *s, unsigned int n) { if (d && s) memmove(d, s, n); }
-int IsValidLanguageGroup(unsigned int g, unsigned int f) { return 1; }
-int GetVersionEx(void *v) { return 0; }
-int GetVersionExA(void *v) { return 0; }
 int GetVersionExW(void *v) { return 0; }
-
-/* advapi32: no registry, every key is absent */
-unsigned int RegOpenKeyEx(P key, const char *sub, unsigned int o, int sam, int *res) { if (res) *res = 0; return 2; }
-unsigned int RegCloseKey(int key) { return 0; }
-int RegQueryValueEx(int key, const char *name, int r, unsigned int *type, char *data, unsigned int *len) { return 2; }
 
 /* uxtheme: theming is off, so the callers draw their fallback */
 P OpenThemeData(P w, const void *cls) { return 0; }

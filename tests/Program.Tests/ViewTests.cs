@@ -69,7 +69,7 @@ namespace Program.Tests
             int id;
             fixed (float* p = rgb) id = HdrLibrary.hdrCreateHDRFromRaw(width, B, (IntPtr)p);
             string file = Path.Combine(dir, name);
-            HdrLibrary.hdrSaveHDR(file, id);
+            HdrUtil.SaveRgbe(file, id);
             HdrLibrary.hdrDeleteHDR(new[] { id }, 1);
             return file;
         }
