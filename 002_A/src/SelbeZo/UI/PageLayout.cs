@@ -24,6 +24,32 @@ namespace SelbeZo.UI
             Place(value, 146, top, Math.Max(width - 148, 60), 21);
         }
 
+        /// <summary>
+        /// Lays a page's rows out now and again after each layout of its content and each resize of
+        /// its holder; the placing itself lays the content out, which does not start it once more.
+        /// </summary>
+        public static void Follow(Control content, Control holder, Action layOut)
+        {
+            bool layingOut = false;
+            Action run = () =>
+            {
+                if (layingOut)
+                    return;
+                layingOut = true;
+                try
+                {
+                    layOut();
+                }
+                finally
+                {
+                    layingOut = false;
+                }
+            };
+            content.Layout += (s, a) => run();
+            holder.Resize += (s, a) => run();
+            run();
+        }
+
         /// <summary>Stacks the content of every page of the tab control.</summary>
         public static void Arrange(Control tabs)
         {

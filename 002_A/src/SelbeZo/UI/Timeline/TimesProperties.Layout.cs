@@ -8,47 +8,33 @@ namespace SelbeZo.UI
 {
   public partial class TimesProperties
   {
-    private bool layingOut;
-
     protected override void OnHandleCreated(EventArgs e)
     {
       base.OnHandleCreated(e);
-      m_pnlContent.Layout += (s, a) => LayOutRows();
-      m_pnlContentHolder.Resize += (s, a) => LayOutRows();
-      LayOutRows();
+      Follow(m_pnlContent, m_pnlContentHolder, LayOutRows);
     }
 
     private void LayOutRows()
     {
-      if (layingOut)
-        return;
-      layingOut = true;
-      try
+      int width = m_pnlContentHolder.ClientSize.Width;
+      Row(lblHeaderName, lblHeaderTime, 0, width);
+      Row(lblTimeStart, m_pnlTimesIndicator, 22, width);
+      for (int i = 0; i < m_rows.Count; i++)
       {
-        int width = m_pnlContentHolder.ClientSize.Width;
-        Row(lblHeaderName, lblHeaderTime, 0, width);
-        Row(lblTimeStart, m_pnlTimesIndicator, 22, width);
-        for (int i = 0; i < m_rows.Count; i++)
-        {
-          Row(m_rows[i].Label, m_rows[i].Panel, 44 + 22 * i, width);
-          Place(m_rows[i].Picker, 3, 0, 60, 21);
-        }
-        int end = 44 + 22 * m_rows.Count;
-        Row(lblTimeEnd, m_pnlTimeEnd, end, width);
-        Place(m_lblRemains, 2, end + 22, width - 4, 21);
-        Place(m_dtpTimeStart, 3, 0, 60, 21);
-        Place(m_dtpTimeEnd, 3, 0, 60, 21);
-        Place(m_pnlContent, 0, 0, width, end + (m_lblRemains.Visible ? 44 : 22));
-        Place(m_pnlOverride, 0, m_pnlContent.Bottom + 4, width, 52);
-        Place(chkOverride, 2, 2, width - 4, 24);
-        Place(lblOV, 2, 28, 142, 21);
-        Place(lblEventTime, 146, 28, width - 148, 21);
-        m_scrollHelper.UpdateLayout(m_pnlContentHolder.Margin.Bottom);
+        Row(m_rows[i].Label, m_rows[i].Panel, 44 + 22 * i, width);
+        Place(m_rows[i].Picker, 3, 0, 60, 21);
       }
-      finally
-      {
-        layingOut = false;
-      }
+      int end = 44 + 22 * m_rows.Count;
+      Row(lblTimeEnd, m_pnlTimeEnd, end, width);
+      Place(m_lblRemains, 2, end + 22, width - 4, 21);
+      Place(m_dtpTimeStart, 3, 0, 60, 21);
+      Place(m_dtpTimeEnd, 3, 0, 60, 21);
+      Place(m_pnlContent, 0, 0, width, end + (m_lblRemains.Visible ? 44 : 22));
+      Place(m_pnlOverride, 0, m_pnlContent.Bottom + 4, width, 52);
+      Place(chkOverride, 2, 2, width - 4, 24);
+      Place(lblOV, 2, 28, 142, 21);
+      Place(lblEventTime, 146, 28, width - 148, 21);
+      m_scrollHelper.UpdateLayout(m_pnlContentHolder.Margin.Bottom);
     }
   }
 }
