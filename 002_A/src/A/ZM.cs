@@ -301,14 +301,9 @@ namespace A
 				{
 					valueImage = HdrUtil.CreateHdr(size.Width, size.Height);
 				}
-				int ldr = HdrUtil.CreateLdr(size.Width, size.Height);
-				HdrUtil.SetSource(sources.ToArray(), sources.Count);
-				HdrUtil.SetDestination(ldr);
 				HdrUtil.SetIntermediateHdr(valueImage);
 				ToneMap(scene);
-				HdrUtil.ExecutePipeline(0, 0);
-				Bitmap view = ToBitmap(ldr, size);
-				HdrUtil.DeleteLdr(new int[] { ldr }, 1);
+				Bitmap view = Pipeline(sources.ToArray(), size);
 				if (scene != null)
 				{
 					// The histogram shows the active scene's range (Histogram); a luminaire selected
@@ -517,7 +512,19 @@ namespace A
 				return Size.Empty;
 			}
 
-			internal static Bitmap ToBitmap(int ldr, Size size)
+			/// <summary>Runs the pipeline, as its control parameters stand, from the sources into a picture of the size.</summary>
+			internal static Bitmap Pipeline(int[] sources, Size size)
+			{
+				int ldr = HdrUtil.CreateLdr(size.Width, size.Height);
+				HdrUtil.SetSource(sources, sources.Length);
+				HdrUtil.SetDestination(ldr);
+				HdrUtil.ExecutePipeline(0, 0);
+				Bitmap view = ToBitmap(ldr, size);
+				HdrUtil.DeleteLdr(new int[] { ldr }, 1);
+				return view;
+			}
+
+			private static Bitmap ToBitmap(int ldr, Size size)
 			{
 				byte[] pixels = new byte[size.Width * size.Height * 4];
 				Marshal.Copy(HdrUtil.GetLdrAsArgbData(ldr), pixels, 0, pixels.Length);

@@ -356,20 +356,14 @@ namespace SelbeZo.UI
             string format = System.IO.Path.GetExtension(fileName).ToLowerInvariant();
             if (format == ".bmp" || format == ".jpg")
             {
-                Size size = new Size(HdrUtil.GetWidthHdr(values.JP), HdrUtil.GetHeightHdr(values.JP));
-                int ldr = HdrUtil.CreateLdr(size.Width, size.Height);
-                HdrUtil.SetSource(new int[] { values.JP }, 1);
-                HdrUtil.SetDestination(ldr);
                 HdrUtil.SetControlParamI(0x1000, 0x2000);
                 HdrUtil.SetControlParamI(0x1008, 0);
                 HdrUtil.SetControlParamF(0x1105, 0f);
                 HdrUtil.SetControlParamF(0x1106, 255f);
-                HdrUtil.ExecutePipeline(0, 0);
-                using (Bitmap picture = ZM.Engine.ToBitmap(ldr, size))
+                using (Bitmap picture = ZM.Engine.Pipeline(new int[] { values.JP }, new Size(HdrUtil.GetWidthHdr(values.JP), HdrUtil.GetHeightHdr(values.JP))))
                 {
                     ZM.VJ.CX(picture, fileName, format);
                 }
-                HdrUtil.DeleteLdr(new int[] { ldr }, 1);
             }
             else
             {
