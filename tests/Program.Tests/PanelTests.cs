@@ -212,9 +212,14 @@ namespace Program.Tests
             {
                 panel.CreateZoomlinePanel(scene);
                 var controller = Get<Control>(panel, "sPnl").Controls.OfType<LuminaireController>().Single(c => c.RefId == lum);
-                Mediator.Instance.Sent.Clear();
                 var channels = Get<System.Collections.Generic.List<IChannelEditor>>(controller, "m_Channels");
-                Get<NumericEditorEx>(channels[3], "NumericEditorEx1").CurrentValue = 0.4f;
+                var intensity = Get<NumericEditorEx>(channels[3], "NumericEditorEx1");
+                // The window moves only enabled editors; a level typed above the maximum is held to 100 %.
+                Assert.True(((Control)channels[3]).Enabled);
+                intensity.CurrentValue = 9.99f;
+                Assert.Equal(1f, CC.RP.FindDirect(scene, lum).Intensity, 5);
+                Mediator.Instance.Sent.Clear();
+                intensity.CurrentValue = 0.4f;
                 Get<NumericEditorEx>(channels[0], "NumericEditorEx1").CurrentValue = 0.5f;
                 Get<UltraCheckEditor>(controller, "m_LuminaireEnableChannels").Checked = false;
 
@@ -239,6 +244,21 @@ namespace Program.Tests
                 Assert.Equal(2750, CC.RP.FindDirect(scene, lum).ColorTemperature);
                 // Half way between the 2700 K and 2800 K rows of the table.
                 Assert.Equal(Color.FromArgb(255, 104, 26).ToArgb(), Get<Control>(controller, "m_LuminaireName").BackColor.ToArgb());
+            }
+        }
+
+        [Fact]
+        public void RgbwChannelsMixTheirColourFromTheEditorsLevels()
+        {
+            int lum = Luminaire(NodeType.SingleLuminaire, out int scene);
+            PP.JM.HC(lum, LuminaireType.RGBW);
+            using (var controller = new LuminaireController(scene, lum))
+            {
+                var channel = Get<System.Collections.Generic.List<IChannelEditor>>(controller, "m_Channels").Single();
+                Get<NumericEditorEx>(channel, "NumericEditorEx1").CurrentValue = 0.5f;
+
+                Assert.Equal(0.5f, CC.RP.FindDirect(scene, lum).Values[0], 5);
+                Assert.Equal(Color.FromArgb(127, 127, 127).ToArgb(), Get<Control>(controller, "m_LuminaireName").BackColor.ToArgb());
             }
         }
 

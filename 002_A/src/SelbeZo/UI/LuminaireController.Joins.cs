@@ -86,8 +86,8 @@ namespace SelbeZo.UI
     /// <summary>A luminaire's link state, colour-temperature range and colour channels.</summary>
     internal sealed partial class Luminaire
     {
-        /// <summary>A single luminaire is not linked; groups carry the link (RD.Linked).</summary>
-        public bool Linked { get { return false; } }
+        /// <summary>The luminaire's own flag (MJ.QJ, which PP.LT reads as dimmable), as a group's RD.Linked is its first member's.</summary>
+        public bool Linked { get { return this.Data.QJ; } }
         /// <summary>The tunable-white range of the program's colour settings.</summary>
         public float MinColorTemperature { get { return 2700f; } }
         public float MaxColorTemperature { get { return 6500f; } }
@@ -121,8 +121,9 @@ namespace SelbeZo.UI
         public float GreenMax { get { return channel.HighlightGreen; } }
         public float BlueMin { get { return channel.ShadowBlue; } }
         public float BlueMax { get { return channel.HighlightBlue; } }
-        public float MinIntensity { get { return 0f; } }
-        public float MaxIntensity { get { return 100f; } }
+        /// <summary>The channel's lowest and highest level (AS.XP, AS.LP) as fractions, the editors' range.</summary>
+        public float MinIntensity { get { return channel.XP; } }
+        public float MaxIntensity { get { return channel.LP; } }
 
         public Color ToRgb()
         {
@@ -150,7 +151,7 @@ namespace SelbeZo.UI
             List<Emitter> emitters = luminaire.Emitters;
             for (int i = 0; i < emitters.Count && i < light.Values.Count; i++)
             {
-                float level = light.Values[i] / 100f;
+                float level = light.Values[i];
                 rgb[0] += level * emitters[i].Red;
                 rgb[1] += level * emitters[i].Green;
                 rgb[2] += level * emitters[i].Blue;
