@@ -198,6 +198,7 @@ namespace Melvera.Internationalization
 
             //update the property of current control with the value from property value set
             PropertyInfo propertyInfo = controlType.GetProperty(propertyName);
+            if (propertyInfo == null || !propertyInfo.PropertyType.IsAssignableFrom(typeof(string))) return;
             propertyInfo.SetValue(control, propertyValue, null);
         }
 
