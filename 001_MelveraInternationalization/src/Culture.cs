@@ -43,7 +43,7 @@ namespace Melvera.Internationalization
 		/// Two cultures are equal when their Name values match, whatever the wrapper type, so a
 		/// PlainCulture and a wrapped CultureInfo with the same name compare equal.
 		/// </summary>
-		public bool Equals(object other)
+		public override bool Equals(object other)
 		{
 			if (ReferenceEquals(null, other)) return false;
 			if (ReferenceEquals(this, other)) return true;
