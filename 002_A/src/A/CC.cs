@@ -1296,7 +1296,7 @@ namespace A
                         if (scene.CP != 0)
                         {
                             YC sequence = A.PP.JM.YM(scene.CP);
-                            if (sequence.C.Count > 0)
+                            if (sequence != null && sequence.C.Count > 0)
                             {
                                 // The sequence span is widened by the timeline set's lead before
                                 // the first step and tail after the last step.
@@ -2821,6 +2821,10 @@ namespace A
                                 {
                                     light.HP.RemoveAt(light.HP.Count - 1);
                                 }
+                            }
+                            else
+                            {
+                                light.HP.Clear();
                             }
 
                             OnSceneChanged(this, new DL(sceneId));
