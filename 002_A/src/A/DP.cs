@@ -27,8 +27,8 @@ namespace A
         private String password = CA.P(6889); 
         private Byte[] buffer;
         /// <summary>
-        /// Holds the full bytes of each entry U has read. Only O and K clear it, so cq leaves it
-        /// able to answer U.
+        /// Holds the full bytes of each entry U has read. O, K, JP, XP and LP clear it, while cq
+        /// leaves it able to answer U.
         /// </summary>
         private Dictionary<string, byte[]> cache = new Dictionary<string, byte[]>();
         public DP()
@@ -111,7 +111,8 @@ namespace A
                 int length = (int)source.Length - (int)source.Position;
                 c = new Byte[length];
                 Stream stream = new CryptoStream(source, cipher.S(), CryptoStreamMode.Read);
-                int read = stream.Read(c, 0, length);
+                int read = 0, n;
+                while (read < length && (n = stream.Read(c, read, length - read)) > 0) read += n;
                 stream.Flush();
                 source.Close();
                 stream.Close();
@@ -356,10 +357,22 @@ namespace A
             
             changes.Clear();
             archive.CommitUpdate();
+            cache.Clear();
 
             // The in-memory stream now holds the committed zip. It is copied whole into the new
             // file.
             Stream str_to = archiveStream;
+            if (!(str_to is MemoryStream))
+            {
+                str_to = new MemoryStream();
+                archiveStream.Position = 0;
+                archiveStream.CopyTo(str_to);
+                str_to.Position = 0;
+                archive.Close();
+                archiveStream.Close();
+                archiveStream = str_to;
+                archive = new ZipFile(str_to);
+            }
             Stream str_orig = File.Open(archivePath, FileMode.Create, FileAccess.ReadWrite, FileShare.Read);
             TL tl = new TL();
             str_orig.Write(new System.Text.ASCIIEncoding().GetBytes(CA.P(6823)), 0, 3);
@@ -448,6 +461,7 @@ namespace A
             // The old archive must stay open until the commit, because unchanged entries are read
             // from it through ArchiveEntrySource.
             zf.CommitUpdate();
+            cache.Clear();
             if (archive != null) archive.Close();
             archive = zf;
             archiveStream = str;
@@ -494,6 +508,7 @@ namespace A
             }
             this.changes.Clear();
             zf.CommitUpdate();
+            cache.Clear();
             if (archive != null) archive.Close();
             archive = zf;
             archiveStream = str;
