@@ -977,7 +977,7 @@ namespace A
 
             // The default covers every day via CM.All. The returned entry always carries the
             // requested bounds.
-            QC t = new QC(MaxLightValue(), CM.All, timespanfrom, timespantill, -1);
+            QC t = new QC(A.PP.JM.IM.RP.L, CM.All, timespanfrom, timespantill, -1);
 
             if (times.Count > 0)
             {
