@@ -161,13 +161,13 @@ namespace A
                     try
                     {
                         mediaType.formatPtr = handle.AddrOfPinnedObject();
+                        hr = videoProps.SetMediaType(mediaType);
+                        WMError.ThrowExceptionForHR(hr);
                     }
                     finally
                     {
                         handle.Free();
                     }
-                    hr = videoProps.SetMediaType(mediaType);
-                    WMError.ThrowExceptionForHR(hr);
                     // 10,000,000 units of 100 ns means at most one second between key frames.
                     hr = videoProps.SetMaxKeyFrameSpacing(0x989680L);
                     WMError.ThrowExceptionForHR(hr);
@@ -456,7 +456,7 @@ namespace A
                 // copied in one call.
                 if (data.Stride < 0)
                 {
-                    GP.MoveMemory(dest, data.Scan0, length);
+                    GP.MoveMemory(dest, (IntPtr) (data.Scan0.ToInt64() + ((long) data.Stride * (data.Height - 1))), length);
                 }
                 else
                 {
