@@ -205,6 +205,8 @@ namespace Program.Tests
                 HD.W.H.JM.AddRange(HD.W.IP()); // as a load does when the file has no exposure levels
                 HD.W.H.CM = CopyMode.Content;
                 HD.W.H.LL.Add(new QC(0.25f, CM.Weekend, TimeSpan.FromHours(6), TimeSpan.FromHours(9), 2));
+                HD.W.H.KM.C = SelbeZo.Data.TimelineDefinition.StartEnd; // the alternate timeline's own definition
+                HD.W.H.OM.JP = TimeSpan.FromHours(7);
                 HD.W.AddRecentFile("a.vldx");
                 HD.W.AddRecentFile("b.vldx");
                 HD.W.AddRecentFile("A.VLDX");
@@ -214,6 +216,7 @@ namespace Program.Tests
                 HD.Q();
                 HD.W.K();
                 Assert.Equal(new[] { "A.VLDX", "b.vldx" }, HD.W.H.MX);
+                Assert.Equal(TimeSpan.FromHours(7), HD.W.H.OM.JP);
                 HD.W.N();
                 Assert.Equal(saved, files.Select(File.ReadAllText));
             }

@@ -1273,8 +1273,8 @@ namespace A
             // GM falls back to a fixed default when absent.
             settings.GM = ReadString(root, CA.P(49449), CA.P(46745));
 
-            // The main timeline is loaded before either timing block, because both timing blocks
-            // are read using ZM.C.
+            // Both timelines are loaded before either timing block, because each timing block is
+            // read using its own timeline's definition.
             System.Xml.XmlNode timelineNode = root.SelectSingleNode(CA.P(54969));
             if (timelineNode != null)
             {
@@ -1288,7 +1288,7 @@ namespace A
             System.Xml.XmlNode alternateTimingNode = root.SelectSingleNode(CA.P(31349));
             if (alternateTimingNode != null)
             {
-                LoadTiming((System.Xml.XmlElement)alternateTimingNode, settings.OM, settings.ZM.C);
+                LoadTiming((System.Xml.XmlElement)alternateTimingNode, settings.OM, settings.KM.C);
             }
             System.Xml.XmlNode timingNode = root.SelectSingleNode(CA.P(31316));
             if (timingNode != null)
@@ -1533,9 +1533,9 @@ namespace A
         private void LoadProject(System.Xml.XmlElement element, ZL project)
         {
             project.PP = ReadDateTime(element, CA.P(50818));
-            // The project's format marker is set on every load rather than read back. Code that
-            // branches on UJ after this point sees StandAlone.
-            A.PP.JM.UJ = A.H.StandAlone;
+            // The project's format marker is read back, and a missing marker gives StandAlone.
+            // Code that branches on UJ after this point sees the stored format.
+            A.PP.JM.UJ = (A.H)System.Enum.Parse(typeof(A.H), ReadString(element, CA.P(50795), A.H.StandAlone.ToString()));
 
             System.Xml.XmlNode firstContactNode = element.SelectSingleNode(CA.P(50827));
             if (firstContactNode != null)
