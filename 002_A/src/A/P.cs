@@ -103,7 +103,7 @@ namespace A
 			{
                 // For wheel messages, LParam holds the pointer's screen coordinates, so the target
                 // is the window under the pointer rather than the focused one.
-                IntPtr _ptr = WindowFromPoint(new Point((int)m.LParam));
+                IntPtr _ptr = WindowFromPoint(new Point(unchecked((int)(long)m.LParam)));
                 Control _ctl = Control.FromHandle(_ptr);
                 if (_ctl is KM)
                 {
