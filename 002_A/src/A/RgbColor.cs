@@ -285,9 +285,9 @@ namespace A
     /// <returns>The <see cref="XyyColor"/>.</returns>
     public XyyColor ToXyy()
     {
-      double num1 = (double)this.Red;
-      double num2 = (double)this.Green;
-      double num3 = (double)this.Blue;
+      double num1 = this.Linearize((double)this.Red);
+      double num2 = this.Linearize((double)this.Green);
+      double num3 = this.Linearize((double)this.Blue);
       XyyColor ws = new XyyColor();
       // The channels are clamped to be non-negative, so a zero sum means black. The result is then
       // all zero and the inherited values are not copied.
@@ -295,7 +295,7 @@ namespace A
       {
         return ws;
       }
-      // The rows give X, Y and Z using the sRGB/D65 matrix on the stored channels. White (1,1,1)
+      // The rows give X, Y and Z using the sRGB/D65 matrix on the linearized channels. White (1,1,1)
       // gives x = 0.9505 / 3.0395 ≈ 0.3127 and y ≈ 0.3290.
       double num4 = 0.4124000072479248 * num1 + 0.35760000348091125 * num2 + 0.18050000071525574 * num3;
       double num5 = 0.2125999927520752 * num1 + 0.71520000696182251 * num2 + 0.072200000286102295 * num3;
