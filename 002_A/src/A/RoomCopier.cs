@@ -554,7 +554,7 @@ namespace A
                         // The vertex keeps its own id, so the recorded mapping links the id to
                         // itself.
                         vertex.QP = pattern.QP;
-                        this.idMap.Add(pattern.QP, vertex.QP);
+                        this.idMap[pattern.QP] = vertex.QP;
 
                         vertex.NP = (pattern as AD).NP;
                         vertex.YP = (pattern as AD).YP;
@@ -609,7 +609,7 @@ namespace A
                                 // mapping is added.
                                 ZC groupPattern = new ZC();
                                 groupPattern.QP = groupId;
-                                this.idMap.Add(pattern.QP, groupPattern.QP);
+                                this.idMap[pattern.QP] = groupPattern.QP;
 
                                 groupPattern.DP = pattern.DP;
                                 groupPattern.IP = pattern.IP;
@@ -647,7 +647,7 @@ namespace A
 
                             OC luminairePattern = new OC();
                             luminairePattern.QP = copyId;
-                            this.idMap.Add(pattern.QP, luminairePattern.QP);
+                            this.idMap[pattern.QP] = luminairePattern.QP;
 
                             luminairePattern.DP = pattern.DP;
                             luminairePattern.IP = pattern.IP;
