@@ -427,9 +427,9 @@ namespace A
             {
                 if (level.L == id)
                 {
-                    // Returning here means the change event is raised only when no level matched.
+                    // Leaving the loop straight after removal keeps the enumeration valid.
                     bool flag = this.settings.JM.Remove(level);
-                    return;
+                    break;
                 }
             }
             this.OnDataChanged(this, new DJ(LJ.FP));
