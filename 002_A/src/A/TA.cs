@@ -83,7 +83,7 @@ namespace A
 						int num2 = 4;
 						while (num2 < num)
 						{
-							iLGenerator.Emit(OpCodes.Ldarg_S, num2);
+							iLGenerator.Emit(OpCodes.Ldarg_S, (byte)num2);
 							num2++;
 						}
 					}
