@@ -285,6 +285,11 @@ namespace A
           Graphics oGraphic = oDescriptions.Graphics;
           // Get the selectable area of the node, left and right
           NodeSelectableAreaUIElement oArea = (NodeSelectableAreaUIElement)oDescriptions.Element.GetDescendant(typeof(NodeSelectableAreaUIElement), node);
+          if (oArea == null)
+          {
+            oPen.Dispose();
+            break;
+          }
           // The line runs from 4 pixels left of the node's selectable area to 4 pixels inside the
           // tree's display edge.
           int iMinX = oArea.Rect.Left - 4;
