@@ -554,8 +554,8 @@ namespace A
 		public void SetStepLen()
 		{
 			// The step length is 506 over the square root of 2 to the power m_id; m_id 1 gives
-			// about 357.8, and m_id 0 shifts by -1, which C# masks to 31.
-			this.m_steplen = (float)(506.0 / System.Math.Sqrt((double)(2 << this.m_id - 1)));
+			// about 357.8, and m_id 0 gives 506.
+			this.m_steplen = (float)(506.0 / System.Math.Sqrt(System.Math.Pow(2.0, this.m_id)));
 		}
 
 		public void Set_dur()
