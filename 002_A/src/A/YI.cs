@@ -275,11 +275,11 @@ namespace A
                     fileStream2.Write(array, 0, array.Length);
 
                     fileStream2.Close();
-
-                    // Loads the library now so later P/Invoke calls by file name find it already
-                    // in the process. An unchanged existing file is not loaded here.
-                    IntPtr intPtr = YI.CP(sPath);
                 }
+
+                // Loads the library now so later P/Invoke calls by file name find it already
+                // in the process.
+                IntPtr intPtr = YI.CP(sPath);
             }
         }
 
@@ -550,8 +550,13 @@ namespace A
                 ZM.VJ.VX();
                 if (S != null)
                 {
-                    SetOwner(S, MainForm.LM);
-                    S.Activate();
+                    System.Windows.Forms.Form splash = S;
+                    IntPtr ownerHandle = MainForm.LM.Handle;
+                    object result = splash.Invoke(new MethodInvoker(delegate
+                    {
+                        int num = YI.SetWindowLong(new HandleRef(splash, splash.Handle), -8, new HandleRef(MainForm.LM, ownerHandle));
+                        splash.Activate();
+                    }));
                 }
                 MainForm.LM.SuspendLayout();
                 MainForm.LM.ResumeLayout();
