@@ -210,9 +210,10 @@ namespace SelbeZo.Controls
 		}
 		private float LuminanceAt( float fX ) 
 		{
-			// The pixel x minus PAD is clamped into the array and used directly as a bin index.
+			// The pixel x minus PAD is scaled to a bin index and clamped into the array.
 			// The result undoes the log10; for example, a stored 2.0 gives 100.
-			return ( float )System.Math.Pow( 10.0f, LumLog10BinsImport[ ( int )System.Math.Max( 0.0f, System.Math.Min( LumLog10BinsImport.Length - 1, fX - PAD ) ) ] );
+			float fBin = ( fX - PAD ) * BinCount / ( float )( ViewWidth - 2 * PAD );
+			return ( float )System.Math.Pow( 10.0f, LumLog10BinsImport[ ( int )System.Math.Max( 0.0f, System.Math.Min( LumLog10BinsImport.Length - 1, fBin ) ) ] );
 		}
 		private void OnHistogramMouseMove( object sender, System.Windows.Forms.MouseEventArgs e )
 		{
