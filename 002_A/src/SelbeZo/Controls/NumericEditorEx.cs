@@ -71,7 +71,7 @@ namespace SelbeZo.Controls
             {
                 if (mode == NumericEditorEx.EI.J)
                 {
-                    return (float)base.Value;
+                    return (float)(int)base.Value;
                 }
                 // For example, in mode F a stored 46 reads back as 46 × 0.01 = 0.46.
                 return Step * (int)base.Value;
@@ -115,7 +115,7 @@ namespace SelbeZo.Controls
             {
                 if (mode == NumericEditorEx.EI.J)
                 {
-                    return (float)base.MinValue;
+                    return (float)(int)base.MinValue;
                 }
                 return Step * (int)base.MinValue;
             }
@@ -123,7 +123,7 @@ namespace SelbeZo.Controls
             {
                 if (mode == NumericEditorEx.EI.J)
                 {
-                    base.MinValue = value;
+                    base.MinValue = (int)value;
                 }
                 else
                 {
@@ -144,7 +144,7 @@ namespace SelbeZo.Controls
             {
                 if (mode == NumericEditorEx.EI.J)
                 {
-                    return (float)base.MaxValue;
+                    return (float)(int)base.MaxValue;
                 }
                 return Step * (int)base.MaxValue;
             }
@@ -152,7 +152,7 @@ namespace SelbeZo.Controls
             {
                 if (mode == NumericEditorEx.EI.J)
                 {
-                    base.MaxValue = value;
+                    base.MaxValue = (int)value;
                 }
                 else
                 {
