@@ -353,8 +353,8 @@ namespace SelbeZo.Controls
    float w = this.BarWidth - (2 * this.Padding);
    // Pixels per decade of the log scale: with the default range of 1e-7 to 1e8 there are 15
    // decades, so a 260-wide bar with padding 7 gives 246 / 15 = 16.4 px per decade. If Min and Max
-   // round to the same decade, this divides by zero.
-   float pw = w / (this.MaxLog - this.MinLog);
+   // round to the same decade, one decade is used as the span.
+   float pw = w / Math.Max(1, this.MaxLog - this.MinLog);
    this._lowerPos = pw * ((float)Math.Log10(this.Lower) - this.MinLog);
    this._upperPos = pw * ((float)Math.Log10(this.Upper) - this.MinLog);
    this.Refresh();
@@ -374,7 +374,7 @@ namespace SelbeZo.Controls
 
    // Uses w - 1 so the last tick lands on the final pixel column inside the bar rather than one
    // past it.
-   float pw = (w - 1) / (this.MaxLog - this.MinLog);
+   float pw = (w - 1) / Math.Max(1, this.MaxLog - this.MinLog);
 
    Font gutterFont = new Font(A.CA.P(7112), 7.0f, FontStyle.Regular);
    Font tooltipFont = new Font(A.CA.P(7112), 6.0f, FontStyle.Regular);
