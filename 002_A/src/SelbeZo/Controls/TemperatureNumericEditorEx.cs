@@ -27,7 +27,7 @@ namespace SelbeZo.Controls
             get { return 1f / this.temperature_conversion_ratio; }
         }
 
-        [System.ComponentModel.DefaultValue(NumericEditorEx.RuntimeMode.Ratio), System.ComponentModel.Category("Behavior")]
+        [System.ComponentModel.DefaultValue(NumericEditorEx.RuntimeMode.ColorTemperature), System.ComponentModel.Category("Behavior")]
         public NumericEditorEx.RuntimeMode Mode
         {
             get { return this.mode; }
@@ -65,7 +65,7 @@ namespace SelbeZo.Controls
             }
         }
         
-        [System.ComponentModel.DefaultValue(0f), System.ComponentModel.Category("Data")]
+        [System.ComponentModel.DefaultValue(2700f), System.ComponentModel.Category("Data")]
         public float Minimum
         { 
             get
