@@ -189,7 +189,7 @@ namespace SelbeZo.Controls
 
             // Stops without updating PP while any part is blank or the value so far is below the
             // minimum, so partial input is not committed.
-            if (string.IsNullOrEmpty(sVal[0]) || iHour < this.minimum.TotalHours)
+            if (string.IsNullOrEmpty(sVal[0]) || iHour < Math.Floor(this.minimum.TotalHours))
             {
                 return;
             }
