@@ -181,10 +181,14 @@ namespace SelbeZo.UI {
                     break;
                 }
             }
-            if (luminaireInfo.AddressS[index1].ValueS[index2].Value != int.Parse(((UltraNumericEditor)sender).Value.ToString()))
+            int enteredValue;
+            if (!int.TryParse(Convert.ToString(((UltraNumericEditor)sender).Value), out enteredValue)) {
+                return;
+            }
+            if (luminaireInfo.AddressS[index1].ValueS[index2].Value != enteredValue)
             {
                 // The cast to byte wraps -1 round to 255.
-                luminaireInfo.AddressS[index1].ValueS[index2].Value =(byte) int.Parse(((UltraNumericEditor)sender).Value.ToString());
+                luminaireInfo.AddressS[index1].ValueS[index2].Value =(byte) enteredValue;
             }
 
         }
