@@ -92,7 +92,7 @@ namespace SelbeZo.UI
                     leniid = cond.leni_link[i].leni_id;
 
                     Data.Leni leni = Graph.GraphManager.GetLeni(leniid);
-                    if (leni == null)
+                    if (leni != null)
                     {
                         // c2 counts only the rows actually built. It drives the alternating colour
                         // and the vertical position.

@@ -194,7 +194,7 @@ namespace SelbeZo.UI
             public Node GetNode(int id) { A.KL node = A.PP.JM.XM(id); return node == null ? null : new Node { Name = node.O }; }
             public int FindNode(int id, NodeType type) { return A.PP.JM.CM(id, type); }
             public Cond GetCond(int roomId) { return Data.Database.DatabaseManager.Cond(roomId); }
-            public Leni GetLeni(int id) { return null; }
+            public Leni GetLeni(int id) { return A.PP.JM.XM(id) == null ? null : new Leni(); }
             public LeniDef GetLeniDef(int id) { return A.PP.JM.XM(id) == null ? null : new LeniDef { leni_type = A.PP.JM.GM(id) }; }
             public void InvalidateView() { }
         }
