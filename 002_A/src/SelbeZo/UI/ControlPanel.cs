@@ -65,6 +65,13 @@ namespace SelbeZo.UI
         {
             if( disposing )
             {
+                if (!Constants.IsDesignMode())
+                {
+                    ProjectNotifier.Current.ObjectAdded -= Notifier_ObjectAdded;
+                    ProjectNotifier.Current.ObjectRemoved -= Notifier_ObjectRemoved;
+                    ProjectNotifier.Current.DisplayModeChanged -= Notifier_DisplayModeChanged;
+                    LuminaireConfiguration.Current.ConfigurationChanged -= Configuration_Changed;
+                }
                 if (components != null) {
                     components.Dispose();
                 }
