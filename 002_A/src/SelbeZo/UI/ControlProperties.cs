@@ -406,6 +406,11 @@ namespace SelbeZo.UI {
 		/// intensity is enabled and the ranges stay as they were.
 		/// </summary>
 		private void UpdateLimits() {
+			this.editorIntensity.ReadOnly = false;
+			this.editorRed.ReadOnly = false;
+			this.editorGreen.ReadOnly = false;
+			this.editorBlue.ReadOnly = false;
+
 			MJ fixture = PP.JM.TM(this.fixtureId);
 			if (fixture != null) {
 				this.editorIntensity.Enabled = fixture.QJ;
@@ -428,8 +433,8 @@ namespace SelbeZo.UI {
 							this.editorBlue.S = fixture.EJ[0].AP;
 
 							break;
-					// RGBW makes all four editors read-only over 0 to 1. ReadOnly is never reset
-					// in this method, so it stays on after switching to another fixture.
+					// RGBW makes all four editors read-only over 0 to 1. ReadOnly is cleared at
+					// the start of this method, so it does not carry over to another fixture.
 					case LuminaireType.RGBW:
 							this.editorIntensity.C = 0.0F;
 							this.editorIntensity.S = 1.0F;
