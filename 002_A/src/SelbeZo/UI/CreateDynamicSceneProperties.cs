@@ -520,6 +520,10 @@ namespace SelbeZo.UI
 
 		private void CreateButtonClick(object sender, EventArgs e)
 		{
+			if (m_PanelSceneEventDuration == null || !CorrectTimeOrder())
+			{
+				return;
+			}
 			if (!TransitionTimesIntersect())
 			{
 				// Transition times are collected in row order, which matches the order of
