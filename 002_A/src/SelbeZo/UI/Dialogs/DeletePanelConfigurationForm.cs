@@ -177,11 +177,11 @@ namespace SelbeZo.UI.Dialogs
         #region Properties
 
         /// <summary>
-        /// Read only after the dialog returns OK; it relies on OnLoad having selected an item.
+        /// Read only after the dialog returns OK; it is null when no listed item is selected.
         /// </summary>
         public FileInfo SelectedFile
         {
-            get { return ultraComboEditorConfigurations.SelectedItem.DataValue as FileInfo; }
+            get { return ultraComboEditorConfigurations.SelectedItem == null ? null : ultraComboEditorConfigurations.SelectedItem.DataValue as FileInfo; }
         }
 
         #endregion
