@@ -411,24 +411,32 @@ namespace SelbeZo.UI.Dialogs
             }
             catch (A.HS ex)
             {
+                timer.Stop();
                 DialogResult dr = MessageBox.Show(ex.Message, A.UA.P(A.CA.P(1846)), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 Close();
             }
             catch (A.QS ex)
             {
+                timer.Stop();
                 DialogResult dr = MessageBox.Show(ex.Message, A.UA.P(A.CA.P(1846)), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 Close();
             }
             catch (System.Exception ex)
             {
-                // Only an exception of exactly type ExternalException stops recording. Any other
-                // exception is ignored, and the same frame is tried again on the next tick.
+                // Any exception stops recording. An exception of exactly type ExternalException
+                // is reported with its own message, any other with the exception message.
                 if (ex.GetType() == typeof(ExternalException))
                 {
                     timer.Stop();
                     DialogResult dr = MessageBox.Show(A.CA.P(63286), A.UA.P(A.CA.P(1846)), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     Close();
 
+                }
+                else
+                {
+                    timer.Stop();
+                    DialogResult dr = MessageBox.Show(ex.Message, A.UA.P(A.CA.P(1846)), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    Close();
                 }
             }
         }
