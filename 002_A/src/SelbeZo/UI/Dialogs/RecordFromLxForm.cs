@@ -155,7 +155,7 @@ namespace SelbeZo.UI.Dialogs
                 }
                 else
                 {
-                    lx = A.CC.RP.LM(studioId, instructionSet.QP, timeSpan, instructionSet.IP);
+                    lx = A.CC.RP.LM(studioId, instructionSet.QP, timeSpan, 0f);
                 }
 
                 // 直近の３つの値が等差であれば、中央の値を設定する
@@ -224,7 +224,7 @@ namespace SelbeZo.UI.Dialogs
                 return false;
 
             // 差の差が許容値より小さければ等差とみなす
-            if (Math.Abs(Math.Abs(values[0].IP - values[1].IP) - Math.Abs(values[1].IP - values[2].IP)) < maxDifference)
+            if (Math.Abs((values[0].IP - values[1].IP) - (values[1].IP - values[2].IP)) < maxDifference)
                 return true;
 
             return false;
