@@ -127,6 +127,7 @@ namespace SelbeZo.UI
             {
                 // The bitmap takes the preview panel's current size in pixels.
                 Bitmap previewImage = new Bitmap(previewPanel.Size.Width, previewPanel.Size.Height);
+                previewPanel.DrawToBitmap(previewImage, new Rectangle(0, 0, previewImage.Width, previewImage.Height));
                 previewImage.Save(saveFileDialog.FileName);
             }
         }
