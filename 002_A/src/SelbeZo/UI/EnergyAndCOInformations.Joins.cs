@@ -133,7 +133,7 @@ namespace SelbeZo.UI
         public const string ComfortInformationCategoryKey = "CO2PerArea\t";
         public const string EnergySourceKey = "EnergySource\t";
         public const string CorrectionCoefficientKey = "Coefficient\t";
-        public const string ScaleTypeKey = "\tArea\t";
+        public const string ScaleTypeKey = "Scale\t";
     }
 
     internal static class MyLanguage

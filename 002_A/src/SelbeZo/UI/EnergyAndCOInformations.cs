@@ -344,12 +344,11 @@ namespace SelbeZo.UI {
 		        _str.AppendLine(FileNames.ComfortInformationCategoryKey + _data[4])  ; 
 
 				_str.AppendLine(FileNames.EnergySourceKey + MyProject.MyAsuroData.MyProjectSettings.EnergySource); 
-                // This entry and the scale key use Append, not AppendLine, so the coefficient,
-                // ScaleTypeKey and the area run together on the last line. ScaleTypeKey is
-                // followed directly by the area, not by the scale.
-                _str.Append(FileNames.CorrectionCoefficientKey + 
+                // The coefficient and the selected scale each take their own line, and the area
+                // is written on the last line.
+                _str.AppendLine(FileNames.CorrectionCoefficientKey + 
                     MyProject.MyAsuroData.MyNodeManager.MyProjectNode.EnergyCoefficient); 
-				_str.Append(FileNames.ScaleTypeKey ) ; 
+				_str.AppendLine(FileNames.ScaleTypeKey + _scale) ; 
 
 				Room _r = MyProject.MyAsuroData.GetSelectedRoom(
                     MyProject.MyAsuroData.GetParentNodeID(_nodeIDOfAnalysisType, NodeType.Room));
