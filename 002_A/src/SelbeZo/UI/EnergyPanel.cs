@@ -523,6 +523,17 @@ namespace SelbeZo.UI
 
 		protected override void Dispose(bool disposing)
 		{
+			if (disposing)
+			{
+				SelbeZo.DocService.Current.BeforeSizeChanged -= DocService_Current_BeforeSizeChanged;
+				SelbeZo.DocService.Current.BeforeSizeDeleted -= DocService_Current_BeforeSizeDeleted;
+				SelbeZo.DocService.Current.AfterSizeDeleted -= DocService_Current_AfterSizeDeleted;
+				SelbeZo.Data.BaugruppenEvents.Current.AfterChanged -= Baugruppen_AfterChanged;
+				SelbeZo.Data.ParameterEvents.Current.AfterChanged -= Parameters_AfterChanged;
+				SelbeZo.DocService.Current.AfterSizeChanged -= DocService_Current_AfterSizeChanged;
+				SelbeZo.DocService.Current.AfterSelectionChanged -= DocService_Current_AfterSelectionChanged;
+				SelbeZo.DocService.Current.AfterNewBuildingDeleted -= OnDocumentChanged;
+			}
 			if (disposing && (components != null))
 			{
 				components.Dispose();
