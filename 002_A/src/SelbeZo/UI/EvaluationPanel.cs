@@ -307,13 +307,13 @@ namespace SelbeZo.UI {
                 Main.Tree.ValidateUpdateStatus(row.m_bindedNodeIndex);
             }
 
-            // The scaled average is compared with -1 just below. An average of -1 clears the six
+            // The unscaled average is compared with -1 just below. An average of -1 clears the six
             // cells and leaves them black.
             var averageValue = row.m_calcProfile.AverageValue * calcObject.CalculatedImageScaleFactor;
             var minimumValue = row.m_calcProfile.MinimumValue * calcObject.CalculatedImageScaleFactor;
             var maximumValue = row.m_calcProfile.MaximumValue * calcObject.CalculatedImageScaleFactor;
 
-            if (averageValue == -1f) {
+            if (row.m_calcProfile.AverageValue == -1f) {
                 row.m_labelIlluminance.Text = "";
                 row.m_labelWarm.Text = "";
                 row.m_labelNeutral.Text = "";
