@@ -34,8 +34,8 @@ namespace SelbeZo.UI
             this.InitializeComponent();
             this.scrollHelper = new A.PM(this, this.scrollPanel, this.secondScrollBar, this.firstScrollBar, this.headerLabel);
             this.scrollHelper.QJ(this.Margin.Top, true);
-            // These handlers are attached to a shared object and never detached in Dispose, so
-            // that object keeps this panel reachable after it is disposed.
+            // These handlers are attached to a shared object and detached in Dispose, so that
+            // object does not keep this panel reachable after it is disposed.
             A.PP.JM.IJ += new System.EventHandler<System.EventArgs>(this.OnOperationStarted);
             A.PP.JM.AJ += new System.EventHandler<System.EventArgs>(this.OnOperationFinished);
             this.statusLabel.Visible = false;
@@ -111,9 +111,9 @@ namespace SelbeZo.UI
                 return;
             }
             int value = settings.IM;
-            // NumberStyles.Any with the comma replaced means "1,000" becomes "1.000", which
-            // int.TryParse rejects because it has a fractional part, so the old value is kept.
-            bool parsed = int.TryParse(this.firstIntegerTextBox.Text.Replace(',', '.'), System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out value);
+            // NumberStyles.Any allows thousands separators, so "1,000" is read as one thousand
+            // with the invariant culture.
+            bool parsed = int.TryParse(this.firstIntegerTextBox.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out value);
             if (!parsed)
             {
                 value = settings.IM;
@@ -130,7 +130,7 @@ namespace SelbeZo.UI
                 return;
             }
             int value = settings.AM;
-            bool parsed = int.TryParse(this.secondIntegerTextBox.Text.Replace(',', '.'), System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out value);
+            bool parsed = int.TryParse(this.secondIntegerTextBox.Text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out value);
             if (!parsed)
             {
                 value = settings.AM;
@@ -176,6 +176,11 @@ namespace SelbeZo.UI
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                A.PP.JM.IJ -= new System.EventHandler<System.EventArgs>(this.OnOperationStarted);
+                A.PP.JM.AJ -= new System.EventHandler<System.EventArgs>(this.OnOperationFinished);
+            }
             if (disposing && this.components != null)
             {
                 this.components.Dispose();
