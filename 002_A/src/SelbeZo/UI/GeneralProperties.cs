@@ -1382,11 +1382,15 @@ namespace SelbeZo.UI
 
 		private void TimeZoneChanged( object sender, EventArgs e )
 		{
+			if( m_ComboTimezone.SelectedItem == null )
+				return;
 			VividModel.Project.ChangeTimezone( (string)m_ComboTimezone.SelectedItem.DataValue );
 		}
 
 		private void LightingValueEntryChanged( object sender, EventArgs e )
 		{
+			if( comboLightingValueEntry.SelectedItem == null )
+				return;
 			string key = ( string )comboLightingValueEntry.SelectedItem.DataValue;
 			VividModel.Project.ChangeLightingValueEntry( _vNodeID, key );
 		}
