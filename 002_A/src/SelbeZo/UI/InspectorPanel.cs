@@ -352,7 +352,7 @@ namespace SelbeZo.UI
             {
                 // Find out if we're dealing with the daylight folder
                 NodeType type = App.Model.Catalog.GetNodeType(key);
-                imagesViewer.FillPanel(indirectKey, type == NodeType.DaylightFolder);
+                imagesViewer.FillPanel(key, type == NodeType.DaylightFolder);
             }
             else if (tab == this.photometricPageControl.Tab)
             {// photometric data info
