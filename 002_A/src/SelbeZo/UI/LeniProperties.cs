@@ -166,6 +166,8 @@ namespace SelbeZo.UI
             // path.
             if (disposing)
             {
+                MachineManager.MgrInstance.GoboMcConnected -= new EventHandler<EventArgs>(_machineInst_GoboMcConnected);
+                MachineManager.MgrInstance.ParameterValueChanged -= new EventHandler<ParameterEventArgs>(_machineInst_ParameterValueChanged);
                 if (components != null)
                 {
                     components.Dispose();
