@@ -265,10 +265,9 @@ namespace SelbeZo.UI
                 if (facadeLuminaire != null)
                 {
                     float luminousFluxInLumens = facadeLuminaire.LuminousFluxInLumens;
-                    // Every selected node is assumed to resolve to a FacadeLuminaire. A selected
-                    // node that is not one would make GetFacadeLuminaire return null and throw
-                    // here.
-                    if (nodes.All(l => NodeTree.Instance.GetFacadeLuminaire(l.NumNodeRef).LuminousFluxInLumens == luminousFluxInLumens))
+                    // Selected nodes that do not resolve to a FacadeLuminaire are skipped in this
+                    // comparison.
+                    if (nodes.All(l => NodeTree.Instance.GetFacadeLuminaire(l.NumNodeRef) == null || NodeTree.Instance.GetFacadeLuminaire(l.NumNodeRef).LuminousFluxInLumens == luminousFluxInLumens))
                     {
                         this.m_txtLightPower.Text = facadeLuminaire.LuminousFluxInLumens.ToString();
                     }
@@ -348,6 +347,7 @@ namespace SelbeZo.UI
             {
                 if (e.Button == MouseButtons.Middle)
                 {
+                    this.m_isRotating = true;
                     this.m_lastMouseX = e.X;
                     this.m_lastMouseY = e.Y;
                     return;
@@ -542,7 +542,10 @@ namespace SelbeZo.UI
             foreach (Node node in nodes)
             {
                 IOpticalData data2 = this.GetOpticalData(node.NumNodeRef);
-                data2.Rotx = this.m_sldRotx.Value;
+                if (data2 != null)
+                {
+                    data2.Rotx = this.m_sldRotx.Value;
+                }
             }
             this.LoadValuesFromDataModel();
             this.RunImageCreationProcess();
@@ -560,7 +563,10 @@ namespace SelbeZo.UI
             foreach (Node node in nodes)
             {
                 IOpticalData data2 = this.GetOpticalData(node.NumNodeRef);
-                data2.Roty = this.m_sldRoty.Value;
+                if (data2 != null)
+                {
+                    data2.Roty = this.m_sldRoty.Value;
+                }
             }
             // Only the primary node's data is passed through ToSphere after Roty changes. The
             // other selected nodes get the new Roty without it.
@@ -583,7 +589,10 @@ namespace SelbeZo.UI
                 IOpticalData data2 = this.GetOpticalData(node.NumNodeRef);
                 // This is the inverse of the scaling in LoadValuesFromDataModel: position 500 of
                 // 2000 gives a rotz of 5.0.
-                data2.Rotz = ((double) this.m_sldRotz.Value / (double) this.m_sldRotz.Maximum) * 20.0;
+                if (data2 != null)
+                {
+                    data2.Rotz = ((double) this.m_sldRotz.Value / (double) this.m_sldRotz.Maximum) * 20.0;
+                }
             }
             this.LoadValuesFromDataModel();
             this.RunImageCreationProcess();
@@ -607,7 +616,10 @@ namespace SelbeZo.UI
                 foreach (Node node in nodes)
                 {
                     IOpticalData data2 = this.GetOpticalData(node.NumNodeRef);
-                    data2.Rotx = num;
+                    if (data2 != null)
+                    {
+                        data2.Rotx = num;
+                    }
                 }
             }
             this.LoadValuesFromDataModel();
@@ -629,7 +641,10 @@ namespace SelbeZo.UI
                 foreach (Node node in nodes)
                 {
                     IOpticalData data2 = this.GetOpticalData(node.NumNodeRef);
-                    data2.Roty = num;
+                    if (data2 != null)
+                    {
+                        data2.Roty = num;
+                    }
                 }
             }
             opticalData.ToSphere();
@@ -652,7 +667,10 @@ namespace SelbeZo.UI
                 foreach (Node node in nodes)
                 {
                     IOpticalData data2 = this.GetOpticalData(node.NumNodeRef);
-                    data2.Rotz = num;
+                    if (data2 != null)
+                    {
+                        data2.Rotz = num;
+                    }
                 }
             }
             this.LoadValuesFromDataModel();
@@ -731,6 +749,10 @@ namespace SelbeZo.UI
             foreach (Node n in nodes)
             {
                 FacadeLuminaire node2 = NodeTree.Instance.GetFacadeLuminaire(n.NumNodeRef);
+                if (node2 == null)
+                {
+                    continue;
+                }
                 // These flags are checked in priority order: widget rebuilds the widget and skips
                 // the rest. FireChanged runs only when widget is false, and FireWidgetChanged runs
                 // only when both flags are false.
@@ -780,9 +802,12 @@ namespace SelbeZo.UI
                 List<Node> nodes = MainForm.Instance.Selection.GetSelectedNodes();
                 foreach (Node node in nodes)
                 {
-                    // Luminous flux is applied to every selected node, each of which must be a
-                    // FacadeLuminaire.
-                    NodeTree.Instance.GetFacadeLuminaire(node.NumNodeRef).LuminousFluxInLumens = num;
+                    // Luminous flux is applied to every selected node that is a FacadeLuminaire.
+                    FacadeLuminaire selected = NodeTree.Instance.GetFacadeLuminaire(node.NumNodeRef);
+                    if (selected != null)
+                    {
+                        selected.LuminousFluxInLumens = num;
+                    }
                 }
             }
             this.LoadValuesFromDataModel();
