@@ -329,6 +329,10 @@ namespace SelbeZo.UI
     /// </summary>
     private void PowerHolidays_ValueChanged(object sender, EventArgs e)
     {
+      if (!SelbeZo.BL.SettingsManager.Instance.Configuration.Local.IsCustomPrice)
+      {
+        return;
+      }
       SelbeZo.BL.SettingsManager.Instance.SetPrice(Convert.ToSingle(this.PowerHolidays.Value));
     }
 
