@@ -911,6 +911,7 @@ namespace SelbeZo.UI
 					{
 						bool bPALT = trGroup.Type == LuminaireType.RGBW;
 						m_bPALT = bPALT;
+						m_bTunableWhite = (trGroup.Type == LuminaireType.TunableWhite);
 						CreateChannels();
 						EnableLuminaireGroupOnly();
 						UpdateChannelRanges();
