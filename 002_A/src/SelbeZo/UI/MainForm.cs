@@ -126,7 +126,10 @@ namespace SelbeZo.UI
             instance = this;
             ZS();
 
-            Directory.Delete(A.YI.MP, true);
+            if (Directory.Exists(A.YI.MP))
+            {
+                Directory.Delete(A.YI.MP, true);
+            }
 
             string licenseFilePath = Path.Combine(A.YI.JP, A.CA.P(109228));
             if (File.Exists(licenseFilePath))
