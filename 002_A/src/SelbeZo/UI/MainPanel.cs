@@ -1279,6 +1279,10 @@ namespace SelbeZo.UI
                     {
                         // backgroundImage is a separate clone because DrawRegion disposes
                         // picBox.Image and rebuilds it from this copy each time.
+                        if (backgroundImage != null)
+                        {
+                            backgroundImage.Dispose();
+                        }
                         backgroundImage = (Image)picBox.Image.Clone();
                     }
                     else
@@ -1691,12 +1695,11 @@ namespace SelbeZo.UI
                             else
                             {
                                 // Stored values are luminance and illuminance is displayed, so E =
-                                // L * pi / rho with rho = Reflectance / 100. The code computes L *
-                                // rho / pi instead. For example L = 100 and Reflectance 50 give
-                                // 100 * 0.5 / 3.1416 ≈ 15.9.
-                                average = (float)(area.Average * (area.Reflectance / 100f) / Math.PI * scene.LuminanceFactor);
-                                minimum = (float)(area.Minimum * (area.Reflectance / 100f) / Math.PI * scene.LuminanceFactor);
-                                maximum = (float)(area.Maximum * (area.Reflectance / 100f) / Math.PI * scene.LuminanceFactor);
+                                // L * pi / rho with rho = Reflectance / 100. For example L = 100
+                                // and Reflectance 50 give 100 * 3.1416 / 0.5 ≈ 628.3.
+                                average = (float)(area.Average * Math.PI / (area.Reflectance / 100f) * scene.LuminanceFactor);
+                                minimum = (float)(area.Minimum * Math.PI / (area.Reflectance / 100f) * scene.LuminanceFactor);
+                                maximum = (float)(area.Maximum * Math.PI / (area.Reflectance / 100f) * scene.LuminanceFactor);
                             }
                         }
                         else if (area.Average == -1f)
@@ -1708,12 +1711,11 @@ namespace SelbeZo.UI
                         else if (room.StoredQuantity == PhotometricQuantity.Illuminance)
                         {
                             // Stored values are illuminance and luminance is displayed, so the
-                            // code computes E * pi / rho. For example E = 500 and Reflectance 50
-                            // give 500 * 3.1416 / 0.5 ≈ 3141.6. A reflectance of 0 would divide by
-                            // zero.
-                            average = (float)(area.Average * scene.LuminanceFactor * Math.PI / (area.Reflectance / 100f));
-                            minimum = (float)(area.Minimum * scene.LuminanceFactor * Math.PI / (area.Reflectance / 100f));
-                            maximum = (float)(area.Maximum * scene.LuminanceFactor * Math.PI / (area.Reflectance / 100f));
+                            // code computes E * rho / pi. For example E = 500 and Reflectance 50
+                            // give 500 * 0.5 / 3.1416 ≈ 79.6.
+                            average = (float)(area.Average * scene.LuminanceFactor * (area.Reflectance / 100f) / Math.PI);
+                            minimum = (float)(area.Minimum * scene.LuminanceFactor * (area.Reflectance / 100f) / Math.PI);
+                            maximum = (float)(area.Maximum * scene.LuminanceFactor * (area.Reflectance / 100f) / Math.PI);
                         }
                         else
                         {
@@ -1971,6 +1973,10 @@ namespace SelbeZo.UI
                         regionEditMode = RegionEditMode.None;
                         return;
                     }
+                }
+                else
+                {
+                    return;
                 }
             }
             else
