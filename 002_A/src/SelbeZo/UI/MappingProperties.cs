@@ -928,7 +928,7 @@ namespace SelbeZo.UI {
         /// Exposure tone mapping algorithm changed
         /// </summary>
         private void ultraComboEditor1_ValueChanged(object sender, EventArgs e) {
-            if (!_initializing) {
+            if (!_initializing && ultraComboEditor1.SelectedItem != null) {
                 ChangeToolTipComboBoxToneMapping();
                 // Here the switch runs with _id set, so the track bar is reloaded from the node's
                 // stored Gamma or MaxWhite.
@@ -1261,7 +1261,9 @@ namespace SelbeZo.UI {
 
                 // Both the tone-mapping parameter and Lwa are taken from the text fields, so those
                 // fields must be updated before this method is called.
-                Plugin.CurrentInstance.ChangeTonemapping(_id, (ToneMapping)ultraComboEditor1.SelectedItem.DataValue, b, lwa);
+                if (this.ultraComboEditor1.SelectedItem != null) {
+                    Plugin.CurrentInstance.ChangeTonemapping(_id, (ToneMapping)ultraComboEditor1.SelectedItem.DataValue, b, lwa);
+                }
             }
         }
 
