@@ -318,7 +318,7 @@ namespace SelbeZo.UI
 		{
 			if (m_utUltraTree.SelectedNodes.Count > 0)
 			{
-				m_utUltraTree.SelectedNodes[0].EndEdit(true);
+				m_utUltraTree.SelectedNodes[0].EndEdit(false);
 			}
 		}
 
@@ -326,7 +326,7 @@ namespace SelbeZo.UI
 		{
 			if (m_utUltraTree.SelectedNodes.Count > 0)
 			{
-				m_utUltraTree.SelectedNodes[0].EndEdit(true);
+				m_utUltraTree.SelectedNodes[0].EndEdit(false);
 			}
 		}
 
@@ -634,7 +634,14 @@ namespace SelbeZo.UI
 			// New nodes get a fixed placeholder key instead of a time-based one; editing the label
 			// replaces them with a time-keyed node.
 			UltraTreeNode node = CreateTimeNode(ts, parentInfo.Id, check, parentInfo.Timeline, true);
-			int index = parent.Nodes.Add(node);
+			if (parent.Nodes.Exists(node.Key))
+			{
+				node = parent.Nodes[node.Key];
+			}
+			else
+			{
+				int index = parent.Nodes.Add(node);
+			}
 			node.BeginEdit();
 			ProjectManager.Current.GetTimelineSettings(parentInfo.Id).AutoDistribute = false;
 			_panel_OK(parent.Nodes, parentInfo.Id);
@@ -700,7 +707,10 @@ namespace SelbeZo.UI
 					foreach (TimelineSettings.TimeEntry ts in ProjectManager.Current.GetTimelineSettings(nodeInfo.Id).Times)
 					{
 						UltraTreeNode node = CreateTimeNode(ts.Time, nodeInfo.Id, ts.Enabled, nodeInfo.Timeline, false);
-						int index = parent.Nodes.Add(node);
+						if (!parent.Nodes.Exists(node.Key))
+						{
+							int index = parent.Nodes.Add(node);
+						}
 					}
 					// Safe to index because DistributeTimes always yields six entries.
 					_node_Refill(parent.Nodes[0]);
@@ -723,7 +733,7 @@ namespace SelbeZo.UI
 				{
 					if (m_utUltraTree.ActiveNode != null && m_utUltraTree.ActiveNode.IsEditing)
 					{
-						m_utUltraTree.ActiveNode.EndEdit(true);
+						m_utUltraTree.ActiveNode.EndEdit(false);
 					}
 				}
 			}
