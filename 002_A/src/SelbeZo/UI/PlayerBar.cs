@@ -159,9 +159,8 @@ namespace SelbeZo.UI {
     private void RefreshPosition() {
       MediaItem media = DataSource.Instance.GetMedia(index);
       if (media != null) {
-        // Half a second is added to the media position before it is shown and clamped. For
-        // example, a position of 10.6 s is shown as 11.1 s.
-        TimeSpan time = TimeSpan.FromTicks(media.Position.Ticks + TimeSpan.FromSeconds(1).Ticks / 2);
+        // The media position is clamped to the picker range before it is shown.
+        TimeSpan time = media.Position;
         if (time < timePicker.MinTime) {
           time = timePicker.MinTime;
         } else if (time > timePicker.MaxTime) {
@@ -361,6 +360,7 @@ namespace SelbeZo.UI {
     /// Establece el instante de tiempo en el que empezó el fragmento en edición.
     /// </summary>
     public void GoToStart() {
+      this.PausePlayback();
       // The picker's ValueChanged handler performs the seek and slider update.
       timePicker.Time = timePicker.MinTime;
     } // Establece el instante de tiempo en el que empezó el fragmento en edición.
