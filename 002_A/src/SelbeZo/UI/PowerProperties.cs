@@ -804,7 +804,7 @@ namespace SelbeZo.UI
 
         private void LampFluxEditor_ValueChanged(object sender, EventArgs e)
         {
-            if (!updating)
+            if (!updating && lampFluxEditor.Value != null && lampFluxEditor.Value.GetType() != typeof(DBNull))
             {
                 // Same product as in MultiplierEditor_ValueChanged, recomputed before the flux is
                 // stored, e.g. 800 × 2 = 1600.
@@ -846,12 +846,14 @@ namespace SelbeZo.UI
 
         private void MinimumDimmerEditor_ValueChanged(object sender, EventArgs e)
         {
-            A.PP.JM.UA(this.nodeId, Convert.ToSingle(minimumDimmerEditor.Value));
+            if (!updating && minimumDimmerEditor.Value != null && minimumDimmerEditor.Value.GetType() != typeof(DBNull))
+                A.PP.JM.UA(this.nodeId, Convert.ToSingle(minimumDimmerEditor.Value));
         }
 
         private void AutoMaximumDimmerEditor_ValueChanged(object sender, EventArgs e)
         {
-            A.PP.JM.NA(this.nodeId, (float)Convert.ToDouble(autoMaximumDimmerEditor.Value));
+            if (!updating && autoMaximumDimmerEditor.Value != null && autoMaximumDimmerEditor.Value.GetType() != typeof(DBNull))
+                A.PP.JM.NA(this.nodeId, (float)Convert.ToDouble(autoMaximumDimmerEditor.Value));
         }
 
         public void PJP()
