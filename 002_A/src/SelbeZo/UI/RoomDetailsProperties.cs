@@ -184,9 +184,9 @@ namespace SelbeZo.UI
 			}
 			else
 			{
-				ceilingPanel.Visible = false;
-				extraPanel.Visible = false;
-				factorPanel.Visible = false;
+				ceilingPanel.Visible = true;
+				extraPanel.Visible = true;
+				factorPanel.Visible = true;
 				mainSeparator.Visible = false;
 			}
 
