@@ -189,6 +189,8 @@ namespace SelbeZo.UI
       
       MyApp.Project.ProjectSettingsChanged -= new EventHandler(this.Project_ProjectSettingsChanged);
       MyApp.Project.TimelineNameChanged -= new EventHandler<TimelineEventArgs>(this.Project_TimelineNameChanged);
+      MyApp.Project.TimelineSelected -= new EventHandler<TimelineEventArgs>(this.Project_TimelineSelected);
+      MyApp.Project.TimelineDimmableChanged -= new EventHandler<TimelineEventArgs>(this.UpdateTimelineDimmable);
 
       base.Dispose(disposing);
     }
