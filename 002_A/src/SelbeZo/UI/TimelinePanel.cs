@@ -1049,9 +1049,10 @@ namespace SelbeZo.UI
                 ElementRef timelineData = aDataWrap.GetLuminaireData();
                 if (aDataWrap.IsDimmingOnly())
                 {
-                    // A dimming-only file must match the luminaire's dimmable flag. FindLuminaire
-                    // is not null-checked here, unlike in the loop below.
-                    if (aDataWrap.IsDimmable() != ModelManager.GetSingleton().FindLuminaire(m_LuminaireModelUID).Dimmable)
+                    // A dimming-only file must match the luminaire's dimmable flag. A group UID
+                    // finds no luminaire here and skips this check, as the loop below handles groups.
+                    Luminaire selectedLuminaire = ModelManager.GetSingleton().FindLuminaire(m_LuminaireModelUID);
+                    if (selectedLuminaire != null && aDataWrap.IsDimmable() != selectedLuminaire.Dimmable)
                     {
                         ShowErrorMessage("The dimming capability of the timeline does not match the selected luminaire.");
                         return;
@@ -1105,7 +1106,12 @@ namespace SelbeZo.UI
         {
             Luminaire luminaire = ModelManager.GetSingleton().FindLuminaire(m_LuminaireModelUID);
             // These checks run before the file dialog opens, so unsupported luminaires never get
-            // to pick a file. FindLuminaire returning null for a group UID throws here.
+            // to pick a file. A group UID finds no luminaire and is refused here.
+            if (luminaire == null)
+            {
+                ShowErrorMessage("Text timelines cannot be imported for luminaire groups.");
+                return;
+            }
             if (luminaire.LuminaireType == LuminaireType.RGBW)
             {
                 ShowErrorMessage("Text timelines cannot be imported for RGBW luminaires.");
@@ -1252,6 +1258,8 @@ namespace SelbeZo.UI
                         }
                         previousPoint = point;
                     }
+                    if (previousPoint != null && timelineData.Points[timelineData.Points.Count - 1].Id != previousPoint.Id)
+                        timelineData.Points.Add(previousPoint);
                     // Nothing is written until every row has passed its checks, so a rejected file
                     // leaves the timeline untouched.
                     PutBackLightingData(timelineData);
