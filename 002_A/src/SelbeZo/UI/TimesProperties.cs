@@ -648,8 +648,8 @@ namespace SelbeZo.UI
       {
         m_dtpTimeEnd.Time = times.End;
       }
-      lblTimeEnd.Location = new System.Drawing.Point(2, 0);
-      m_pnlTimeEnd.Location = new System.Drawing.Point(146, 0);
+      lblTimeEnd.Location = new System.Drawing.Point(2, 22 + m_rows.Count * 22);
+      m_pnlTimeEnd.Location = new System.Drawing.Point(146, 22 + m_rows.Count * 22);
       if (m_rows.Count % 2 != 0)
       {
         lblTimeEnd.Appearance.BackColor = System.Drawing.Color.FromArgb(222, 222, 222);
