@@ -372,7 +372,7 @@ namespace SelbeZo.UI
 		/// </summary>
 		bool IsValidFileName(string filename)
 		{
-			char[] invalidChars = Path.GetInvalidFileNameChars();
+			char[] invalidChars = Path.GetInvalidPathChars();
 			string srcPath = txtBackgroundVideoFilePath.Text;
 			foreach (char srcStr in srcPath)
 			{
@@ -415,6 +415,8 @@ namespace SelbeZo.UI
 			if (this.chkAutoResize.Checked)
 			{
 				A.W video = A.PP.JM.ZI();
+				if (video == null)
+					return;
 				SizeMode st;
 				// With no mode selected yet, the unit stored on the video is used.
 				if (this.cboxSizeMode.SelectedItem != null)
@@ -446,7 +448,7 @@ namespace SelbeZo.UI
 			A.W video = A.PP.JM.ZI();
 			// Acting only when the value differs from the cached one stops the loop: the width
 			// handler sets the height, the height handler would set the width again, and so on.
-			// Both caches are refreshed right after the partner editor is set.
+			// The partner's cache is set just before the partner editor, so its handler sees no change.
 			if (this.nedWidth.Value != null && OldWidthValue != Convert.ToInt32(this.nedWidth.Value))
 			{
 				if (this.chkPreserveRatio.Checked && video != null)
@@ -462,11 +464,13 @@ namespace SelbeZo.UI
 							// truncated and clamped to 0..MaxValue, which is 8000.
 							fWHRatio = ((float)video.UP.Width) / ((float)video.UP.Height);
 							nNeedHeight = (int)(nValue / fWHRatio);
-							this.nedHeight.Value = Math.Min(Math.Max(0, nNeedHeight), Convert.ToInt32(this.nedHeight.MaxValue));
+							OldHeightValue = Math.Min(Math.Max(0, nNeedHeight), Convert.ToInt32(this.nedHeight.MaxValue));
+							this.nedHeight.Value = OldHeightValue;
 							break;
 						case SizeMode.Percents:
 							// In percent mode both axes share one scale, so copying the value
 							// keeps the ratio.
+							OldHeightValue = Convert.ToInt32(this.nedWidth.Value);
 							this.nedHeight.Value = this.nedWidth.Value;
 							break;
 					}
@@ -513,9 +517,11 @@ namespace SelbeZo.UI
 							// The inverse of the width handler: a height of 720 at a ratio of
 							// about 1.778 gives a width of 1280, clamped the same way.
 							nNeedWidth = (int)(nValue * fWHRatio);
-							this.nedWidth.Value = Math.Min(Math.Max(0, nNeedWidth), Convert.ToInt32(this.nedWidth.MaxValue));
+							OldWidthValue = Math.Min(Math.Max(0, nNeedWidth), Convert.ToInt32(this.nedWidth.MaxValue));
+							this.nedWidth.Value = OldWidthValue;
 							break;
 						case SizeMode.Percents:
+							OldWidthValue = Convert.ToInt32(this.nedHeight.Value);
 							this.nedWidth.Value = this.nedHeight.Value;
 							break;
 					}
