@@ -85,9 +85,9 @@ namespace A
             if (flag)
             {
                 this.UpdateLuminotechnicalValues();
-                // Keeps the caller's array instance rather than a copy, so later changes to that
-                // array also change the stored history.
-                this.contourHistory = values;
+                // Keeps a copy of the caller's array, so later changes to that array do not
+                // change the stored history.
+                this.contourHistory = (float[])values.Clone();
             }
         }
 
