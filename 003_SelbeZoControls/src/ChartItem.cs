@@ -509,7 +509,7 @@ namespace SelbeZo.Controls
 
 				// This matches the step line's extension. A series ending at full level before
 				// hour 24 is filled out to the hour-24 edge. The height, topY - topYL, equals H.
-				if (points[points.Count - 1].Y == 1 && points[points.Count - 1].X != 24)
+				if (points.Count > 0 && points[points.Count - 1].Y == 1 && points[points.Count - 1].X != 24)
 				{
 					var start = list[list.Count - 1];
 					int topYL = chart.verticalLineMax;
