@@ -82,7 +82,7 @@ namespace SelbeZo.Output.Documents
                 x0 = (float)(Data.Values[i].Time.TotalSeconds - Data.TimeStart.TotalSeconds);
                 y0 = (float)Data.Values[i].Value - (float)Data.MinValue;
 
-                chartPoints.Add(new Infragistics.Documents.Reports.Graphics.Point(mm(S * (PL + x0 / timeSpan * W)), mm(S * (PT + H - y0 / valRange * H))));
+                chartPoints.Add(new Infragistics.Documents.Reports.Graphics.Point(mm(S * (PL + x0 / timeSpan * W)), mm(S * (PT + H - (valRange != 0 ? y0 / valRange * H : 0)))));
             }
 
             // Plot scaling units
@@ -100,14 +100,14 @@ namespace SelbeZo.Output.Documents
                 // Values above 10 are shown as whole numbers; smaller ones get two decimals.
                 string txt = (y0 > 10 ? y0.ToString("0") : y0.ToString("0.00"));
 
-                C.DrawString(mm(S * PT) - C.GetStringWidth(txt), mm(S * (PT + H / (TicksV - 1) * i - 1.3)), txt);
+                C.DrawString(mm(S * PL) - C.GetStringWidth(txt), mm(S * (PT + H / (TicksV - 1) * i - 1.3)), txt);
             }
 
             y0 = (float)Data.MinValue;
 
             string txt2 = (y0 > 10 ? y0.ToString("0") : y0.ToString("0.00"));
 
-            C.DrawString(mm(S * PT) - C.GetStringWidth(txt2), mm(S * (PT + H - 1.3)), txt2);
+            C.DrawString(mm(S * PL) - C.GetStringWidth(txt2), mm(S * (PT + H - 1.3)), txt2);
 
             // Units
             C.DrawString(mm(3), mm(S * 1), "[kW]");
