@@ -1829,7 +1829,7 @@ namespace SelbeZo.Output.Documents {
                             AddCell(row, even, scene.EAvg.Threshold >= 0 ? GetValueWithDecimals(scene.EAvg.Threshold, true) : "-", null, Alignment.Right);
                             AddCell(row, even, GetValueWithDecimals(scene.EAvg.Total), scene.EAvg.Total < scene.EAvg.Threshold ? Stylesheet.Red : null, Alignment.Right);
                             AddCell(row, even, scene.EMax.Threshold >= 0 ? GetValueWithDecimals(scene.EMax.Threshold, true) : "-", null, Alignment.Right);
-                            AddCell(row, even, GetValueWithDecimals(scene.EMax.Total), scene.EMax.Total > scene.EMax.Threshold ? Stylesheet.Red : null, Alignment.Right);
+                            AddCell(row, even, GetValueWithDecimals(scene.EMax.Total), scene.EMax.Threshold >= 0 && scene.EMax.Total > scene.EMax.Threshold ? Stylesheet.Red : null, Alignment.Right);
                             even = !even;
                         }
                     }
@@ -1904,7 +1904,7 @@ namespace SelbeZo.Output.Documents {
                             AddCell(row, even, scene.LAvg.Threshold >= 0 ? GetValueWithDecimals(scene.LAvg.Threshold, true) : "-", null, Alignment.Right);
                             AddCell(row, even, GetValueWithDecimals(scene.LAvg.Total), scene.LAvg.Total < scene.LAvg.Threshold ? Stylesheet.Red : null, Alignment.Right);
                             AddCell(row, even, scene.LMax.Threshold >= 0 ? GetValueWithDecimals(scene.LMax.Threshold, true) : "-", null, Alignment.Right);
-                            AddCell(row, even, GetValueWithDecimals(scene.LMax.Total), scene.LMax.Total > scene.LMax.Threshold ? Stylesheet.Red : null, Alignment.Right);
+                            AddCell(row, even, GetValueWithDecimals(scene.LMax.Total), scene.LMax.Threshold >= 0 && scene.LMax.Total > scene.LMax.Threshold ? Stylesheet.Red : null, Alignment.Right);
                             even = !even;
                         }
                     }
