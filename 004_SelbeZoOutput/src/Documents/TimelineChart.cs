@@ -69,7 +69,7 @@ namespace SelbeZo.Output.Documents
 
 
             // Value range used for vertical scaling; zero when MinValue equals MaxValue, which
-            // makes the y positions non-finite.
+            // puts every point on the bottom line.
             float iScale = (float)(Data.MaxValue - Data.MinValue);
             List<Point> points = new List<Point>();
             for (int n = 0; n < N; n++)
@@ -81,7 +81,7 @@ namespace SelbeZo.Output.Documents
 
                 // Page coordinates: y grows downward, so the value is subtracted from the plot
                 // bottom.
-                points.Add(new Point(mm(S * (PL + x / dTime * W)), mm(S * (PT + H - z / iScale * H))));
+                points.Add(new Point(mm(S * (PL + x / dTime * W)), mm(S * (PT + H - (iScale != 0 ? z / iScale * H : 0)))));
             }
 
             //GridY
@@ -96,12 +96,12 @@ namespace SelbeZo.Output.Documents
                 float z = (float)Data.MaxValue - (float)tick * (iScale / (TicksV - 1));
                 // Label is right-aligned against the left edge; the 1.3 offset roughly centres the
                 // 7 pt text on the line.
-                C.DrawString(mm(S * PT) - C.GetStringWidth(z.ToString("0")), mm(S * (PT + (H / (TicksV - 1)) * tick - 1.3)), z.ToString("0"));
+                C.DrawString(mm(S * PL) - C.GetStringWidth(z.ToString("0")), mm(S * (PT + (H / (TicksV - 1)) * tick - 1.3)), z.ToString("0"));
             }
             float z2 = (float)Data.MinValue;
             // The loop stops one tick short of the bottom line, so the minimum label is written
             // separately.
-            C.DrawString(mm(S * PT) - C.GetStringWidth(z2.ToString("0")), mm(S * (PT + H - 1.3)), z2.ToString("0"));
+            C.DrawString(mm(S * PL) - C.GetStringWidth(z2.ToString("0")), mm(S * (PT + H - 1.3)), z2.ToString("0"));
             C.DrawString(mm(3), mm(S * 1), "I [%]");
 
             //GridX
