@@ -625,12 +625,16 @@ namespace EULumdatReader
 
         public static void hdrApplyCATLDR(int ldr, WhitePoint wp_ref, float[] wp_dest)
         {
-            // Only D65 is forwarded here, and no log line is written. For any other WhitePoint the
+            // D65 and E are forwarded here, and no log line is written. For any other WhitePoint the
             // method returns without touching the image.
             switch (wp_ref)
             {
                 case WhitePoint.D65:
                     _hdrApplyCATLDR(ldr, "D65", wp_dest);
+                    break;
+
+                case WhitePoint.E:
+                    _hdrApplyCATLDR(ldr, "E", wp_dest);
                     break;
             }
         }
