@@ -125,7 +125,7 @@ namespace EULumdatReader
                     // Candela per kilolumen is scaled by the total flux divided by 1000. The extra
                     // division by pi is applied to every sample, so it only changes the absolute
                     // scale, not the shape.
-                    double intensity = Ldt.GetIntensityForAngle((360d + cAngle) % 360d, gAngle) * Ldt.Data.TotalLuminousFlux / 1000d / Math.PI;
+                    double intensity = Ldt.GetIntensityForAngle((630d - cAngle) % 360d, gAngle) * Ldt.Data.TotalLuminousFlux / 1000d / Math.PI;
                     samples[iC][iG] = new Sample { G = gAngle, C = cAngles[iC], Value = intensity };
                 }
             });
@@ -156,8 +156,8 @@ namespace EULumdatReader
         }
 
         /// <summary>
-        /// Fills IntensityMatrix and returns its largest value. The matrix is accumulated with +=,
-        /// so it is only correct on a fresh instance.
+        /// Fills IntensityMatrix and returns its largest value. The matrix is cleared and then
+        /// accumulated with +=.
         /// </summary>
         private double InterpolateValues()
         {
@@ -207,6 +207,7 @@ namespace EULumdatReader
                         source[i, x] = pixel.I;
                     }
                 });
+                Array.Clear(IntensityMatrix, 0, IntensityMatrix.Length);
                 int subdivisionCount = offsets.Count;
                 for (int k = 0; k < subdivisionCount; k++)
                 {
