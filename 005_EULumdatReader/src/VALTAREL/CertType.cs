@@ -13,6 +13,7 @@ namespace EULumdatReader.VALTAREL
         /// <summary>
         /// The picture is held as a System.Drawing Image.
         /// </summary>
+        [System.Xml.Serialization.XmlIgnore()]
         public Image CertPicto { get; set; }
     }
     /// <summary>
