@@ -65,9 +65,10 @@ namespace EULumdatReader.VALTAREL
 
         private void ReadNonNullValue(XmlReader reader)
         {
+            bool isEmpty = reader.IsEmptyElement;
             reader.ReadStartElement();
             // An empty element, or a read that leaves no value, is treated as no value.
-            if (reader.IsEmptyElement || string.IsNullOrEmpty(reader.Value))
+            if (isEmpty || string.IsNullOrEmpty(reader.Value))
             {
                 hasValue = false;
             }
@@ -86,7 +87,7 @@ namespace EULumdatReader.VALTAREL
                 }
             }
             // An empty element has no end tag to consume.
-            if (!reader.IsEmptyElement)
+            if (!isEmpty)
             {
                 try
                 {
