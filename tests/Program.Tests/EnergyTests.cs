@@ -94,7 +94,7 @@ namespace Program.Tests
             panel.FindForm().Close();
         }
 
-        /// <summary>Export PDF as MainForm.4's YC runs it once its save dialog is answered: RL.FP.LP(F, false,
+        /// <summary>Export PDF as MainForm.Setup's YC runs it once its save dialog is answered: RL.FP.LP(F, false,
         /// file, A4) (YC itself needs the shown main window's output panel). Message boxes are closed.</summary>
         private static List<string> ExportPdf(string pdf)
         {

@@ -57,7 +57,7 @@ namespace Program.Tests
         object Call(string name, params object[] args) =>
             typeof(MainForm).GetMethod(name, Any, null, args.Select(a => a.GetType()).ToArray(), null).Invoke(form, args);
 
-        // A click on a tool of the main window: the dispatcher MainForm.2 subscribed to ToolClick.
+        // A click on a tool of the main window: the dispatcher MainForm.Dispatch subscribed to ToolClick.
         void Click(int keyId) => Click(new ButtonTool(A.StringTable.Get(keyId)));
 
         void Click(ToolBase tool)

@@ -322,7 +322,7 @@ namespace Program.Tests
             {
                 window.Show();
                 window.Tree.InitDataBase();
-                // MainForm.2's ShowRecordFromLxDialog records from the scene selected in the tree into a new scene
+                // MainForm.Dispatch's ShowRecordFromLxDialog records from the scene selected in the tree into a new scene
                 // holding its luminaires, which the control panel then shows.
                 window.Tree.Select(VirtualNodeType.Node, source, true);
                 using (var answer = new System.Windows.Forms.Timer { Interval = 100 })

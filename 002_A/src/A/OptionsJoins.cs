@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using SelbeZo.Data;
 using SelbeZo.Utils;
 
-// The readable names the options dialog (SelbeZo/UI/Dialogs/OptionsForm.2.cs) reads the settings
+// The readable names the options dialog (SelbeZo/UI/Dialogs/OptionsForm.Values.cs) reads the settings
 // by; each hands on to the member OptionsForm.cs stores the same option in.
 namespace A
 {

@@ -22,7 +22,7 @@ namespace A
     internal static class EG { internal static Register P() { return new Register(); } }
     internal static class GG { internal static NoHelpDialog P() { return new NoHelpDialog(); } }
     internal static class JG { internal static MainForm P() { return new MainForm(); } }
-    // The two Help-menu dialogs of MainForm.4 (IS and TS): the form each stood for is not named
+    // The two Help-menu dialogs of MainForm.Setup (IS and TS): the form each stood for is not named
     // anywhere, so the about box and the update notice are taken.
     internal static class VG { internal static Form P() { return new About(); } }
     internal static class YG { internal static Form P() { return new CheckForUpdatesForm(); } }

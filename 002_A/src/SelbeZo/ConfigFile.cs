@@ -3,7 +3,7 @@ using System.Windows.Forms;
 namespace SelbeZo
 {
     /// <summary>
-    /// ConfigFile: MainForm.3's owner of its message boxes, and the state of the picture being drawn.
+    /// ConfigFile: MainForm.ProjectFile's owner of its message boxes, and the state of the picture being drawn.
     /// </summary>
     internal static class ConfigFile
     {

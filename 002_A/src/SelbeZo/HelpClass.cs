@@ -3,7 +3,7 @@ using System.IO;
 namespace SelbeZo
 {
     /// <summary>
-    /// HelpClass: MainForm.3's names for the entries of the project archive and for the folder of
+    /// HelpClass: MainForm.ProjectFile's names for the entries of the project archive and for the folder of
     /// the last project, which it keeps in the recent-files list of the settings (A.HD).
     /// </summary>
     internal sealed class HelpClass

@@ -1,6 +1,6 @@
 namespace SelbeZo.Data
 {
-    /// <summary>MainForm.2's record of a project node: its id (the project's own node is A.KL.F).</summary>
+    /// <summary>MainForm.Dispatch's record of a project node: its id (the project's own node is A.KL.F).</summary>
     internal sealed class TreeNode
     {
         public static readonly int RootID = A.KL.F;

@@ -5,7 +5,7 @@ using SelbeZo.Data;
 namespace SelbeZo.Document
 {
     /// <summary>
-    /// DataBase.Modell.Instance: MainForm.3's names for the project's node tables (A.PP.JM).
+    /// DataBase.Modell.Instance: MainForm.ProjectFile's names for the project's node tables (A.PP.JM).
     /// </summary>
     internal static class DataBase
     {

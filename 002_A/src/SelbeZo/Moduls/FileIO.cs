@@ -4,7 +4,7 @@ using A;
 namespace SelbeZo.Moduls
 {
     /// <summary>
-    /// FileIO.ZipFile: MainForm.3's name for the project model's file (A.LX: the nodes as XML).
+    /// FileIO.ZipFile: MainForm.ProjectFile's name for the project model's file (A.LX: the nodes as XML).
     /// </summary>
     internal static class FileIO
     {

@@ -6,7 +6,7 @@ using A;
 namespace SelbeZo.Moduls
 {
     /// <summary>
-    /// ProjectArchive.Instance: MainForm.3's names for the project archive (A.DP.Q).
+    /// ProjectArchive.Instance: MainForm.ProjectFile's names for the project archive (A.DP.Q).
     /// </summary>
     internal sealed class ProjectArchive
     {

@@ -4,7 +4,7 @@ using SelbeZo.Data;
 namespace SelbeZo.Moduls
 {
     /// <summary>
-    /// Scene.Instance: MainForm.3's names for the project's node states (A.PP.JM).
+    /// Scene.Instance: MainForm.ProjectFile's names for the project's node states (A.PP.JM).
     /// </summary>
     internal sealed class Scene
     {
@@ -36,7 +36,7 @@ namespace SelbeZo.Moduls
         }
     }
 
-    /// <summary>translate: MainForm.3's translations (A.JS); a key without one shows as itself.</summary>
+    /// <summary>translate: MainForm.ProjectFile's translations (A.JS); a key without one shows as itself.</summary>
     internal static class translate
     {
         public static string GetLocTranslation(string key)

@@ -1,7 +1,7 @@
 namespace SelbeZo.Properties
 {
 	/// <summary>
-	/// The images of the scene, group and image menus (MainForm.3): blank placeholders, as their
+	/// The images of the scene, group and image menus (MainForm.ProjectFile): blank placeholders, as their
 	/// image files are not here.
 	/// </summary>
 	internal static partial class Resources

@@ -1,7 +1,7 @@
 namespace SelbeZo.UI
 {
     /// <summary>
-    /// AppSettings.Instance: MainForm.2's names for the settings (A.HD): the recent projects, the
+    /// AppSettings.Instance: MainForm.Dispatch's names for the settings (A.HD): the recent projects, the
     /// first of which is the last one.
     /// </summary>
     internal sealed partial class AppSettings

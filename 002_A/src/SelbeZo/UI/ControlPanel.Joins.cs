@@ -19,7 +19,7 @@ namespace SelbeZo.UI
             CreateZoomlinePanel(PP.JM.GI());
         }
 
-        /// <summary>The controllers of the scene selected in the tree (MainForm.2's luminairePanel.SetScene).</summary>
+        /// <summary>The controllers of the scene selected in the tree (MainForm.Dispatch's luminairePanel.SetScene).</summary>
         public void SetScene(int sceneId, bool projectLevel = false)
         {
             SelbeZo.Data.NodeType type = PP.JM.LM(sceneId);

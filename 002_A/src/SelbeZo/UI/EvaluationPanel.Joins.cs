@@ -136,7 +136,7 @@ namespace SelbeZo.UI
 {
     public partial class EvaluationPanel
     {
-        /// <summary>MainForm.2's HighlightCalcVP: the node picked in the tree goes to the panel's handler of a selected calculation plane.</summary>
+        /// <summary>MainForm.Dispatch's HighlightCalcVP: the node picked in the tree goes to the panel's handler of a selected calculation plane.</summary>
         internal void HighlightCalcVP(int nodeId) { HandleCalcProfileSelected(this, new A.CS(nodeId)); }
     }
 

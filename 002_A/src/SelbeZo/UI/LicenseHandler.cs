@@ -1,7 +1,7 @@
 namespace SelbeZo.UI
 {
     /// <summary>
-    /// The licence check of MainForm.2's load. The licence library's stand-in never validates a
+    /// The licence check of MainForm.Dispatch's load. The licence library's stand-in never validates a
     /// licence, so this answers as an unlicensed copy: OnStart is true and that load stops there.
     /// </summary>
     internal static class LicenseHandler

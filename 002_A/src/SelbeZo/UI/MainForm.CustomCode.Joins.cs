@@ -43,7 +43,7 @@ namespace SelbeZo.UI
 
         private void updateFeatures() => DisableTrialOnlyElements();
 
-        // The tree's right-click menus: the keys MainForm.2 and TreePanel.OnUltraTreeMouseDown name per
+        // The tree's right-click menus: the keys MainForm.Dispatch and TreePanel.OnUltraTreeMouseDown name per
         // node type, each with the tools of the dispatcher (OpenPrj) that act on that node, and the
         // two tools of this part that act on the tree's target and have no key in the dispatcher.
         private const string ReplaceFileKey = "ReplaceImportFile", ReimportKey = "ReimportFolder";

@@ -56,7 +56,7 @@ namespace SelbeZo.UI
         /// <summary>Id of the room shown in the edit panel (GX).</summary>
         private int T;
 
-        // The fields under the names MainForm.4 gives them.
+        // The fields under the names MainForm.Setup gives them.
         private List<ButtonTool> O => mainToolbarButtonTools;
         private string N => fileDescription;
         private PrintDialog XP { get => printDialog; set => printDialog = value; }
@@ -104,10 +104,10 @@ namespace SelbeZo.UI
         public bool IsBusy => opening;
         public bool IsPresenting => DisplayMode == DisplayMode.Presentation;
 
-        /// <summary>Subscribes the tool dispatcher of MainForm.2 (in MainForm.Joins.cs).</summary>
+        /// <summary>Subscribes the tool dispatcher of MainForm.Dispatch (in MainForm.Joins.cs).</summary>
         partial void JoinToolDispatchers();
 
-        /// <summary>Restores the window placement: MainForm.3's RestoreRoot (in MainForm.Joins.cs).</summary>
+        /// <summary>Restores the window placement: MainForm.ProjectFile's RestoreRoot (in MainForm.Joins.cs).</summary>
         partial void EL(int left, int top, int width, int height, FormWindowState state);
 
         /// <summary>Shows the room in the edit panel.</summary>

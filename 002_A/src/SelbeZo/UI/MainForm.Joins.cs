@@ -1,5 +1,5 @@
-// The names MainForm.2, MainForm.3 and MainForm.CustomCode give to parts and handlers of the form
-// that MainForm.cs, MainForm.4, the designer part or another part already have: each hands on to
+// The names MainForm.Dispatch, MainForm.ProjectFile and MainForm.CustomCode give to parts and handlers of the form
+// that MainForm.cs, MainForm.Setup, the designer part or another part already have: each hands on to
 // that one. This part compiles together with those three files.
 using System;
 using System.Collections.Generic;
@@ -21,7 +21,7 @@ namespace SelbeZo.UI
             SW_SHOWMAXIMIZED = 3
         }
 
-        /// <summary>MainForm.2's dispatchers: tool clicks, and the menu that updates as it opens.</summary>
+        /// <summary>MainForm.Dispatch's dispatchers: tool clicks, and the menu that updates as it opens.</summary>
         partial void JoinToolDispatchers()
         {
             toolbarsManager.ToolClick += OpenPrj;
@@ -37,7 +37,7 @@ namespace SelbeZo.UI
         // Set while the form closes without asking to save.
         private bool m_goodQuit;
 
-        // MainForm.2's selection state.
+        // MainForm.Dispatch's selection state.
         private int actual_ID;
         private bool isProjectLevel;
         private object actual_selection;
@@ -66,7 +66,7 @@ namespace SelbeZo.UI
         // The copied tree nodes and their parent, kept for the paste.
         private List<A.PX> sourceDragSelection { get => saveNodes; set => saveNodes = value; }
         private int sourceParentId { get => saveNodesCount; set => saveNodesCount = value; }
-        // MainForm.2's panes, as the panels of this window that do their work.
+        // MainForm.Dispatch's panes, as the panels of this window that do their work.
         private MainPanel sceneEditorPanel => mainPanel;
         private MainPanel viewPanel => mainPanel;
         private ControlPanel luminairePanel => controlPanel;
@@ -78,7 +78,7 @@ namespace SelbeZo.UI
         public int ImportScene(int roomId, string path) => addLightAimObjById(roomId, path);
         // A photometry file dropped on the facade's luminaires becomes a library entry of the facade.
         public int ImportGard(int roomId, string path) => Path.GetExtension(path) == ".obj" ? addLightAimObjById(roomId, path) : Viewer.ImportForm.Instance.Import(roomId, path);
-        // The tree's context menus for one node and for several: the menus MainForm.2 picks per node type.
+        // The tree's context menus for one node and for several: the menus MainForm.Dispatch picks per node type.
         public string GetSingleSceneNodeContextMenuName(NodeType type) => GetNodeDisplayedText(type);
         public string GetMultipleSceneNodeContextMenuName(NodeType type) => GetNodeStatusBarText(type);
         private void AddSubTool(string caption, string key, string parentMenuKey, bool isFirstInGroup) => WC(caption, key, parentMenuKey, isFirstInGroup);

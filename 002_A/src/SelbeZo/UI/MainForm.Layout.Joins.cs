@@ -1,4 +1,4 @@
-// The panel-configuration menu (A.CA.P(17436)) as MainForm.4 fills it (QC, RC) and the options
+// The panel-configuration menu (A.CA.P(17436)) as MainForm.Setup fills it (QC, RC) and the options
 // dialog reads it (its first entry and the user-definition entry are not configurations): the
 // delete (HC) and define (SaveConfiguration) entries, a configuration loaded by its entry, and the
 // display mode chosen in the options dialog applied when its notice (A.LJ.J) comes.

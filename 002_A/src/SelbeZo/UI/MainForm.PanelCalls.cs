@@ -3,7 +3,7 @@ using System.Windows.Forms;
 namespace SelbeZo.UI
 {
     /// <summary>
-    /// The names MainForm.cs and MainForm.4 call the main panel and the timeline by (KP and QP in
+    /// The names MainForm.cs and MainForm.Setup call the main panel and the timeline by (KP and QP in
     /// MainForm.XS, the Shift forwarding of the form's key handlers), handed on to their members.
     /// </summary>
     internal static class MainFormPanelCalls

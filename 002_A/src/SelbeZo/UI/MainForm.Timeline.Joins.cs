@@ -1,4 +1,4 @@
-// MainForm.2's OnProjectControl for the panels that show the selected scene (timeline, player bar, evaluation, chart), and
+// MainForm.Dispatch's OnProjectControl for the panels that show the selected scene (timeline, player bar, evaluation, chart), and
 // its add-dynamic-scene tool for static scenes selected in the tree (the inspector's creator).
 using System;
 using System.Collections.Generic;

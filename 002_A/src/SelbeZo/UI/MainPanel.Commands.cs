@@ -1,6 +1,6 @@
 namespace SelbeZo.UI
 {
-    /// <summary>MainForm.2's view commands (its sceneEditorPanel.Commands).</summary>
+    /// <summary>MainForm.Dispatch's view commands (its sceneEditorPanel.Commands).</summary>
     public partial class MainPanel
     {
         internal ViewCommands Commands

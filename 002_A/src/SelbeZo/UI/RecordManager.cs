@@ -3,7 +3,7 @@ using SelbeZo.UI.Dialogs;
 namespace SelbeZo.UI
 {
     /// <summary>
-    /// RecordManager.Instance: MainForm.2's recording of the lights (from the light controller)
+    /// RecordManager.Instance: MainForm.Dispatch's recording of the lights (from the light controller)
     /// into a new dynamic scene of the room (A.PP).
     /// </summary>
     internal sealed class RecordManager

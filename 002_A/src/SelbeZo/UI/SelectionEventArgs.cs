@@ -2,7 +2,7 @@ using System;
 
 namespace SelbeZo.UI
 {
-    /// <summary>The node a notice of MainForm.2 is about.</summary>
+    /// <summary>The node a notice of MainForm.Dispatch is about.</summary>
     internal sealed class SelectionEventArgs : EventArgs
     {
         public SelectionEventArgs(int id)
@@ -13,7 +13,7 @@ namespace SelbeZo.UI
         public int ID { get; private set; }
     }
 
-    /// <summary>A status text for the status bar (MainForm.2).</summary>
+    /// <summary>A status text for the status bar (MainForm.Dispatch).</summary>
     internal sealed class AppStatusEventArgs : EventArgs
     {
         public string Text { get; set; }

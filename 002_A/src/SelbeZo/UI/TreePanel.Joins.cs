@@ -21,7 +21,7 @@ namespace SelbeZo.UI
         internal void LM() { Init(); }
         internal void SM() { RefreshInspector(); }
 
-        // The names MainPanel and MainForm.2 use.
+        // The names MainPanel and MainForm.Dispatch use.
         public event System.EventHandler Changed { add { SelectionChange += value; } remove { SelectionChange -= value; } }
         public int SelectedNodeId { get { return SelectedID; } }
         public int SelectedNodeID { get { return SelectedID; } }
@@ -35,11 +35,11 @@ namespace SelbeZo.UI
         public void Select(VirtualNodeType type, int id, bool forceUpdate) { SelectNode(type, id, forceUpdate); }
         public void InitDataBase() { Init(); }
         public void RefreshTreeView() { Init(); }
-        /// <summary>The scene MainForm.2 shows.</summary>
+        /// <summary>The scene MainForm.Dispatch shows.</summary>
         public int ActSelectedRoom_ID { get; set; }
         public int ActSceneFolder { get; private set; }
         public void SetActSceneFolder(int id) { ActSceneFolder = id; }
-        /// <summary>The selection (type and id of each node: MainForm.2's PhotometricPlugInInfo).</summary>
+        /// <summary>The selection (type and id of each node: MainForm.Dispatch's PhotometricPlugInInfo).</summary>
         public List<A.PX> GetSelectedNodePlugInInfo() { return GetSelection(); }
 
         // The names MainForm.CustomCode uses for the tree (its myUltraTree): copy takes the

@@ -12,7 +12,7 @@ namespace SelbeZo.UI
         }
     }
 
-    /// <summary>The user's role of MainForm.2: editing the project, or only showing it.</summary>
+    /// <summary>The user's role of MainForm.Dispatch: editing the project, or only showing it.</summary>
     internal enum UserStates
     {
         User,
@@ -20,7 +20,7 @@ namespace SelbeZo.UI
     }
 
     /// <summary>
-    /// MainForm.2's local databases (luminaire records, spectra): the core keeps all of its data in
+    /// MainForm.Dispatch's local databases (luminaire records, spectra): the core keeps all of its data in
     /// the project and the settings, so there is nothing to set up or to update.
     /// </summary>
     internal static class LocalDatabase

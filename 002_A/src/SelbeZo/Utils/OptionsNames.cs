@@ -1,4 +1,4 @@
-// The readable names the options dialog (OptionsForm.cs, OptionsForm.2.cs) uses that have no
+// The readable names the options dialog (OptionsForm.cs, OptionsForm.Values.cs) uses that have no
 // class of their own in the tree; each hands on to the core (A.AP's country table, the project's
 // properties A.PP.JM.IM, the localiser UA/IR, the day flags A.CM, the program settings' enums).
 using System;

@@ -5,8 +5,8 @@ using A;
 namespace SelbeZo.UI.Dialogs
 {
     /// <summary>
-    /// The names OptionsForm.cs and OptionsForm.Designer_V1.cs call, handed on to the methods of
-    /// OptionsForm.2.cs that do the same work.
+    /// The names OptionsForm.cs and OptionsForm.Designer.cs call, handed on to the methods of
+    /// OptionsForm.Values.cs that do the same work.
     /// </summary>
     public partial class OptionsForm
     {

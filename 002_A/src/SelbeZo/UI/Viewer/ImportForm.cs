@@ -7,7 +7,7 @@ namespace SelbeZo.UI.Viewer
 {
     /// <summary>
     /// Imports a photometry file into the project as a facade luminaire library entry, read by
-    /// A.PP.FA (MainForm.3's importLDTFile; MainForm.ImportGard can hand on to Import).
+    /// A.PP.FA (MainForm.ProjectFile's importLDTFile; MainForm.ImportGard can hand on to Import).
     /// </summary>
     internal sealed class ImportForm
     {

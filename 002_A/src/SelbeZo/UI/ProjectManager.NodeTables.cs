@@ -6,7 +6,7 @@ using SelbeZo.Data;
 namespace SelbeZo.UI
 {
     /// <summary>
-    /// The names MainForm.2 uses for the project's node tables (A.PP).
+    /// The names MainForm.Dispatch uses for the project's node tables (A.PP).
     /// </summary>
     internal sealed partial class ProjectManager
     {

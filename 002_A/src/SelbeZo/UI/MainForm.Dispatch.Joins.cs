@@ -1,4 +1,4 @@
-// The members MainForm.2 and MainForm.3 call that no other part of the form has: each hands on to
+// The members MainForm.Dispatch and MainForm.ProjectFile call that no other part of the form has: each hands on to
 // the core (A.PP), to this window's panels or to a handler of another part.
 using System;
 using System.Collections.Generic;
@@ -11,11 +11,11 @@ namespace SelbeZo.UI
 {
     public partial class MainForm
     {
-        // MainForm.3's file list (the tree keeps the project's state) and its extra pane.
+        // MainForm.ProjectFile's file list (the tree keeps the project's state) and its extra pane.
         private TreePanel m_listView => treePanel;
         private OutputPanel m_extraPanel => outputPanel;
 
-        // MainForm.2's panes, as the panels of this window that show the same.
+        // MainForm.Dispatch's panes, as the panels of this window that show the same.
         private EvaluationPanel calculationPlanePanel => evaluationPanel;
         private ChartPanel spectrumPanel => chartPanel;
         private TimelinePanel daylightPanel => timelinePanel;
@@ -41,7 +41,7 @@ namespace SelbeZo.UI
             SaveCleanState();
         }
 
-        // MainForm.3's steps around opening, saving and replacing a project.
+        // MainForm.ProjectFile's steps around opening, saving and replacing a project.
         private void delOldData() => KP.ClearNode();
         private void disableAllControls() => ZP.EP();
         private void initializeMyControls(bool newProject) { SetTreeView(); UpdateMostRecentMenu(); HS(newProject); }
@@ -51,7 +51,7 @@ namespace SelbeZo.UI
         private void SelectTreeNode(int nodeId) => ZP.VP(VirtualNodeType.Node, nodeId);
         private void saveDateiFavoritenbrowser() => A.HD.W.N();
 
-        // MainForm.2's load steps (its OnLoad stops at the licence check) and its notices.
+        // MainForm.Dispatch's load steps (its OnLoad stops at the licence check) and its notices.
         private void InitializeUI(bool firstTime) => LS();
         private void InitWindow() => SetFileText();
         private void InitToolbars() => ResetPopUpToolbarToolVisibility();
@@ -62,7 +62,7 @@ namespace SelbeZo.UI
         private void ProjMan_OnClose(object sender, EventArgs e) => delOldData();
         private void ProjMan_OnRefresh(object sender, EventArgs e) => SetFileText();
 
-        // MainForm.2's tool handlers.
+        // MainForm.Dispatch's tool handlers.
         private void ShowProjectProperties() => SelectTreeNode(A.KL.F);
         private void ShowRoomProperties() => SelectTreeNode(SelectedRoom());
         private void AddRoom() => SelectTreeNode(A.PP.JM.KX());
@@ -146,7 +146,7 @@ namespace SelbeZo.UI
     }
 
     /// <summary>
-    /// The panel calls of MainForm.2 that tell a panel the shown scene or node: the timeline shows the
+    /// The panel calls of MainForm.Dispatch that tell a panel the shown scene or node: the timeline shows the
     /// scene's tracks, the view its player bar, the evaluation panel takes the scene as its calculation
     /// object and the chart panel its energy log; the other panels follow the tree's selection through
     /// the core's notices (ProjectManager.SelectScene selects it).

@@ -5,7 +5,7 @@ using SelbeZo.Data;
 namespace SelbeZo.UI
 {
     /// <summary>
-    /// The names MainForm.3 uses for the tree (its m_treeView): the path of the selected node, the
+    /// The names MainForm.ProjectFile uses for the tree (its m_treeView): the path of the selected node, the
     /// project's node, and the tree's state in a saved project.
     /// </summary>
     public partial class TreePanel
@@ -40,7 +40,7 @@ namespace SelbeZo.UI
 
 namespace A
 {
-    /// <summary>PathElement (MainForm.3): a node on the selected node's path.</summary>
+    /// <summary>PathElement (MainForm.ProjectFile): a node on the selected node's path.</summary>
     public sealed partial class PX
     {
         public SelbeZo.Data.VirtualNodeType m_type { get { return NodeType; } }

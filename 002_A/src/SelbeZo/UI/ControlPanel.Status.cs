@@ -2,7 +2,7 @@ using System;
 
 namespace SelbeZo.UI
 {
-    /// <summary>MainForm.2's status notice of the control panel (its luminairePanel).</summary>
+    /// <summary>MainForm.Dispatch's status notice of the control panel (its luminairePanel).</summary>
     public partial class ControlPanel
     {
         /// <summary>The panel shows its state itself and reports none to the status bar.</summary>
