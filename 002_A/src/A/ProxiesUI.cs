@@ -26,7 +26,6 @@ namespace A
     // anywhere, so the about box and the update notice are taken.
     internal static class VG { internal static Form P() { return new About(); } }
     internal static class YG { internal static Form P() { return new CheckForUpdatesForm(); } }
-    // DynamicSceneStoreForm is a missing UI class (a later issue); the proxy is written against it.
     internal static class WV { internal static DynamicSceneStoreForm P(int studioId, TimeSpan duration) { return new DynamicSceneStoreForm(studioId, duration); } }
 
     internal static class PG { internal static void P(MainForm form, bool value) { form.DebugInfoMode = value; } }
