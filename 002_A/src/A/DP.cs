@@ -95,7 +95,7 @@ namespace A
             }
             archivePath = fileName;
             Byte[] c = new Byte[3];
-            int i = source.Read(c, 0, 3);
+            source.Read(c, 0, 3);
             ASCIIEncoding enc = new System.Text.ASCIIEncoding();
             String c_s = enc.GetString(c);
             // If the marker is present, a length byte follows and that many bytes set up the
@@ -135,7 +135,7 @@ namespace A
             }
             // In both cases the archive ends up on a MemoryStream and the file handle is already
             // closed.
-            long __2 = source.Seek(0, SeekOrigin.Begin);
+            source.Seek(0, SeekOrigin.Begin);
             archiveStream = source;
             archive = new ZipFile(source);
             archive.Password = this.password;

@@ -119,13 +119,13 @@ namespace A
         /// </summary>
         public static void C(Control control)
         {
-            int _result = D(control.Handle, WM_SETREDRAW, false, 0);
+            D(control.Handle, WM_SETREDRAW, false, 0);
         }
         public static void S(Control control)
         {
             // Re-enabling redraw does not repaint by itself, so Refresh repaints whatever changed
             // while redraw was off.
-            int _result = D(control.Handle, WM_SETREDRAW, true, 0);
+            D(control.Handle, WM_SETREDRAW, true, 0);
             control.Refresh();
         }
     }

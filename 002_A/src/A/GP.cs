@@ -56,7 +56,7 @@ namespace A
                 if (this.writer != null)
                 {
                     // EndWriting runs before the writer is released so the file is finished first.
-                    int num = this.writer.EndWriting();
+                    this.writer.EndWriting();
                 }
                 this.isWriting = false;
             }

@@ -31,8 +31,8 @@ namespace A
 				// before ToString.
 				StringBuilder sb = new StringBuilder(String.Format(CA.P(69794), controlName, strUsedToolName));
 
-				StringBuilder sbe0 = sb.Replace(' ', '_');
-				StringBuilder sbeb = sb.Replace(CA.P(13139), CA.P(41089));
+				sb.Replace(' ', '_');
+				sb.Replace(CA.P(13139), CA.P(41089));
 
 				strUsedToolName = sb.ToString();
 

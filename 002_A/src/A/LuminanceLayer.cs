@@ -218,8 +218,8 @@ namespace A
 			}
             
 			// A luminaireIndex of -1 is passed through unchanged.
-			int num = AC.FX(luminaireIndex);
-			int num2 = AC.BM(luminaireIndex);
+			AC.FX(luminaireIndex);
+			AC.BM(luminaireIndex);
 		}
 		
 		public void Release()

@@ -235,23 +235,23 @@ namespace A
                         if (levels.L[1] > 0)
                         {
                             boundIlluminanceMap = AC.OL(this.illuminanceMapId, 24, 1f);
-                            var boundMultiplierC = AC.OL(this.illuminanceMapId, 18, A.ZM.J[0]);
-                            var boundMultiplierM = AC.OL(this.illuminanceMapId, 19, A.ZM.J[1]);
-                            var boundMultiplierY = AC.OL(this.illuminanceMapId, 20, A.ZM.J[2]);
-                            var boundLumInBin = AC.OL(this.illuminanceMapId, 21, levels.L[0]);
-                            var boundLumInC = AC.OL(this.illuminanceMapId, 22, levels.L[1]);
-                            var boundLumInM = AC.OL(this.illuminanceMapId, 23, levels.L[2]);
+                            AC.OL(this.illuminanceMapId, 18, A.ZM.J[0]);
+                            AC.OL(this.illuminanceMapId, 19, A.ZM.J[1]);
+                            AC.OL(this.illuminanceMapId, 20, A.ZM.J[2]);
+                            AC.OL(this.illuminanceMapId, 21, levels.L[0]);
+                            AC.OL(this.illuminanceMapId, 22, levels.L[1]);
+                            AC.OL(this.illuminanceMapId, 23, levels.L[2]);
                         }
                     }
                     else if (this.WJ == SelbeZo.Data.LuminaireType.TunableWhite)
                     {
                         boundIlluminanceMap = AC.OL(this.illuminanceMapId, 24, 1f);
-                        var boundMultiplierC = AC.OL(this.illuminanceMapId, 18, A.ZM.J[0]);
-                        var boundMultiplierM = AC.OL(this.illuminanceMapId, 19, A.ZM.J[1]);
-                        var boundMultiplierY = AC.OL(this.illuminanceMapId, 20, A.ZM.J[2]);
-                        var boundLumInBin = AC.OL(this.illuminanceMapId, 21, levels.D[0]);
-                        var boundLumInC = AC.OL(this.illuminanceMapId, 22, levels.D[1]);
-                        var boundLumInM = AC.OL(this.illuminanceMapId, 23, levels.D[2]);
+                        AC.OL(this.illuminanceMapId, 18, A.ZM.J[0]);
+                        AC.OL(this.illuminanceMapId, 19, A.ZM.J[1]);
+                        AC.OL(this.illuminanceMapId, 20, A.ZM.J[2]);
+                        AC.OL(this.illuminanceMapId, 21, levels.D[0]);
+                        AC.OL(this.illuminanceMapId, 22, levels.D[1]);
+                        AC.OL(this.illuminanceMapId, 23, levels.D[2]);
                     }
                     // The scale is fixed at 1, so the levels in J pass through unchanged.
                     double maxLuminance = 1;
@@ -306,9 +306,9 @@ namespace A
                     }
                     var beamAngleMapIndex = Render.ZP;
                     var beamAngleMap = VI.L(beamAngleMapIndex);
-                    var backgroundLumMap = AC.OL(this.illuminanceMapId, 6, A.ZM.P[0]);
-                    var backgroundLumC = AC.OL(this.illuminanceMapId, 7, A.ZM.P[1]);
-                    var backgroundLumM = AC.OL(this.illuminanceMapId, 8, A.ZM.P[2]);
+                    AC.OL(this.illuminanceMapId, 6, A.ZM.P[0]);
+                    AC.OL(this.illuminanceMapId, 7, A.ZM.P[1]);
+                    AC.OL(this.illuminanceMapId, 8, A.ZM.P[2]);
                     AC.KD(4114, 1);
                     AC.OD(4115, beamAngleMap[0]); AC.OD(4116, beamAngleMap[1]); AC.OD(4117, beamAngleMap[2]);
                     AC.OD(4118, A.ZM.J[0]); AC.OD(4119, A.ZM.J[1]); AC.OD(4120, A.ZM.J[2]);

@@ -112,7 +112,7 @@ namespace A
                     int delta = unchecked((short)((long)m.WParam >> 0x10 & 0xFFFFL));
                     ((KM)(_ctl as KM)).F(delta);
                 }
-                IntPtr _result = SendMessage(_ptr, m.Msg, m.WParam, m.LParam);
+                SendMessage(_ptr, m.Msg, m.WParam, m.LParam);
                 // Returning true consumes the original message, so it is not also delivered to the
                 // focused window.
                 return true;

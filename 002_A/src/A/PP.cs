@@ -2248,7 +2248,7 @@ namespace A
 									}
 									else
 									{
-										DialogResult dialogResult = System.Windows.Forms.MessageBox.Show(A.UA.P(A.CA.P(5869)), A.UA.P(A.CA.P(1846)), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+										System.Windows.Forms.MessageBox.Show(A.UA.P(A.CA.P(5869)), A.UA.P(A.CA.P(1846)), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
                                         return false;
 									}
 								}
@@ -2274,7 +2274,7 @@ namespace A
 							flag = false;
 							if (!flag2)
 							{
-								DialogResult dialogResult2 = System.Windows.Forms.MessageBox.Show(A.UA.P(A.CA.P(5869)), A.UA.P(A.CA.P(1846)), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+								System.Windows.Forms.MessageBox.Show(A.UA.P(A.CA.P(5869)), A.UA.P(A.CA.P(1846)), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
                                 return false;
 							}
 							P = SelbeZo.Data.ImageMode.HDR;
@@ -2304,7 +2304,7 @@ namespace A
 			C = (short)list.Count;
 			if (list.Count == 0)
 			{
-				DialogResult dialogResult3 = System.Windows.Forms.MessageBox.Show(A.UA.P(A.CA.P(5869)), A.UA.P(A.CA.P(1846)), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+				System.Windows.Forms.MessageBox.Show(A.UA.P(A.CA.P(5869)), A.UA.P(A.CA.P(1846)), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
 				return false;
 			}
 			// In Advanced mode every file with extension 6011 must have a value file that passes
@@ -2329,7 +2329,7 @@ namespace A
 						}
 						if (D != A.ZM.VJ.IM(path, P))
 						{
-							DialogResult dialogResult4 = System.Windows.Forms.MessageBox.Show(A.UA.P(A.CA.P(5869)), A.UA.P(A.CA.P(1846)), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+							System.Windows.Forms.MessageBox.Show(A.UA.P(A.CA.P(5869)), A.UA.P(A.CA.P(1846)), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
                             return false;
 						}
 					}
@@ -2356,13 +2356,13 @@ namespace A
 						string text = array[i];
 						if (!System.IO.File.Exists(A.ZM.VJ.HM(text, true)))
 						{
-							DialogResult dialogResult = System.Windows.Forms.MessageBox.Show(A.UA.P(A.CA.P(6025)) + A.CA.P(6086) + A.ZM.VJ.HM(text, false) + A.UA.P(A.CA.P(6089)), A.UA.P(A.CA.P(1846)), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+							System.Windows.Forms.MessageBox.Show(A.UA.P(A.CA.P(6025)) + A.CA.P(6086) + A.ZM.VJ.HM(text, false) + A.UA.P(A.CA.P(6089)), A.UA.P(A.CA.P(1846)), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
 							bool result = false;
 							return result;
 						}
 						if (!System.IO.File.Exists(A.ZM.VJ.VM(text, true)))
 						{
-							DialogResult dialogResult2 = System.Windows.Forms.MessageBox.Show(A.CA.P(6144) + A.UA.P(A.CA.P(6153)) + A.CA.P(6086) + A.ZM.VJ.VM(text, false) + A.CA.P(6086) + A.UA.P(A.CA.P(6089)), A.UA.P(A.CA.P(1846)), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+							System.Windows.Forms.MessageBox.Show(A.CA.P(6144) + A.UA.P(A.CA.P(6153)) + A.CA.P(6086) + A.ZM.VJ.VM(text, false) + A.CA.P(6086) + A.UA.P(A.CA.P(6089)), A.UA.P(A.CA.P(1846)), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
 							bool result = false;
 							return result;
 						}
@@ -2425,7 +2425,7 @@ namespace A
 			}
 			catch (System.Exception ex)
 			{
-				DialogResult dialogResult4 = System.Windows.Forms.MessageBox.Show(ex.Message, A.UA.P(A.CA.P(1846)), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+				System.Windows.Forms.MessageBox.Show(ex.Message, A.UA.P(A.CA.P(1846)), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
 				bool result = false;
 				return result;
 			}
@@ -2483,7 +2483,7 @@ namespace A
 			}
 			catch (System.Exception ex)
 			{
-				DialogResult dialogResult3 = System.Windows.Forms.MessageBox.Show(ex.Message, A.UA.P(A.CA.P(1846)), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+				System.Windows.Forms.MessageBox.Show(ex.Message, A.UA.P(A.CA.P(1846)), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
 				bool result = false;
 				return result;
 			}
@@ -2584,7 +2584,7 @@ namespace A
 									text4 += string.Format(A.UA.P(A.CA.P(6550)), num2);
 								}
 								bool flag;
-								DialogResult dialogResult = SelbeZo.UI.Dialogs.CheckboxMessageBox.S(text4, A.UA.P(A.CA.P(5674)), MessageBoxIcon.Exclamation, out flag);
+								SelbeZo.UI.Dialogs.CheckboxMessageBox.S(text4, A.UA.P(A.CA.P(5674)), MessageBoxIcon.Exclamation, out flag);
 								// Ticking the checkbox turns the warning off for all later
 								// imports.
 								A.HD.W.H.AX = !flag;
@@ -6428,7 +6428,7 @@ namespace A
 			// otherwise nothing is changed.
 			if ((int)count != num)
 			{
-				DialogResult dialogResult4 = System.Windows.Forms.MessageBox.Show(A.UA.P(A.CA.P(6749)), A.UA.P(A.CA.P(1846)), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+				System.Windows.Forms.MessageBox.Show(A.UA.P(A.CA.P(6749)), A.UA.P(A.CA.P(1846)), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
 				return;
 			}
 			foreach (MJ current in list)
@@ -6441,7 +6441,7 @@ namespace A
 						string[] files2 = System.IO.Directory.GetFiles(F, text2 + A.CA.P(6020));
 						if (files2.Length != 1)
 						{
-							DialogResult dialogResult = System.Windows.Forms.MessageBox.Show(string.Format(A.UA.P(A.CA.P(6684)), text2), A.UA.P(A.CA.P(1846)), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+							System.Windows.Forms.MessageBox.Show(string.Format(A.UA.P(A.CA.P(6684)), text2), A.UA.P(A.CA.P(1846)), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
 							return;
 						}
 						if (imageMode == SelbeZo.Data.ImageMode.Advanced)
@@ -6451,13 +6451,13 @@ namespace A
 							// files in Advanced mode.
 							if (files2.Length != 2)
 							{
-								DialogResult dialogResult2 = System.Windows.Forms.MessageBox.Show(string.Format(A.UA.P(A.CA.P(6684)), text2), A.UA.P(A.CA.P(1846)), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+								System.Windows.Forms.MessageBox.Show(string.Format(A.UA.P(A.CA.P(6684)), text2), A.UA.P(A.CA.P(1846)), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
 								return;
 							}
 							files2 = System.IO.Directory.GetFiles(F, A.ZM.VJ.VM(text2, false));
 							if (files2.Length != 1)
 							{
-								DialogResult dialogResult3 = System.Windows.Forms.MessageBox.Show(string.Format(A.UA.P(A.CA.P(6684)), text2), A.UA.P(A.CA.P(1846)), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+								System.Windows.Forms.MessageBox.Show(string.Format(A.UA.P(A.CA.P(6684)), text2), A.UA.P(A.CA.P(1846)), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
 								return;
 							}
 						}

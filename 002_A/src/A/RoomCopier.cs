@@ -99,7 +99,7 @@ namespace A
                 // Copies the direct children, including the folders, by node only. The folder
                 // contents are filled in by the loops below, which look up these folders in the
                 // new room through SL.
-                int childId = this.CopyNode(child.W, newRoomId);
+                this.CopyNode(child.W, newRoomId);
             }
 
             // luminaires
@@ -107,13 +107,13 @@ namespace A
             {
                 // Luminaires are copied first so their old-to-new ids are in idMap before control
                 // groups and scenes resolve their references.
-                int luminaireId = this.CopyRoomLuminaire(luminaire.W, newRoomId);
+                this.CopyRoomLuminaire(luminaire.W, newRoomId);
             }
 
             // daylight sets
             foreach (KL daylight in this.GetFolderChildren(roomId, NodeType.DaylightFolder))
             {
-                int daylightId = this.CopyDaylight(daylight.W, newRoomId);
+                this.CopyDaylight(daylight.W, newRoomId);
             }
 
             // control groups
@@ -121,7 +121,7 @@ namespace A
             {
                 // Control groups need the luminaire mappings from above. Any luminaire id that was
                 // not mapped is kept unchanged and still points into the source room.
-                int controlGroupId = CopyControlGroup(controlGroup.W, newRoomId);
+                CopyControlGroup(controlGroup.W, newRoomId);
             }
 
             // static scenes
@@ -130,19 +130,19 @@ namespace A
                 // Scenes come after luminaires, daylight sets and control groups because
                 // CopySceneContent maps the pattern ids and the CP and SP references through
                 // idMap.
-                int staticSceneId = CopyStaticScene(staticScene.W, newRoomId);
+                CopyStaticScene(staticScene.W, newRoomId);
             }
 
             // dynamic scenes
             foreach (KL dynamicScene in this.GetFolderChildren(roomId, NodeType.DynamicScenesFolder))
             {
-                int dynamicSceneId = this.CopyDynamicScene(dynamicScene.W, newRoomId);
+                this.CopyDynamicScene(dynamicScene.W, newRoomId);
             }
 
             // calculation planes
             foreach (KL plane in this.GetFolderChildren(roomId, NodeType.CalculationPlanesFolder))
             {
-                int planeId = CopyCalculationPlane(plane.W, newRoomId);
+                CopyCalculationPlane(plane.W, newRoomId);
             }
 
             // If any copy step throws, this line is never reached, and the flag stays false for
@@ -396,7 +396,7 @@ namespace A
             {
                 // The call passes the source set id. CopyDaylightItem looks the item up again by
                 // its id D in that set.
-                int itemId = this.CopyDaylightItem(daylightId, item.D, newId);
+                this.CopyDaylightItem(daylightId, item.D, newId);
             }
 
             this.idMap.Add(daylightId, newId);
@@ -481,9 +481,9 @@ namespace A
 
             // create base info
             RD source = PP.JM.ZM(controlGroupId);
-            RD target = PP.JM.ZM(newId);
+            PP.JM.ZM(newId);
             // Creates the pattern for the new group inside the target control group targetId.
-            PJ pattern = CC.RP.WP(targetId, newId, false);
+            CC.RP.WP(targetId, newId, false);
 
             this.idMap.Add(controlGroupId, newId);
 

@@ -109,7 +109,7 @@ namespace A
 			double weightSum = SC.F(srcSet);
 			double red = 0.0, green = 0.0, blue = 0.0;
 			float[] radiance = SC.J( srcSet );
-			float maxChannel = Math.Max( radiance[0], Math.Max( radiance[1], radiance[2] ) );
+			Math.Max( radiance[0], Math.Max( radiance[1], radiance[2] ) );
 
 			for(int index = 0; index < srcSet.EJ.Count; index ++ )
 			{

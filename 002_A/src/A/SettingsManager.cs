@@ -120,7 +120,7 @@ namespace A
 			velSettingsPath = Path.Combine(data_path, VEL_SETTINGS_FILEAME);
 			dataFolderPath = Path.Combine(data_path, DATA_FOLDER);
 			// CreateDirectory does nothing if the folder already exists.
-			var dir = Directory.CreateDirectory(this.dataFolderPath);
+			Directory.CreateDirectory(this.dataFolderPath);
 		}
 
         // Singleton access to the settings manager
@@ -428,7 +428,7 @@ namespace A
                 if (level.L == id)
                 {
                     // Leaving the loop straight after removal keeps the enumeration valid.
-                    bool flag = this.settings.JM.Remove(level);
+                    this.settings.JM.Remove(level);
                     break;
                 }
             }
@@ -451,7 +451,7 @@ namespace A
         internal void RemoveRecentFile(string path)
         {
             // Exact, case-sensitive match, unlike the case-insensitive check in AddRecentFile.
-            bool flag = this.Settings.MX.Remove(path);
+            this.Settings.MX.Remove(path);
         }
 	}
 }

@@ -137,7 +137,7 @@ namespace A
                     text = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
                 }
                 text = Path.Combine(text, CA.P(119070));
-                DirectoryInfo directoryInfo = Directory.CreateDirectory(text);
+                Directory.CreateDirectory(text);
                 return text;
             }
         }
@@ -148,7 +148,7 @@ namespace A
                 string text = Path.Combine(Path.GetTempPath(), CA.P(119070));
                 if (!Directory.Exists(text))
                 {
-                    DirectoryInfo directoryInfo = Directory.CreateDirectory(text);
+                    Directory.CreateDirectory(text);
                 }
                 return text;
             }
@@ -339,7 +339,7 @@ namespace A
         {
             // The index -8 is GWL_HWNDPARENT, which sets the owner window. The owned splash then
             // stays above the main window instead of behind it.
-            int num = YI.SetWindowLong(new HandleRef(window, window.Handle), -8, new HandleRef(owner, owner.Handle));
+            YI.SetWindowLong(new HandleRef(window, window.Handle), -8, new HandleRef(owner, owner.Handle));
         }
 
         /// <summary>

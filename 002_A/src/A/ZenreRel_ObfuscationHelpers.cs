@@ -100,7 +100,7 @@ namespace A
                 // A handle of 0 means the key was never opened, so there is nothing to close.
                 if (hkResult != 0)
                 {
-                    uint lol = RegCloseKey(hkResult);
+                    RegCloseKey(hkResult);
                 }
             }
         }
