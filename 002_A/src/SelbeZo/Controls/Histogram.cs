@@ -157,7 +157,7 @@ namespace SelbeZo.Controls
 			float fWidth = ViewWidth - 2.0f * fX;
 			float fHeight = ViewHeight - PAD - top;
 			int iImage = A.PP.JM.GI();
-			A.UC imageExposureSettings = A.PP.JM.KM( iImage );
+			A.PP.JM.KM( iImage );
 
 			// Retrieve the maximumBinValue from the red bins. This will be needed to scale the bins.
 			int maximumBinValue = 0;

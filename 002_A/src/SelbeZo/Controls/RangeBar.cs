@@ -428,7 +428,7 @@ namespace SelbeZo.Controls
    if (this._dragBar)
    {
     int mode = A.PP.JM.GI();
-    A.UC mwin = A.PP.JM.KM(mode);
+    A.PP.JM.KM(mode);
 
     if (this._dragValue)
     {

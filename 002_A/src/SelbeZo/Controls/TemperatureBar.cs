@@ -290,7 +290,7 @@ namespace SelbeZo.Controls
 			if	(_dragging)
 			{
 				int	index	=	A.PP.JM.GI();
-				A.UC	item	=	A.PP.JM.KM(index);
+				A.PP.JM.KM(index);
 				if	(_draggingMarker)
 				{
 					EP	=	ValueFromPosition(e.X);

@@ -290,7 +290,7 @@ namespace SelbeZo.Controls
                         //convert the colorref to win forms color
                         color = ColorTranslator.FromWin32(col);
                     }
-                    int err = UXTheme.CloseThemeData(theme);
+                    UXTheme.CloseThemeData(theme);
                 }
             }
             if (this.Orientation == Orientation.Horizontal)
@@ -344,7 +344,7 @@ namespace SelbeZo.Controls
                         // State 1 is passed directly as the track state. If theming is unavailable
                         // or the call fails, a sunken 3D border is drawn instead.
                         ok = UXTheme.DrawThemeBackground(theme, hdc, TBP_TRACK, 1, ref r, ref r) == UXTheme.S_OK;
-                        int err = UXTheme.CloseThemeData(theme);
+                        UXTheme.CloseThemeData(theme);
                     }
                 }
                 if (!ok)
@@ -497,7 +497,7 @@ namespace SelbeZo.Controls
             {
                 UXTheme.OSVERSIONINFOEX osvi = new UXTheme.OSVERSIONINFOEX();
                 osvi.dwOSVersionInfoSize = Marshal.SizeOf(osvi);
-                int err = UXTheme.GetVersionEx(ref osvi);
+                UXTheme.GetVersionEx(ref osvi);
                 // Themed drawing is used only on major version 6 or later with app theming active.
                 // Older systems always use the fallback drawing.
                 if (osvi.dwMajorVersion >= 6)   // Vista

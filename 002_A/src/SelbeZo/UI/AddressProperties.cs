@@ -279,7 +279,7 @@ namespace SelbeZo.UI {
         void AddressValue_ValueChanged(object sender, EventArgs e) {
             // Moving focus to PatchOutChannels lets the NumChannel editor commit before the panel
             // is rebuilt; the returned flag is not used.
-            bool hasFocus = this.PatchOutChannels.Focus();
+            this.PatchOutChannels.Focus();
             // Wired to NumChannel.Leave, not to a value change. It stores the new address count,
             // then rebuilds the grid from the project data.
             MethodClass.WorkBook.SetLuminaireAddressCount(nodeID, Convert.ToInt32(this.NumChannel.Value));

@@ -202,10 +202,10 @@ namespace SelbeZo.UI {
             // the secondary header again when JP is off.
             if (room != null) {
                 // Test X
-                bool testX = A.PP.JM.RX(roomId);
+                A.PP.JM.RX(roomId);
 
                 // Test Y
-                bool testY = A.PP.JM.AX(roomId);
+                A.PP.JM.AX(roomId);
 
                 // Set
                 primaryHeaderPanel.Enabled = true;

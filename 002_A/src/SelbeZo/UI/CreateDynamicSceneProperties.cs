@@ -541,7 +541,7 @@ namespace SelbeZo.UI
 				A.CC.RP.ZJ(addSchedule, A.PP.JM.BM(addSchedule).W.WP);
 				return;
 			}
-			DialogResult dialogResult = MessageBox.Show(A.UA.P("Thereisalreadyascheduleeventforthistimespanitisnotcreated"), A.UA.P("Timesmatchingerror"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			MessageBox.Show(A.UA.P("Thereisalreadyascheduleeventforthistimespanitisnotcreated"), A.UA.P("Timesmatchingerror"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 		}
 
 		private void UpdateButtonClick(object sender, EventArgs e)

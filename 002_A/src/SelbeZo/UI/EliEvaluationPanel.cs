@@ -105,7 +105,7 @@ namespace SelbeZo.UI
             bLocked = true;
             this.nodeid = nodeid;
 
-            int nodeid_room = Graph.GraphManager.FindNode(nodeid, NodeType.Room);
+            Graph.GraphManager.FindNode(nodeid, NodeType.Room);
 
             SetTitle();
 

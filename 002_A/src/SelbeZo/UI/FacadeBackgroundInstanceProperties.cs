@@ -33,7 +33,7 @@ namespace SelbeZo.UI
 			base.OnLoad(e);
 			#region Vivid Licence
 
-			bool licenceValid = LicenceMan.CheckLicence();
+			LicenceMan.CheckLicence();
 
 			#endregion Vivid Licence
 		}

@@ -44,7 +44,7 @@ namespace SelbeZo.UI
         protected override void OnLoad(System.EventArgs e)
         {
             base.OnLoad(e);
-            bool result = A.F.L();
+            A.F.L();
         }
 
         public void MJP(int nodeId)

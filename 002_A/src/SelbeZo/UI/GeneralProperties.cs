@@ -1407,7 +1407,7 @@ namespace SelbeZo.UI
 			{
 				if( MainForm.Instance.Disposing == false )
 				{
-					DialogResult result = MessageBox.Show( UserInterface.GetString( "strtext_name_empty" ), UserInterface.GetString( "strerror" ), MessageBoxButtons.OK, MessageBoxIcon.Warning );
+					MessageBox.Show( UserInterface.GetString( "strtext_name_empty" ), UserInterface.GetString( "strerror" ), MessageBoxButtons.OK, MessageBoxIcon.Warning );
 				}
 				m_Text_Name.Text = VividModel.Project.GetEdit( _vNodeID ).Name;
 				return;

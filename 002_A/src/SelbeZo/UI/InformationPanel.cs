@@ -211,7 +211,7 @@ namespace SelbeZo.UI
         public void RefreshComboBoxes()
         {
             UpdateProjectInformation(Node.INVALID_NODE_ID);
-            int index = SetSelectedRoom(0, NodeType.Room, cb_AvailableRooms);
+            SetSelectedRoom(0, NodeType.Room, cb_AvailableRooms);
         }
 
         public void SetSelectedNodeId(int iNodeId)
@@ -260,7 +260,7 @@ namespace SelbeZo.UI
                     UpdateProjectInformation(e.TheId);
                     break;
                 case NodeType.Room:
-                    int index = SetSelectedRoom(e.TheId, NodeType.Room, cb_AvailableRooms);
+                    SetSelectedRoom(e.TheId, NodeType.Room, cb_AvailableRooms);
                     UpdatePropertiesForRoom(e.TheId);
                     break;
                 case NodeType.StaticScene:
@@ -414,7 +414,7 @@ namespace SelbeZo.UI
                             result = i;
                         }
 
-                        int x = comboBoxToUpdate.Items.Add(comboboxItem);
+                        comboBoxToUpdate.Items.Add(comboboxItem);
 
                         // After the loop, a holds the index of the last static scene (Count - 1),
                         // not the number of static scenes.
@@ -440,7 +440,7 @@ namespace SelbeZo.UI
                             result = i + a;
                         }
 
-                        int x = comboBoxToUpdate.Items.Add(comboboxItem);
+                        comboBoxToUpdate.Items.Add(comboboxItem);
                     }
                 }
             }
@@ -493,7 +493,7 @@ namespace SelbeZo.UI
             SuspendLayout();
             // Rebuilds the scene list from the scene's room before selecting the scene, so the
             // list always shows the scenes of the room that holds iSceneId.
-            int index = SetSelectedRoom(iSceneId, NodeType.DynamicScene, cb_ProjectsInRoom);
+            SetSelectedRoom(iSceneId, NodeType.DynamicScene, cb_ProjectsInRoom);
             SelectComboBoxItem(iSceneId, cb_ProjectsInRoom);
             lb_SceneName.Text = (string) null;
 

@@ -41,7 +41,7 @@ namespace SelbeZo.UI
         {
             _goboIndex = index;
 
-            GOBO_MC_OSLight goboMc = MachineManager.MgrInstance.GetGoboMC(_goboIndex);
+            MachineManager.MgrInstance.GetGoboMC(_goboIndex);
             _init = true;
             _init = false;
             UpdatePype();

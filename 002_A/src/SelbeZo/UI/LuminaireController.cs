@@ -841,12 +841,12 @@ namespace SelbeZo.UI
 
 		private void OnLuminaireGroupPanelClicked(object sender, System.EventArgs e)
 		{
-			bool bFocus = this.Focus();
+			this.Focus();
 		}
 
 		private void OnLuminairePanelClicked(object sender, System.EventArgs e)
 		{
-			bool bRetVal = this.Focus();
+			this.Focus();
 		}
 
 		private void OnLuminaireGroupEnableChannelsCheckedChanged(object sender, System.EventArgs e)

@@ -189,7 +189,7 @@ namespace SelbeZo.UI
 
                     if (Cache3D.Instance.IsLuminaireID(groupId, key.Key))
                     {
-                        ProjectItem de = Cache3D.Instance.GetDaylightElement(groupId, key.Key, true);
+                        Cache3D.Instance.GetDaylightElement(groupId, key.Key, true);
                     }
                 }
             }
@@ -205,7 +205,7 @@ namespace SelbeZo.UI
             int roomId = ProjectManager.Instance.ParentIDAt(rootElementID, NodeType.Room);
             RoomData roomData = ProjectManager.Instance.GetRoomData(roomId);
 
-            List<VirtualNodeKey> selection = myUltraTree.GetVirtualNodeSelection();
+            myUltraTree.GetVirtualNodeSelection();
 
             if (roomData.IsFacadeVisible)
             {
@@ -237,7 +237,7 @@ namespace SelbeZo.UI
                                             foreach (VirtualNodeKey vnk in dragProj)
                                             {
                                                 ProjectManager.Instance.SetParent(dslPointSrcId, vnk.Key);
-                                                ProjectItem myItem = Cache3D.Instance.GetDaylightElement(facadeId, vnk.Key, false);
+                                                Cache3D.Instance.GetDaylightElement(facadeId, vnk.Key, false);
                                             }
                                             // Stops after the first matching group, so each node
                                             // gets exactly one new parent.
@@ -411,7 +411,7 @@ namespace SelbeZo.UI
                 {
                     if (Cache3D.Instance.IsLuminaireID(rootElementID, luminaire.ID))
                     {
-                        ProjectItem myItem = Cache3D.Instance.GetDaylightElement(rootElementID, luminaire.ID, true);
+                        Cache3D.Instance.GetDaylightElement(rootElementID, luminaire.ID, true);
                     }
                 }
             }
@@ -438,7 +438,7 @@ namespace SelbeZo.UI
                     }
                     else
                     {
-                        DialogResult result = MessageBox.Show(this, Localization.Instance.GetDisplayString(DisplayStringID.DS_NoImportDir), Localization.Instance.GetDisplayString(DisplayStringID.DS_VIVALDIError), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        MessageBox.Show(this, Localization.Instance.GetDisplayString(DisplayStringID.DS_NoImportDir), Localization.Instance.GetDisplayString(DisplayStringID.DS_VIVALDIError), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
                 }
             }
@@ -529,7 +529,7 @@ namespace SelbeZo.UI
                             return;
                         }
 
-                        int realCutId = ProjectManager.Instance.MoveNodesToRealCut(sourceParentId, sourceDragSelection, newParent);
+                        ProjectManager.Instance.MoveNodesToRealCut(sourceParentId, sourceDragSelection, newParent);
                         return;
                     }
                 }
@@ -558,7 +558,7 @@ namespace SelbeZo.UI
                         {
                             if (destinationType == NodeType.FacadeLuminaire || destinationType == NodeType.FacadeBackground)
                             {
-                                int realCutId = ProjectManager.Instance.MoveNodesToRealCut(sourceParentId, sourceDragSelection, newParent);
+                                ProjectManager.Instance.MoveNodesToRealCut(sourceParentId, sourceDragSelection, newParent);
                             }
                         }
                     }
@@ -577,7 +577,7 @@ namespace SelbeZo.UI
                 {
                     int newParent = myUltraTree.SourceParentId;
                     List<VirtualNodeKey> selection = myUltraTree.GetVirtualNodeSelection();
-                    int realCutId = ProjectManager.Instance.MoveNodesToRealCut(newParent, selection, newParent);
+                    ProjectManager.Instance.MoveNodesToRealCut(newParent, selection, newParent);
                 }
             }
         }
@@ -591,7 +591,7 @@ namespace SelbeZo.UI
             int fId = ProjectManager.Instance.ParentIDAt(myUltraTree.TargetParentId);
             if (fId > 0)
             {
-                int newRoomId = ProjectManager.Instance.ParentIDAt(fId, NodeType.Room);
+                ProjectManager.Instance.ParentIDAt(fId, NodeType.Room);
                 myUltraTree.SelectNode(CustomData.RootID, VirtualNodeType.Node, fId);
             }
         }
@@ -608,7 +608,7 @@ namespace SelbeZo.UI
             List<VirtualNodeKey> selection = myUltraTree.GetVirtualNodeSelection();
 
             // which room does the base element belong to?
-            int iRoot = ProjectManager.Instance.ParentIDAt(myUltraTree.SourceParentId, NodeType.Room);
+            ProjectManager.Instance.ParentIDAt(myUltraTree.SourceParentId, NodeType.Room);
 
             //assemble the id list
             List<int> forExp = new List<int>();
@@ -632,7 +632,7 @@ namespace SelbeZo.UI
             {
                 // show to the user whats up!
                 // msg contains all single messages
-                DialogResult result = MessageBox.Show(Instance, "" + Localization.Instance.GetDisplayString(DisplayStringID.DS_lni_cant_exp_this) + "\n" + msg, Localization.Instance.GetDisplayString(DisplayStringID.DS_Questioring), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(Instance, "" + Localization.Instance.GetDisplayString(DisplayStringID.DS_lni_cant_exp_this) + "\n" + msg, Localization.Instance.GetDisplayString(DisplayStringID.DS_Questioring), MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
         /// <summary>
@@ -712,7 +712,7 @@ namespace SelbeZo.UI
             int roomId = ProjectManager.Instance.ParentIDAt(rootElementID, NodeType.Room);
             RoomData roomData = ProjectManager.Instance.GetRoomData(roomId);
 
-            FacadeData fd = ProjectManager.Instance.GetFacadeData(roomId);
+            ProjectManager.Instance.GetFacadeData(roomId);
 
             if (!roomData.IsFacadeVisible)
                 return;
@@ -770,7 +770,7 @@ namespace SelbeZo.UI
                                     // Each resized image gets its own GUID folder in the temp path
                                     // so it can keep the original file name without colliding with
                                     // other imports.
-                                    DirectoryInfo newInfo = Directory.CreateDirectory(newDir);
+                                    Directory.CreateDirectory(newDir);
 
                                     // save the resized file in it
                                     String resizedImage = Path.Combine(newDir, Path.GetFileName(file));
@@ -801,7 +801,7 @@ namespace SelbeZo.UI
                     }
                     else
                     {
-                        DialogResult result = MessageBox.Show(this, Localization.Instance.GetDisplayString(DisplayStringID.DS_NoImportDir), Localization.Instance.GetDisplayString(DisplayStringID.DS_VIVALDIError), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        MessageBox.Show(this, Localization.Instance.GetDisplayString(DisplayStringID.DS_NoImportDir), Localization.Instance.GetDisplayString(DisplayStringID.DS_VIVALDIError), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
                 }
             }
@@ -814,7 +814,7 @@ namespace SelbeZo.UI
         {
             int projectID = ProjectManager.Instance.ParentIDAt(rootElementID, NodeType.Room);
             RoomData roomData = ProjectManager.Instance.GetRoomData(projectID);
-            FacadeData fd = ProjectManager.Instance.GetFacadeData(projectID);
+            ProjectManager.Instance.GetFacadeData(projectID);
 
             openFileDialog.Multiselect = true;
             openFileDialog.Filter = ProjectFactory.Instance.GetDialogFilter(projectID);
@@ -827,7 +827,7 @@ namespace SelbeZo.UI
             {
                 foreach (String objFile in ImportFacadeObjDialog.FileNames)
                 {
-                    int newObj3dID = ImportGard(projectID, objFile);
+                    ImportGard(projectID, objFile);
                 }
 
                 ShowSummary();
@@ -887,7 +887,7 @@ namespace SelbeZo.UI
 
             int rootRoomID = ProjectManager.Instance.ParentIDAt(rootElementID, NodeType.Room);
             RoomData roomData = ProjectManager.Instance.GetRoomData(rootRoomID);
-            FacadeData fd = ProjectManager.Instance.GetFacadeData(rootRoomID);
+            ProjectManager.Instance.GetFacadeData(rootRoomID);
 
             openFileDialog.Multiselect = true;
 
@@ -907,7 +907,7 @@ namespace SelbeZo.UI
                             {
                                 if (ProjectFactory.is_sphereID(openFileDialog.FileNames[0]) < 0)
                                 {
-                                    DialogResult result = MessageBox.Show(Localization.Instance.GetDisplayString(DisplayStringID.DS_Requirement_hemisphere), Localization.Instance.GetDisplayString(DisplayStringID.DS_Warning), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                    MessageBox.Show(Localization.Instance.GetDisplayString(DisplayStringID.DS_Requirement_hemisphere), Localization.Instance.GetDisplayString(DisplayStringID.DS_Warning), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                 }
                             }
                         }
@@ -931,7 +931,7 @@ namespace SelbeZo.UI
                     }
                     else
                     {
-                        DialogResult result = MessageBox.Show(this, Localization.Instance.GetDisplayString(DisplayStringID.DS_NoImportDir), Localization.Instance.GetDisplayString(DisplayStringID.DS_VIVALDIError), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        MessageBox.Show(this, Localization.Instance.GetDisplayString(DisplayStringID.DS_NoImportDir), Localization.Instance.GetDisplayString(DisplayStringID.DS_VIVALDIError), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
                 }
             }
@@ -986,7 +986,7 @@ namespace SelbeZo.UI
                         }
                         else
                         {
-                            DialogResult result = MessageBox.Show(this, Localization.Instance.GetDisplayString(DisplayStringID.DS_NoImportDir), Localization.Instance.GetDisplayString(DisplayStringID.DS_VIVALDIError), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            MessageBox.Show(this, Localization.Instance.GetDisplayString(DisplayStringID.DS_NoImportDir), Localization.Instance.GetDisplayString(DisplayStringID.DS_VIVALDIError), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         }
                     }
                 }
@@ -1022,7 +1022,7 @@ namespace SelbeZo.UI
         private void ShowAdvancedOptions()
         {
             UI.Dialogs.OptionsForm opt = Building.getOptionsForm();
-            DialogResult res = opt.ShowDialog();
+            opt.ShowDialog();
         }
 
         /// <summary>
@@ -1066,7 +1066,7 @@ namespace SelbeZo.UI
             }
             catch
             {
-                DialogResult result = MessageBox.Show(IOFolders.MainWindow, Localization.Instance.GetDisplayString(DisplayStringID.DS_UI_cfg_load_failed), Localization.Instance.GetDisplayString(DisplayStringID.DS_VIVALDIError), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(IOFolders.MainWindow, Localization.Instance.GetDisplayString(DisplayStringID.DS_UI_cfg_load_failed), Localization.Instance.GetDisplayString(DisplayStringID.DS_VIVALDIError), MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
         private void SetEditMode()
@@ -1160,7 +1160,7 @@ namespace SelbeZo.UI
                         }
                         catch (System.IO.IOException)
                         {
-                            DialogResult result = MessageBox.Show(IOFolders.MainWindow, Localization.Instance.GetDisplayString(DisplayStringID.DS_UI_cfg_save_failed), Localization.Instance.GetDisplayString(DisplayStringID.DS_VIVALDIError), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            MessageBox.Show(IOFolders.MainWindow, Localization.Instance.GetDisplayString(DisplayStringID.DS_UI_cfg_save_failed), Localization.Instance.GetDisplayString(DisplayStringID.DS_VIVALDIError), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         }
                     }
                 }
@@ -1175,7 +1175,7 @@ namespace SelbeZo.UI
                     }
                     catch (System.IO.IOException)
                     {
-                        DialogResult result = MessageBox.Show(IOFolders.MainWindow, Localization.Instance.GetDisplayString(DisplayStringID.DS_UI_cfg_save_failed), Localization.Instance.GetDisplayString(DisplayStringID.DS_VIVALDIError), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        MessageBox.Show(IOFolders.MainWindow, Localization.Instance.GetDisplayString(DisplayStringID.DS_UI_cfg_save_failed), Localization.Instance.GetDisplayString(DisplayStringID.DS_VIVALDIError), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
                 }
             }

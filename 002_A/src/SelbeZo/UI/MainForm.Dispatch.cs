@@ -691,13 +691,13 @@ namespace SelbeZo.UI
 			DockablePaneBase pane = (DockablePaneBase)dockManager.PaneFromControl(control);
 			if (pane == null) return; // the main panel fills the window: it has no pane and is always shown
 			pane.Show();
-			bool b = pane.Activate();
+			pane.Activate();
 		}
 
 		public void ShowDataSheet()
 		{
 			SelbeZo.UI.Dialogs.EliLeniDataSheet ss = DataSheetFactory.Create(actual_room_ID);
-			DialogResult dr = ss.ShowDialog();
+			ss.ShowDialog();
 		}
 
 		private void BackGround_F()

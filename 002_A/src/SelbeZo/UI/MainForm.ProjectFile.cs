@@ -42,7 +42,7 @@ namespace SelbeZo.UI
         private void SetRoomMainMenu()
         {
             int selectedIndex = DataBase.Modell.Instance.GetTreeNodeFromNode(this.m_selectedNode, NodeType.Room);
-            DataBase.Room room = DataBase.Modell.Instance.GetRoom(selectedIndex);
+            DataBase.Modell.Instance.GetRoom(selectedIndex);
             List<DataBase.Node> tmpstatic = DataBase.Modell.Instance.GetNodesForType(selectedIndex, NodeType.StaticScene);
             List<DataBase.Node> tmpdynamic = DataBase.Modell.Instance.GetNodesForType(selectedIndex, NodeType.DynamicScene);
 
@@ -422,7 +422,7 @@ namespace SelbeZo.UI
                 // allowed; the user is informed and forced through Save As.
                 if (ProjectArchive.Instance.HasZipStreamChanged)
                 {
-                    bool finished = ConfigFile.CheckRenderingFinished();
+                    ConfigFile.CheckRenderingFinished();
                     MessageBox.Show(ConfigFile.CanSwitch, translate.GetLocTranslation("message.saveOE"), translate.GetLocTranslation("sentence.information"), MessageBoxButtons.OK, MessageBoxIcon.Information);
                     saveAs = true;
                 }
@@ -551,30 +551,30 @@ namespace SelbeZo.UI
             MainForm.WINDOWPLACEMENT rect;
             rect = new MainForm.WINDOWPLACEMENT();
             rect.length = Marshal.SizeOf(rect);
-            bool status = MainForm.GetWindowPlacement(this.Handle, ref rect);
+            MainForm.GetWindowPlacement(this.Handle, ref rect);
 
             XmlElement rootleftElem = doc.CreateElement("left");
             rootleftElem.InnerText = rect.rcNormalPosition.left.ToString();
 
-            XmlNode rootleftNode = windowsElem.AppendChild(rootleftElem);
+            windowsElem.AppendChild(rootleftElem);
 
             XmlElement roottopElem = doc.CreateElement("top");
             roottopElem.InnerText = rect.rcNormalPosition.top.ToString();
 
-            XmlNode roottopNode = windowsElem.AppendChild(roottopElem);
+            windowsElem.AppendChild(roottopElem);
 
             XmlElement rootwidthElem = doc.CreateElement("width");
             rootwidthElem.InnerText = (rect.rcNormalPosition.right - rect.rcNormalPosition.left).ToString();
 
-            XmlNode rootwidthNode = windowsElem.AppendChild(rootwidthElem);
+            windowsElem.AppendChild(rootwidthElem);
 
             XmlElement rootheightElem = doc.CreateElement("height");
             rootheightElem.InnerText = (rect.rcNormalPosition.bottom - rect.rcNormalPosition.top).ToString();
-            XmlNode rootheightNode = windowsElem.AppendChild(rootheightElem);
+            windowsElem.AppendChild(rootheightElem);
 
             XmlElement rootstatusElem = doc.CreateElement("windowstatus");
             rootstatusElem.InnerText = this.WindowState.ToString();
-            XmlNode rootstatusNode = windowsElem.AppendChild(rootstatusElem);
+            windowsElem.AppendChild(rootstatusElem);
 
 
         }
@@ -640,7 +640,7 @@ namespace SelbeZo.UI
             // through showCmd.
             if (rootstatus == FormWindowState.Normal)
                 this.WindowState = FormWindowState.Normal;
-            bool status = MainForm.SetWindowPlacement(this.Handle, ref rect);
+            MainForm.SetWindowPlacement(this.Handle, ref rect);
         }
         /// <summary>
         /// Restores window placement, dock layout and panel settings from the settings entry; if
@@ -699,7 +699,7 @@ namespace SelbeZo.UI
 
                     if (rootstatus == FormWindowState.Normal)
                         this.WindowState = FormWindowState.Normal;
-                    bool status = MainForm.SetWindowPlacement(this.Handle, ref rect);
+                    MainForm.SetWindowPlacement(this.Handle, ref rect);
                 }
 
                 // Legacy projects ignore any stored layout entry.
@@ -761,40 +761,40 @@ namespace SelbeZo.UI
             // The normal-position rectangle is stored, not the current bounds, so a maximized or
             // minimized window still records its restored size. Width and height are derived, e.g.
             // left 100 and right 900 give width 800.
-            bool status = MainForm.GetWindowPlacement(this.Handle, ref rect);
+            MainForm.GetWindowPlacement(this.Handle, ref rect);
 
             XmlElement rootleftElem = doc.CreateElement("left");
             rootleftElem.InnerText = rect.rcNormalPosition.left.ToString();
 
-            XmlNode rootleftNode = rootElem.AppendChild(rootleftElem);
+            rootElem.AppendChild(rootleftElem);
 
             XmlElement roottopElem = doc.CreateElement("top");
             roottopElem.InnerText = rect.rcNormalPosition.top.ToString();
 
-            XmlNode roottopNode = rootElem.AppendChild(roottopElem);
+            rootElem.AppendChild(roottopElem);
 
             XmlElement rootwidthElem = doc.CreateElement("width");
             rootwidthElem.InnerText = (rect.rcNormalPosition.right - rect.rcNormalPosition.left).ToString();
 
-            XmlNode rootwidthNode = rootElem.AppendChild(rootwidthElem);
+            rootElem.AppendChild(rootwidthElem);
 
             XmlElement rootheightElem = doc.CreateElement("height");
             rootheightElem.InnerText = (rect.rcNormalPosition.bottom - rect.rcNormalPosition.top).ToString();
-            XmlNode rootheightNode = rootElem.AppendChild(rootheightElem);
+            rootElem.AppendChild(rootheightElem);
 
             XmlElement rootstatusElem = doc.CreateElement("windowstatus");
             rootstatusElem.InnerText = this.WindowState.ToString();
-            XmlNode rootstatusNode = rootElem.AppendChild(rootstatusElem);
+            rootElem.AppendChild(rootstatusElem);
 
-            XmlNode settings = reports.AppendChild(rootElem);
+            reports.AppendChild(rootElem);
 
             XmlElement panelElem = doc.CreateElement(HelpClass.M_VIEWERWINDOW);
             this.m_treeView.SaveLocalSettings(doc, panelElem);
-            XmlNode panels = reports.AppendChild(panelElem);
+            reports.AppendChild(panelElem);
             XmlElement filesElem = doc.CreateElement(HelpClass.M_APPLICATION);
             this.m_listView.SaveLocalSettings(doc, filesElem);
-            XmlNode files = reports.AppendChild(filesElem);
-            XmlNode root = doc.AppendChild(reports);
+            reports.AppendChild(filesElem);
+            doc.AppendChild(reports);
 
             doc.Save(memStream);
             ProjectArchive.Instance.AddZipStream(HelpClass.M_SETTINGS, memStream, true);
@@ -897,7 +897,7 @@ namespace SelbeZo.UI
                 else
                     name = Path.GetFileNameWithoutExtension(m_currentFilename);
 
-                bool finished = ConfigFile.CheckRenderingFinished();
+                ConfigFile.CheckRenderingFinished();
                 DialogResult result = MessageBox.Show(ConfigFile.CanSwitch, String.Format(translate.GetLocTranslation("message.saveProjectBeforeQuit"), name), translate.GetLocTranslation("sentence.attention"), MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning);
                 // Yes saves in place (or prompts for a name if none), and the close or replace
                 // proceeds only if that save returned true.

@@ -24,7 +24,7 @@ namespace SelbeZo.UI
             ButtonTool button = new ButtonTool(key);
             button.SharedProps.Caption = caption;
             PopupMenuTool parentMenu = (PopupMenuTool)LX.Tools[parentMenuKey];
-            int index = IP.Tools.Add(button);
+            IP.Tools.Add(button);
             parentMenu.Tools.AddRange(new ToolBase[] { button });
 
             // The first-in-group flag is set on every instance of the shared button, so the
@@ -219,7 +219,7 @@ namespace SelbeZo.UI
             {
                 return;
             }
-            IProjectionPageCollection pages = A.RL.FP.LP(A.RL.IL.F, false, fileName, SelbeZo.Output.Size.A4);
+            A.RL.FP.LP(A.RL.IL.F, false, fileName, SelbeZo.Output.Size.A4);
         }
         private void OC()
         {
@@ -437,12 +437,12 @@ namespace SelbeZo.UI
         private void IS()
         {
             Form form = A.VG.P();
-            DialogResult result = form.ShowDialog();
+            form.ShowDialog();
         }
         private void AS()
         {
             Register form = A.EG.P();
-            DialogResult result = form.ShowDialog();
+            form.ShowDialog();
         }
         private void RS()
         {
@@ -465,7 +465,7 @@ namespace SelbeZo.UI
                 // and is then put back, so relative paths elsewhere keep resolving against the
                 // application directory.
                 Environment.CurrentDirectory = helpFolder;
-                Process pdfHelp = Process.Start(fileNamePDF);
+                Process.Start(fileNamePDF);
                 Environment.CurrentDirectory = currDir;
                 return;
             }
@@ -476,19 +476,19 @@ namespace SelbeZo.UI
             if (System.IO.File.Exists(fileNamePDF))
             {
                 Environment.CurrentDirectory = helpFolder;
-                Process pdfHelp = Process.Start(fileNamePDF);
+                Process.Start(fileNamePDF);
                 Environment.CurrentDirectory = currDir;
                 return;
             }
                      
             // no help file was found
             SelbeZo.UI.Dialogs.NoHelpDialog dialog = A.GG.P();
-            DialogResult result = dialog.ShowDialog();            
+            dialog.ShowDialog();
         }
         private void TS()
         {
             Form form = A.YG.P();
-            DialogResult result = form.ShowDialog();
+            form.ShowDialog();
         }
 
 

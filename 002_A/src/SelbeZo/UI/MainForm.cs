@@ -741,7 +741,7 @@ namespace SelbeZo.UI
             WINDOWPLACEMENT placement = default(WINDOWPLACEMENT);
             placement.length = Marshal.SizeOf(placement);
 
-            bool result = GetWindowPlacement(Handle, ref placement);
+            GetWindowPlacement(Handle, ref placement);
 
             // NormalPosition holds the restored bounds even while the window is maximized or
             // minimized, so the stored size stays usable for restoring. Width and height come from

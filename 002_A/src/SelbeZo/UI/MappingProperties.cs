@@ -1187,7 +1187,7 @@ namespace SelbeZo.UI {
             float v = 0;
             // Commas are turned into dots and the text is parsed with the invariant culture, so
             // "2,2" and "2.2" both read as 2.2 whatever the UI locale.
-            bool ok = float.TryParse(this.ultraTextEditor1.Text.Replace(',', '.'), NumberStyles.Any, CultureInfo.InvariantCulture, out v);
+            float.TryParse(this.ultraTextEditor1.Text.Replace(',', '.'), NumberStyles.Any, CultureInfo.InvariantCulture, out v);
             
             float b = 1;
             if (this.ultraComboEditor1.SelectedItem != null) {
@@ -1216,7 +1216,7 @@ namespace SelbeZo.UI {
 
         private void ultraTextEditor2_AfterExitEditMode(object sender, EventArgs e) {
             float lwa = 0;
-            bool ok = float.TryParse(this.ultraTextEditor2.Text.Replace(',', '.'), NumberStyles.Any, CultureInfo.InvariantCulture, out lwa);
+            float.TryParse(this.ultraTextEditor2.Text.Replace(',', '.'), NumberStyles.Any, CultureInfo.InvariantCulture, out lwa);
             
             // The result of TryParse is ignored. On unparseable text lwa is 0 and the clamp turns
             // it into 1.

@@ -481,7 +481,7 @@ namespace SelbeZo.UI
 					}
 					else
 					{
-						int index = parent.Nodes.Add(addnode);
+						parent.Nodes.Add(addnode);
 					}
 					m_utUltraTree.SelectedNodes.Clear();
 					addnode.Selected = true;
@@ -640,7 +640,7 @@ namespace SelbeZo.UI
 			}
 			else
 			{
-				int index = parent.Nodes.Add(node);
+				parent.Nodes.Add(node);
 			}
 			node.BeginEdit();
 			ProjectManager.Current.GetTimelineSettings(parentInfo.Id).AutoDistribute = false;
@@ -709,7 +709,7 @@ namespace SelbeZo.UI
 						UltraTreeNode node = CreateTimeNode(ts.Time, nodeInfo.Id, ts.Enabled, nodeInfo.Timeline, false);
 						if (!parent.Nodes.Exists(node.Key))
 						{
-							int index = parent.Nodes.Add(node);
+							parent.Nodes.Add(node);
 						}
 					}
 					// Safe to index because DistributeTimes always yields six entries.
@@ -1160,7 +1160,7 @@ namespace SelbeZo.UI
 
 			// Parent folders are derived from the loaded leaves, since only leaves were set from
 			// the project.
-			CheckState rootState = _node_WarnIndeterminate(m_utUltraTree.Nodes[0]);
+			_node_WarnIndeterminate(m_utUltraTree.Nodes[0]);
 
 			_batchUpdating = false;
 		}
@@ -1228,7 +1228,7 @@ namespace SelbeZo.UI
 				XmlElement elt = doc.CreateElement(StringTable.Get(41092));
 				elt.SetAttribute(StringTable.Get(41101), kvp.Key);
 				elt.SetAttribute(StringTable.Get(1413), kvp.Value ? StringTable.Get(11728) : StringTable.Get(3289));
-				XmlNode node = wDoc.AppendChild(elt);
+				wDoc.AppendChild(elt);
 			}
 		}
 
@@ -1546,7 +1546,7 @@ namespace SelbeZo.UI
 				time = StringTable.Get(41058) + id + StringTable.Get(41089) + Math.Floor(ts.TotalHours) + StringTable.Get(41089) + ts.Minutes + StringTable.Get(41089) + ts.Seconds;
 			}
 			timeNode = new UltraTreeNode(time, FormatTime(ts, timeline));
-			int index = timeNode.LeftImages.Add(Resources.blueGradTreeNodeTick);
+			timeNode.LeftImages.Add(Resources.blueGradTreeNodeTick);
 			timeNode.Override.NodeStyle = NodeStyle.CheckBox;
 			timeNode.Override.LabelEdit = DefaultableBoolean.True;
 			timeNode.Override.EditorComponent = _tpContainer;

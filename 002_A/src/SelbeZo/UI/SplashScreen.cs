@@ -97,13 +97,13 @@ namespace SelbeZo.UI
             }
             finally
             {
-                int releasedc = NativeMethods.ReleaseDC(IntPtr.Zero, screenDc);
+                NativeMethods.ReleaseDC(IntPtr.Zero, screenDc);
                 if (imageBmp != IntPtr.Zero)
                 {
-                    IntPtr deleteHandle = NativeMethods.SelectObject(dc, bmp_win);
-                    NativeMethods.NativeBool deletebmp = NativeMethods.DeleteObject(imageBmp);
+                    NativeMethods.SelectObject(dc, bmp_win);
+                    NativeMethods.DeleteObject(imageBmp);
                 }
-                NativeMethods.NativeBool deletedc = NativeMethods.DeleteDC(dc);
+                NativeMethods.DeleteDC(dc);
             }
         }
 

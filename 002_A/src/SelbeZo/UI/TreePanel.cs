@@ -167,7 +167,7 @@ namespace SelbeZo.UI
             uiExpandedControlGroup = 0;
             ultraTree.Nodes.Clear();
             SceneNode n = Core.Scene.FindNodeByID(SceneNode.ProjectID);
-            UltraTreeNode node = ConvertNodeToTreeNode(null, n);
+            ConvertNodeToTreeNode(null, n);
             ultraTree.Nodes[0].Selected = true;
         }
 
@@ -320,7 +320,7 @@ namespace SelbeZo.UI
                     SceneNode n = Core.Scene.FindNodeByID(id);
                     if (n != null)
                     {
-                        UltraTreeNode sub = AddMember(parent, n, VirtualNodeType.GroupMember);
+                        AddMember(parent, n, VirtualNodeType.GroupMember);
                     }
                 }
             }
@@ -339,7 +339,7 @@ namespace SelbeZo.UI
                     SceneNode n = Core.Scene.FindNodeByID(id);
                     if (n != null)
                     {
-                        UltraTreeNode sub = AddMember(parent, n, VirtualNodeType.SceneMember);
+                        AddMember(parent, n, VirtualNodeType.SceneMember);
                     }
                 }
             }
@@ -410,7 +410,7 @@ namespace SelbeZo.UI
             sub.Tag = new VirtualNode(nodeType, n.ID);
             sub.Override.AllowDelete = DefaultableBoolean.True;
             sub.Override.NodeAppearance.Image = Core.Scene.GetIcon(n.ID);
-            int index = parent.Nodes.Add(sub);
+            parent.Nodes.Add(sub);
 
             return sub;
         }
@@ -441,7 +441,7 @@ namespace SelbeZo.UI
             daylightElemnetNode.Override.AllowDelete = DefaultableBoolean.True;
             daylightElemnetNode.Override.NodeAppearance.Image = Icons.DaylightElement;
             daylightElemnetNode.AllowCellEdit = AllowCellEdit.Full;
-            int i = parent.Nodes.Add(daylightElemnetNode);
+            parent.Nodes.Add(daylightElemnetNode);
         }
 
         /// <summary>
@@ -1127,14 +1127,14 @@ namespace SelbeZo.UI
             if (ltreeexpand.Count > 0)
             {
                 XmlElement vNodeList = SerializeVirtualNodeList(doc, StringTable.TAG__UI_TREE_MERGET_CUT, ltreeexpand);
-                XmlNode rr = element.AppendChild(vNodeList);
+                element.AppendChild(vNodeList);
             }
 
             //Сохраняем родителя выделенного элемента
             XmlElement lumParentElement = doc.CreateElement(StringTable.TAG__UI_FACADE_LUMINAIRE_PARENT);
             lumParentElement.SetAttribute(StringTable.ATTRIBUTE__TYPE, ParentType.ToString());
             lumParentElement.SetAttribute(StringTable.ATTRIBUTE__ID, ParentID.ToString());
-            XmlNode lumParent = element.AppendChild(lumParentElement);
+            element.AppendChild(lumParentElement);
 
             //Сохраняем выделенные элементы
             List<VirtualNode> lflag = new List<VirtualNode>();
@@ -1146,7 +1146,7 @@ namespace SelbeZo.UI
             if (lflag.Count > 0)
             {
                 XmlElement vNodeFlag = SerializeVirtualNodeList(doc, StringTable.TAG__UI_TREE_FLAG, lflag);
-                XmlNode flag = element.AppendChild(vNodeFlag);
+                element.AppendChild(vNodeFlag);
             }
         }
 
@@ -1162,7 +1162,7 @@ namespace SelbeZo.UI
                 XmlElement nodeElement = doc.CreateElement(StringTable.TAG__UI_VIRTUAL_NODE);
                 nodeElement.SetAttribute(StringTable.ATTRIBUTE__TYPE, vn.Type.ToString());
                 nodeElement.SetAttribute(StringTable.ATTRIBUTE__ID, vn.ID.ToString());
-                XmlNode n = tabElement.AppendChild(nodeElement);
+                tabElement.AppendChild(nodeElement);
             }
 
             return tabElement;
@@ -1286,7 +1286,7 @@ namespace SelbeZo.UI
             sd.ParentID = ParentID;
             sd.Nodes = GetSelection();
             this.DragCancelled = false;
-            DragDropEffects de = this.DoDragDrop(sd, DragDropEffects.Copy | DragDropEffects.Move | DragDropEffects.Link);
+            this.DoDragDrop(sd, DragDropEffects.Copy | DragDropEffects.Move | DragDropEffects.Link);
             IsDragging = false;
         }
 
@@ -1348,7 +1348,7 @@ namespace SelbeZo.UI
                         {
                             if (e.Data.GetDataPresent(DataFormats.FileDrop))
                             {
-                                int roomID = Core.Scene.GetTableCount(nodeID, NodeType.Room);
+                                Core.Scene.GetTableCount(nodeID, NodeType.Room);
                                 string[] fileNames = (string[])e.Data.GetData(DataFormats.FileDrop);
                                 foreach (string ki in fileNames)
                                 {
@@ -1907,7 +1907,7 @@ namespace SelbeZo.UI
                 UltraTreeNode p = FindNode(VirtualNodeType.Node, n.ParentID);
                 if (p != null)
                 {
-                    UltraTreeNode t = ConvertNodeToTreeNode(p, n);
+                    ConvertNodeToTreeNode(p, n);
                 }
             }
         }
@@ -2008,7 +2008,7 @@ namespace SelbeZo.UI
                 UltraTreeNode nd = FindNode(VirtualNodeType.Node, e.ParentID);
                 if (nd != null)
                 {
-                    UltraTreeNode u = AddMember(nd, n, VirtualNodeType.SceneMember);
+                    AddMember(nd, n, VirtualNodeType.SceneMember);
                 }
             }
         }

@@ -106,12 +106,12 @@ namespace SelbeZo.UI.Dialogs
         {
             // The link text is handed to the shell, which opens it with the default program for
             // that kind of link.
-            System.Diagnostics.Process process = System.Diagnostics.Process.Start( e.LinkText );
+            System.Diagnostics.Process.Start( e.LinkText );
         }
 
         private void ultraFormattedLinkLabel_EMailAddress_LinkClicked( object sender, Infragistics.Win.FormattedLinkLabel.LinkClickedEventArgs e )
         {
-            System.Diagnostics.Process process = System.Diagnostics.Process.Start( e.LinkText );
+            System.Diagnostics.Process.Start( e.LinkText );
         }
 
         private void ultraButton_DataToSave_Click( object sender, EventArgs e )

@@ -180,7 +180,7 @@ namespace SelbeZo.UI.Dialogs
                 resultString.Contains("}")
                 ))
             {
-                DialogResult res = MessageBox.Show(A.UA.P(A.CA.P(92014)), A.UA.P(A.CA.P(1846)), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(A.UA.P(A.CA.P(92014)), A.UA.P(A.CA.P(1846)), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
 

@@ -152,7 +152,7 @@ namespace SelbeZo.UI.Dialogs
                 // "Layout.macr" shows as "Layout"; the FileInfo rides along as the item's data
                 // value.
                 ValueListItem item = new ValueListItem(configurationFile, Path.GetFileNameWithoutExtension(configurationFile.Name));
-                int index = ultraComboEditorConfigurations.Items.Add(item);
+                ultraComboEditorConfigurations.Items.Add(item);
             }
             if (ultraComboEditorConfigurations.Items.Count > 0)
                 ultraComboEditorConfigurations.SelectedIndex = 0;

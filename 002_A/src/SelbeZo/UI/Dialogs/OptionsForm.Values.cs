@@ -62,7 +62,7 @@ namespace SelbeZo.UI.Dialogs
 				}	
 
 				ValueListItem item = new ValueListItem(ci, sDisplayText);
-				int nIndex = comboLanguage.Items.Add(item);
+				comboLanguage.Items.Add(item);
 				// When no language matches the current culture, nothing in the list is selected.
 				if(settings.CultureInfo == ci.Name)
 				{
@@ -259,7 +259,7 @@ namespace SelbeZo.UI.Dialogs
 			foreach(string s in l)
 			{
 				ValueListItem item = new ValueListItem(s);
-				int nIndex = comboCurrency.Items.Add(item);
+				comboCurrency.Items.Add(item);
 				if(settings.CurrencyType == s)
 				{
 					comboCurrency.SelectedItem = item;

@@ -353,16 +353,16 @@ namespace SelbeZo.UI.Dialogs
             // one message so the user sees a single box instead of two.
             if (showLanguageAlert && showFrameRateAlert)
             {
-                DialogResult result = MessageBox.Show(UA.P(CA.P(10924)) + CA.P(10987) + UA.P(CA.P(10992)), UA.P(CA.P(5674)), MessageBoxButtons.OK);
+                MessageBox.Show(UA.P(CA.P(10924)) + CA.P(10987) + UA.P(CA.P(10992)), UA.P(CA.P(5674)), MessageBoxButtons.OK);
             }
             else if (showLanguageAlert)
             {
 
-                DialogResult result4 = MessageBox.Show(UA.P(CA.P(10924)), UA.P(CA.P(5674)), MessageBoxButtons.OK);
+                MessageBox.Show(UA.P(CA.P(10924)), UA.P(CA.P(5674)), MessageBoxButtons.OK);
             }
             else if (showFrameRateAlert)
             {
-                DialogResult result1 = MessageBox.Show(UA.P(CA.P(10992)), UA.P(CA.P(5674)), MessageBoxButtons.OK);
+                MessageBox.Show(UA.P(CA.P(10992)), UA.P(CA.P(5674)), MessageBoxButtons.OK);
             }
 
 

@@ -291,7 +291,7 @@ namespace SelbeZo.UI.Dialogs
             catch (Exception ex)
             {
                 timer.Stop();
-                DialogResult dr = MessageBox.Show(ex.Message, A.CA.P(63266), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(ex.Message, A.CA.P(63266), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 Close();
             }
         }
@@ -428,14 +428,14 @@ namespace SelbeZo.UI.Dialogs
                 if (ex.GetType() == typeof(ExternalException))
                 {
                     timer.Stop();
-                    DialogResult dr = MessageBox.Show(A.CA.P(63286), A.UA.P(A.CA.P(1846)), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show(A.CA.P(63286), A.UA.P(A.CA.P(1846)), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     Close();
 
                 }
                 else
                 {
                     timer.Stop();
-                    DialogResult dr = MessageBox.Show(ex.Message, A.UA.P(A.CA.P(1846)), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show(ex.Message, A.UA.P(A.CA.P(1846)), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     Close();
                 }
             }

@@ -203,7 +203,7 @@ namespace SelbeZo.UI.Dialogs
                 }
                 else
                 {
-                    int lx = A.CC.RP.LM(studioId, instructionSet.QP, time, 0f);
+                    A.CC.RP.LM(studioId, instructionSet.QP, time, 0f);
 
                 }
             }
