@@ -277,15 +277,15 @@ namespace SelbeZo.UI.Dialogs
 
                 // The controls are updated before the fields are filled with the current settings.
                 updateControls();
-                sitdownOrIKillYou();
-                sitdownOrIHateYouAs2Bits();
+                fillFromSettings();
+                localizeComboItems();
             }
         }
 
         /// <summary>
         /// caches settings to local settings object and feeds the dialog fields
         /// </summary>
-        private void sitdownOrIKillYou()
+        private void fillFromSettings()
         {
             // From here on the dialog reads and writes this settings object. Each field is then
             // filled from it.
@@ -305,7 +305,7 @@ namespace SelbeZo.UI.Dialogs
         /// each combo already holding at least two items (three for the calculation combo); fewer
         /// items throw an index exception.
         /// </summary>
-        private void sitdownOrIHateYouAs2Bits()
+        private void localizeComboItems()
         {
             comboLCCValueIntensity.Items[0].DisplayText = UA.P(CA.P(16343));
             comboLCCValueIntensity.Items[1].DisplayText = UA.P(CA.P(16390));
