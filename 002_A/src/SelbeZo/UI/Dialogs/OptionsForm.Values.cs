@@ -539,14 +539,14 @@ namespace SelbeZo.UI.Dialogs
 			tipp.Items[1].DisplayText = Strings.GetString(StringID.TimeFormatAmPm);
 		}
 
-        #region tariff stealing code
+        #region tariff line editing
 
         /// <summary>
 		/// Handles the setting of values into the tariffs.
 		/// </summary>
 		private void numericTariff1_EnteredEditMode(object sender, EventArgs e)
 		{
-			// Each control's Tag holds the number of its tariff row, which StealValuesFromLine
+			// Each control's Tag holds the number of its tariff row, which RemoveValuesFromLine
 			// later uses to find that row's controls.
 			lastActiveRow = Convert.ToInt32(((UltraNumericEditor)sender).Tag);
 		}
@@ -584,7 +584,7 @@ namespace SelbeZo.UI.Dialogs
 			// or below means no row has been marked yet, and nothing is cleared.
 			if (lastActiveRow > 0)
 			{
-				StealValuesFromLine(lastActiveRow);
+				RemoveValuesFromLine(lastActiveRow);
 			}
 		}
 		
@@ -593,7 +593,7 @@ namespace SelbeZo.UI.Dialogs
 		/// prevent insertion of settings twice.
 		/// </summary>
 		/// <param name="nValue">The number of the line for which to remove the data.</param>
-		private void StealValuesFromLine(int nValue)
+		private void RemoveValuesFromLine(int nValue)
 		{
 			// A control is cleared when its Tag, read as a number, matches the row; a Tag that is
 			// not a numeric string makes Int32.Parse throw.
@@ -1041,7 +1041,7 @@ namespace SelbeZo.UI.Dialogs
 			return false;
         }
 
-        #endregion tariff stealing
+        #endregion tariff line editing
 
 		/// <summary>
 		/// Handles enabling and disabling the CO2 entry area.
