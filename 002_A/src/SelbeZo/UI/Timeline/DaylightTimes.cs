@@ -10,7 +10,7 @@ namespace SelbeZo.UI
 {
   /// <summary>
   /// ProjectData.Instance: the times panel's names for the daylight sequences of the project
-  /// (VIVALDI.YC in A.PP: from S to T, steps C of A.DI with id D and time T) and for the
+  /// (A.YC in A.PP: from S to T, steps C of A.DI with id D and time T) and for the
   /// sequence a scene follows (A.UC: sequence CP, override RP, selected step SP; a dynamic scene's
   /// selected steps are its timeline set's list H).
   /// </summary>

@@ -364,7 +364,7 @@ namespace SelbeZo.UI
     }
   }
 
-  /// <summary>SettingsCenter.GetSingleton().UserSettings: the program's settings (VIVALDI.GC).</summary>
+  /// <summary>SettingsCenter.GetSingleton().UserSettings: the program's settings (A.GC).</summary>
   internal sealed class SettingsCenter
   {
     private static readonly SettingsCenter instance = new SettingsCenter();

@@ -139,7 +139,7 @@ namespace SelbeZo.UI
     public int MaxLevel { get { return this.timing.RP; } set { this.timing.RP = value; } }
   }
 
-  /// <summary>GlobalSettings.Instance.Defaults: the settings' default timelines and timings (A.HD.W.H, VIVALDI.GC).</summary>
+  /// <summary>GlobalSettings.Instance.Defaults: the settings' default timelines and timings (A.HD.W.H, A.GC).</summary>
   internal sealed class GlobalSettings
   {
     public static readonly GlobalSettings Instance = new GlobalSettings();
