@@ -335,11 +335,11 @@ namespace A
             }
             return true;
         }
-        private static void SetOwner(IWin32Window window, IWin32Window owner)
+        private static void SetOwner(IWin32Window window, HandleRef owner)
         {
             // The index -8 is GWL_HWNDPARENT, which sets the owner window. The owned splash then
             // stays above the main window instead of behind it.
-            YI.SetWindowLong(new HandleRef(window, window.Handle), -8, new HandleRef(owner, owner.Handle));
+            YI.SetWindowLong(new HandleRef(window, window.Handle), -8, owner);
         }
 
         /// <summary>
@@ -551,10 +551,12 @@ namespace A
                 if (S != null)
                 {
                     System.Windows.Forms.Form splash = S;
-                    IntPtr ownerHandle = MainForm.LM.Handle;
-                    object result = splash.Invoke(new MethodInvoker(delegate
+                    // The main window's handle is read on this thread, which owns it; the splash is
+                    // set on its own thread.
+                    HandleRef owner = new HandleRef(MainForm.LM, MainForm.LM.Handle);
+                    splash.Invoke(new MethodInvoker(delegate
                     {
-                        int num = YI.SetWindowLong(new HandleRef(splash, splash.Handle), -8, new HandleRef(MainForm.LM, ownerHandle));
+                        SetOwner(splash, owner);
                         splash.Activate();
                     }));
                 }
