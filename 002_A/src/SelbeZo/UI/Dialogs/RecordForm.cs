@@ -425,19 +425,9 @@ namespace SelbeZo.UI.Dialogs
             {
                 // Any exception stops recording. An exception of exactly type ExternalException
                 // is reported with its own message, any other with the exception message.
-                if (ex.GetType() == typeof(ExternalException))
-                {
-                    timer.Stop();
-                    MessageBox.Show(A.CA.P(63286), A.UA.P(A.CA.P(1846)), MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                    Close();
-
-                }
-                else
-                {
-                    timer.Stop();
-                    MessageBox.Show(ex.Message, A.UA.P(A.CA.P(1846)), MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                    Close();
-                }
+                timer.Stop();
+                MessageBox.Show(ex.GetType() == typeof(ExternalException) ? A.CA.P(63286) : ex.Message, A.UA.P(A.CA.P(1846)), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                Close();
             }
         }
 
