@@ -1047,12 +1047,12 @@ namespace SelbeZo.UI
                 }
 
                 ElementRef timelineData = aDataWrap.GetLuminaireData();
+                Luminaire luminaire = ModelManager.GetSingleton().FindLuminaire(m_LuminaireModelUID);
                 if (aDataWrap.IsDimmingOnly())
                 {
                     // A dimming-only file must match the luminaire's dimmable flag. A group UID
                     // finds no luminaire here and skips this check, as the loop below handles groups.
-                    Luminaire selectedLuminaire = ModelManager.GetSingleton().FindLuminaire(m_LuminaireModelUID);
-                    if (selectedLuminaire != null && aDataWrap.IsDimmable() != selectedLuminaire.Dimmable)
+                    if (luminaire != null && aDataWrap.IsDimmable() != luminaire.Dimmable)
                     {
                         ShowErrorMessage("The dimming capability of the timeline does not match the selected luminaire.");
                         return;
@@ -1060,7 +1060,6 @@ namespace SelbeZo.UI
                 }
 
                 List<Luminaire> luminaires = new List<Luminaire>();
-                Luminaire luminaire = ModelManager.GetSingleton().FindLuminaire(m_LuminaireModelUID);
                 if (luminaire != null)
                 {
                     luminaires.Add(luminaire);
