@@ -267,7 +267,7 @@ namespace SelbeZo.UI
                     float luminousFluxInLumens = facadeLuminaire.LuminousFluxInLumens;
                     // Selected nodes that do not resolve to a FacadeLuminaire are skipped in this
                     // comparison.
-                    if (nodes.All(l => NodeTree.Instance.GetFacadeLuminaire(l.NumNodeRef) == null || NodeTree.Instance.GetFacadeLuminaire(l.NumNodeRef).LuminousFluxInLumens == luminousFluxInLumens))
+                    if (nodes.Select(l => NodeTree.Instance.GetFacadeLuminaire(l.NumNodeRef)).All(l => l == null || l.LuminousFluxInLumens == luminousFluxInLumens))
                     {
                         this.m_txtLightPower.Text = facadeLuminaire.LuminousFluxInLumens.ToString();
                     }
