@@ -165,6 +165,12 @@ namespace Program.Tests
             Assert.Equal((lum, 0.5f), (light.QP, light.IP));
             Assert.Equal(lum, p.BM(p.SM(copy, NodeType.DynamicScene).Single().W).Q.Single().C);
             Assert.Equal(new[] { made.lum }, p.ZM(made.group).D);
+
+            // The copy's active scene removed, the copy's other scene becomes the active one.
+            int gone = p.SM(copy, NodeType.StaticScene).Last().W;
+            p.KS(gone, VirtualNodeType.Node);
+            p.RL(gone);
+            Assert.Equal(p.SM(copy, NodeType.StaticScene).Single().W, p.GI());
         }
 
         [Fact]

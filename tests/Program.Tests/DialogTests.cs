@@ -110,6 +110,10 @@ namespace Program.Tests
                 Get<WeekdaysController>(form, "weekdaysController2").SelectedWeekday = SelbeZo.Utils.CalculationProperties.Weekday.Weekend;
                 Get<TimeSpanPicker24h>(form, "timeFrom2").NullableTime = TimeSpan.FromHours(6);
                 Get<TimeSpanPicker24h>(form, "timeTo2").NullableTime = TimeSpan.FromHours(9);
+                // The room timeline's day moved before its stored start (08:00): 06:00 to 07:00.
+                var day = Get<TimeAndDaysDefinitions>(Get<TimelineSettingsProperties>(form, "timelineSettings"), "uiTimeAndDaysCtrl");
+                Get<TimeSpanPicker24h>(day, "startTimePicker").TimeValue = TimeSpan.FromHours(6);
+                Get<TimeSpanPicker24h>(day, "endTimePicker").TimeValue = TimeSpan.FromHours(7);
                 // The new image format asks for a restart.
                 Answering(() => Get<UltraButton>(form, "buttonOK").PerformClick());
                 Assert.False(form.Visible);
@@ -127,6 +131,8 @@ namespace Program.Tests
                 Assert.Equal(2, settings.LL.Count);
                 QC tariff = settings.LL[1];
                 Assert.Equal((0.25f, CM.Weekend, TimeSpan.FromHours(6), TimeSpan.FromHours(9), 2), (tariff.W, tariff.Q, tariff.H, tariff.O, tariff.Preset));
+                var timeline = GlobalSettings.Instance.Defaults.RoomTimeline;
+                Assert.Equal((TimeSpan.FromHours(6), TimeSpan.FromHours(7)), (timeline.StartOfDayOffset, timeline.EndOfDayOffset));
 
                 // The dialog opened again shows the chosen city and image format.
                 using (OptionsForm again = A.QV.P())

@@ -82,15 +82,25 @@ namespace Program.Tests
             var roomsCombo = (Infragistics.Win.UltraWinEditors.UltraComboEditor)typeof(InformationPanel)
                 .GetField("cb_AvailableRooms", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(panel);
             roomsCombo.SelectedIndex = 1;               // the user picks the second room
+            void Tool(string key) => typeof(InformationPanel).GetMethod("CopyInformationToClipboard", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(panel, new object[] { null, new Infragistics.Win.UltraWinToolbars.ToolClickEventArgs(new Infragistics.Win.UltraWinToolbars.ButtonTool(key)) });
             string file = Path.Combine(Path.GetTempPath(), "energytests-info.txt");
             File.Delete(file);
             using (Answer(f => { if (f.GetType().Name == "DialogForm") FileDialog(f, file); }))
-                typeof(InformationPanel).GetMethod("CopyInformationToClipboard", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(panel, new object[] { null, new Infragistics.Win.UltraWinToolbars.ToolClickEventArgs(new Infragistics.Win.UltraWinToolbars.ButtonTool("ExportDataButton")) });
+                Tool("ExportDataButton");
             string text = File.ReadAllText(file);
             Assert.Contains("Office", text);
             Assert.Contains(" 30", text);               // its area, 5 m x 6 m
             File.Delete(file);
+
+            var shown = new List<string>();             // a file that cannot be written is reported
+            using (Answer(f => { shown.Add(f.GetType().Name); if (f.GetType().Name == "DialogForm") FileDialog(f, "/proc/energytests-info.txt"); else f.Close(); }))
+                Tool("ExportDataButton");
+            Assert.Contains(shown, name => name.Contains("MessageBox"));
+            InformationSettings elements = HD.W.H.AM;   // with every element switched off there is nothing to copy
+            HD.W.H.AM = 0;
+            Tool("ExportCopyButton");
+            HD.W.H.AM = elements;
             panel.FindForm().Close();
         }
 

@@ -89,6 +89,11 @@ namespace Program.Tests
         {
             FullReport report = BuildReport();
             OutputModule.Instance.Generate(report);
+            using (var model = new MemoryStream())      // the six downlights' standby, 6 x 0.5 W
+            {
+                ((Reports.Report.Report)typeof(Document).GetField("report", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(report)).Save(model);
+                Assert.Contains("3.0 W", System.Text.Encoding.UTF8.GetString(model.ToArray()));
+            }
             string file = Path.Combine(Dir, "report.pdf");
             OutputModule.Instance.ExportToPDF(report, file);
 

@@ -146,6 +146,12 @@ namespace Program.Tests
 
                 Assert.True(PP.JM.IM.IP.H);
                 Assert.Equal(0.31f, PP.JM.IM.IP.Q);
+                // The box cleared, the project takes the country's price again, whatever the options' own factor.
+                bool ownFactor = HD.W.H.PL;
+                HD.W.H.PL = true;
+                Get<UltraCheckEditor>(page, "uCheckCostEfficientMode").Checked = false;
+                HD.W.H.PL = ownFactor;
+                Assert.Equal(AP.SJ(), PP.JM.IM.IP.Q);
                 Assert.Equal(new[] { "0.3 All 06:00:00-22:00:00", "0.1 All 22:00:00-06:00:00" },
                     PP.JM.IM.RP.Periods.Select(p => FormattableString.Invariant($"{p.Value} {p.Weekdays} {p.Begin}-{p.End}")));
             }

@@ -51,6 +51,8 @@ namespace Program.Tests
             using (var two = new TimelineElement(scene, second))
             {
                 Assert.Equal("8=1 17=1", Points(one));
+                one.UpdateClockTime();                      // as a change of the project's settings refreshes it
+                Assert.Equal((one.WorkingTimeFrom, one.WorkingTimeTo), (one.PlayableTimeFrom, one.PlayableTimeTo));
                 // The user adds a point to the first chart and removes the second chart's last one.
                 one.Chart.ChartList[0].Points.Insert(1, new SelbeZo.Controls.ChartPoint(12f, 0.25f));
                 Edited(one);

@@ -344,6 +344,12 @@ namespace Program.Tests
                 Assert.True(Math.Abs(placed.X - at.X) <= 1 && Math.Abs(placed.Y - at.Y) <= 1, placed.ToString());
                 using (Bitmap view = View()) Assert.True(view.GetPixel(at.X, at.Y + 15).R > before + 10);
             }
+
+            // A scene dragged from a web page, its address after the marker tag, is downloaded: no failure is shown.
+            string scene3 = Path.Combine(dir, "scene.vl3");
+            File.WriteAllText(scene3, "scene");
+            var web = new DragEventArgs(new DataObject(DataFormats.Text, "<VLDragInfo>" + new Uri(scene3).AbsoluteUri), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
+            Assert.Empty(DialogTests.Answering(() => typeof(MainPanel).GetMethod("picBox1_DragDrop", Any).Invoke(panel, new object[] { panel, web })));
         }
 
         // An entry of the view's context menu (MainPanel.Joins).

@@ -607,8 +607,8 @@ namespace A
 		}
 
 		/// <summary>
-		/// Results are cached per F and never invalidated here; the cached list is returned by
-		/// reference, so callers that modify it change the cache.
+		/// Results are cached per F until a node is added or removed; the cached list is returned
+		/// by reference, so callers that modify it change the cache.
 		/// </summary>
 		public List<int> DX(int F)
 		{
@@ -1512,8 +1512,7 @@ namespace A
 				}
 			}
 			// When the active scene is gone, the first scene of the active room is selected, or
-			// any scene if that room is gone too; the first scene found in another room stops the
-			// search.
+			// any scene if that room is gone too; scenes of other rooms are passed over.
 			if (XM(activeSceneId) == null)
 			{
 				bool flag = false;
@@ -1528,7 +1527,7 @@ namespace A
 					{
 						if (!flag && CM(current6.Key, SelbeZo.Data.NodeType.Room) != num2)
 						{
-							break;
+							continue;
 						}
 						num = current6.Key;
 						break;
@@ -1635,6 +1634,7 @@ namespace A
 					}
 				}
 				nodes.Remove(F);
+				luminaireIdCache.Clear(); // a removed luminaire must leave its room's list (DX)
 				SelbeZo.Data.NodeType type = node.H;
 				if (type == SelbeZo.Data.NodeType.Room)
 				{
@@ -5633,11 +5633,12 @@ namespace A
 		}
 
 		/// <summary>
-		/// Uses the fixed factor from settings when PL is set; otherwise the factor from A.AP.
+		/// Uses the fixed factor from settings when the project's IP.H is set; otherwise the
+		/// factor from A.AP.
 		/// </summary>
 		private void UpdateProjectFactor()
 		{
-			if (!A.HD.W.H.PL)
+			if (!this.project.IP.H)
 			{
 				this.project.IP.Q = A.AP.SJ();
 				return;

@@ -193,14 +193,14 @@ namespace A
 		}
 
 		/// <summary>
-		/// Outgoing keeps the percent value as given, while Incoming is the same value as a
-		/// fraction. 40 gives Outgoing 40 and Incoming 0.4.
+		/// Outgoing and Incoming are both the percent as a fraction. 40 gives Outgoing and
+		/// Incoming 0.4.
 		/// </summary>
 		public DimmingCurvePoint(int percent)
 		{
 			float num = (float)percent / 100f;
 			this.Percent = percent;
-			this.Outgoing = (float)percent;
+			this.Outgoing = num;
 			this.Incoming = num;
 		}
 

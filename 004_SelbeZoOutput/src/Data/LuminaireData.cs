@@ -75,12 +75,11 @@ namespace SelbeZo.Output.Data
             set { standby = value; }
         }
         /// <summary>
-        /// Unlike TotalPower, the total standby value is not multiplied by Number. It always equals
-        /// Standby.
+        /// Like TotalPower, the total standby value scales with the luminaire count.
         /// </summary>
         public decimal TotalStandby
         {
-            get { return this.Standby; }
+            get { return this.Standby * Number; }
         }
         #endregion
         #region Colour Temperature

@@ -157,7 +157,9 @@ namespace SelbeZo.UI
         private void OnNodesDeleted(object sender, IntDeletedMultipleEventArgs e)
         {
             // Each deleted ID is taken out of both lists. Both loops break right after Remove, so
-            // the collection is never iterated after it has changed.
+            // the collection is never iterated after it has changed. Removing the selected item
+            // changes the selection, which the handlers ignore while the flag is cleared.
+            m_RefreshComboBoxes = false;
             foreach (int iid in e.Ids)
             {
                 foreach (var item in cb_AvailableRooms.Items)
@@ -177,6 +179,7 @@ namespace SelbeZo.UI
                     }
                 }
             }
+            m_RefreshComboBoxes = true;
         }
 
         private void UpdateVisibility()
@@ -631,9 +634,13 @@ namespace SelbeZo.UI
         {
             if (e.Tool.Key == "ExportCopyButton")
             {
-                // Clipboard.SetText throws on an empty string; that happens here when the mask has
-                // no bits set.
-                Clipboard.SetText(UpdateInformationString());
+                // Clipboard.SetText throws on an empty string, which the text is when the mask has
+                // no bits set; then nothing is copied.
+                string text = UpdateInformationString();
+                if (text.Length > 0)
+                {
+                    Clipboard.SetText(text);
+                }
                 return;
             }
             if (e.Tool.Key == "ExportDataButton")
@@ -654,13 +661,13 @@ namespace SelbeZo.UI
                     // File.CreateText overwrites an existing file and writes UTF-8.
                     StreamWriter sr = File.CreateText(saveFileDialog.FileName);
                     sr.Write(UpdateInformationString());
-                    // Any failure to write is swallowed, so the user gets no message. If Write
-                    // throws, Close is skipped and the file stays open until the writer is
-                    // finalized.
+                    // A failure to write is shown to the user. If Write throws, Close is skipped
+                    // and the file stays open until the writer is finalized.
                     sr.Close();
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message, saveFileDialog.Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }

@@ -144,13 +144,13 @@ namespace SelbeZo.UI
         public CalculationArea GetCalculationArea(int planeId)
         {
             LS plane = PP.JM.NM(planeId);
-            return plane == null ? null : new CalculationArea(plane);
+            return plane == null ? null : new CalculationArea(planeId, plane);
         }
 
         public CalculationArea GetDefaultCalculationArea(int roomId)
         {
-            List<LS> planes = PP.JM.CX(roomId);
-            return planes.Count == 0 ? null : new CalculationArea(planes[0]);
+            List<KL> planes = PP.JM.SM(roomId, NodeType.CalculationPlane);
+            return planes.Count == 0 ? null : new CalculationArea(planes[0].W, PP.JM.NM(planes[0].W));
         }
 
         public void CalculateArea(int planeId) { PP.JM.GS(planeId); }
@@ -496,9 +496,12 @@ namespace SelbeZo.UI
     /// <summary>A calculation plane (A.LS): its region and the minimum, mean and maximum of PP.GS.</summary>
     internal sealed class CalculationArea
     {
+        private readonly int id;
         private readonly LS plane;
 
-        public CalculationArea(LS plane) { this.plane = plane; }
+        public CalculationArea(int id, LS plane) { this.id = id; this.plane = plane; }
+
+        public int Id { get { return id; } }
 
         public IM Region { get { return plane.FP; } }
         public bool IsCalculated { get { return plane.MP; } }

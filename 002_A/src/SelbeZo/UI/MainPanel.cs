@@ -1666,9 +1666,7 @@ namespace SelbeZo.UI
                     {
                         if (!area.IsCalculated)
                         {
-                            // This passes selectedAreaId even when the area came from
-                            // GetDefaultCalculationArea, in which case selectedAreaId is -1.
-                            Presenter.Current.CalculateArea(selectedAreaId);
+                            Presenter.Current.CalculateArea(area.Id);
                         }
 
                         float minimum = 0f;
@@ -4108,9 +4106,10 @@ namespace SelbeZo.UI
             {
                 try
                 {
-                    // Any failure to start, such as an invalid URI in the dragged text, sets the
-                    // event at once, so the waiting UI thread does not hang.
-                    Download.Client.DownloadFileAsync(new Uri(DragInfo.Text), Target.FileName);
+                    // The address follows the marker tag. Any failure to start, such as an invalid
+                    // URI in the dragged text, sets the event at once, so the waiting UI thread
+                    // does not hang.
+                    Download.Client.DownloadFileAsync(new Uri(DragInfo.Text.Substring("<VLDragInfo>".Length)), Target.FileName);
                 }
                 catch (Exception)
                 {

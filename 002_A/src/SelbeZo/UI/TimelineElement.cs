@@ -1923,10 +1923,9 @@ namespace SelbeZo.UI
 
         this.WorkingTimeFrom = room.Chart.ClockTimesFrom;
         this.WorkingTimeTo = room.Chart.ClockTimesTo;
-        // The playable frame is one hour inside the working time on each side, e.g. 8:00 to 17:00
-        // gives 9:00 to 16:00; UpdateClockTimeOption uses the working time unchanged.
-        this.PlayableTimeFrom = room.Chart.ClockTimesFrom + TimeSpan.FromHours(1);
-        this.PlayableTimeTo = room.Chart.ClockTimesTo - TimeSpan.FromHours(1);
+        // The playable frame is the working time, as in UpdateClockTimeOption.
+        this.PlayableTimeFrom = room.Chart.ClockTimesFrom;
+        this.PlayableTimeTo = room.Chart.ClockTimesTo;
 
         this.m_Chart.DisplayTimelineGrid = room.Chart.DisplayTimelineGrid;
         this.m_Chart.DisplayIntensityGrid = room.Chart.DisplayIntensityGrid;

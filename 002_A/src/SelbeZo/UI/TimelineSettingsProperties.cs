@@ -1233,16 +1233,14 @@ namespace SelbeZo.UI
 
             _timeline.Duration = this.uiTimeAndDaysCtrl.Duration;
             _timeline.EndOfDayOffset = this.uiTimeAndDaysCtrl.EndOfDayOffset;
-            // The end is checked against the start already stored in the timeline, before the new
-            // start is read from the control. Example: stored start 08:00 and new end 07:00 gives
-            // an end of 08:01.
-            if (_timeline.EndOfDayOffset <= _timeline.StartOfDayOffset)
+            // The end is checked against the new start in the control. Example: new start 08:00
+            // and new end 07:00 gives an end of 08:01.
+            if (_timeline.EndOfDayOffset <= this.uiTimeAndDaysCtrl.StartOfDayOffset)
             {
-                _timeline.EndOfDayOffset = _timeline.StartOfDayOffset.Add(new System.TimeSpan(0, 1, 0));
+                _timeline.EndOfDayOffset = this.uiTimeAndDaysCtrl.StartOfDayOffset.Add(new System.TimeSpan(0, 1, 0));
             }
-            // The new start is then checked against the end fixed above. Example: end 08:01 and
-            // new start 09:00 gives a start of 08:00. Keep this order: the end is settled first,
-            // then the start is pulled below it.
+            // The new start is then checked against the end fixed above, which already lies after
+            // it, so the start is kept as it is.
             _timeline.StartOfDayOffset = this.uiTimeAndDaysCtrl.StartOfDayOffset;
             if (_timeline.StartOfDayOffset >= _timeline.EndOfDayOffset)
             {
