@@ -1233,18 +1233,12 @@ namespace SelbeZo.UI
 
             _timeline.Duration = this.uiTimeAndDaysCtrl.Duration;
             _timeline.EndOfDayOffset = this.uiTimeAndDaysCtrl.EndOfDayOffset;
-            // The end is checked against the new start in the control. Example: new start 08:00
-            // and new end 07:00 gives an end of 08:01.
-            if (_timeline.EndOfDayOffset <= this.uiTimeAndDaysCtrl.StartOfDayOffset)
-            {
-                _timeline.EndOfDayOffset = this.uiTimeAndDaysCtrl.StartOfDayOffset.Add(new System.TimeSpan(0, 1, 0));
-            }
-            // The new start is then checked against the end fixed above, which already lies after
-            // it, so the start is kept as it is.
             _timeline.StartOfDayOffset = this.uiTimeAndDaysCtrl.StartOfDayOffset;
-            if (_timeline.StartOfDayOffset >= _timeline.EndOfDayOffset)
+            // The end is kept at least one minute after the new start. Example: start 08:00 and
+            // end 07:00 gives an end of 08:01.
+            if (_timeline.EndOfDayOffset <= _timeline.StartOfDayOffset)
             {
-                _timeline.StartOfDayOffset = _timeline.EndOfDayOffset.Subtract(new System.TimeSpan(0, 1, 0));
+                _timeline.EndOfDayOffset = _timeline.StartOfDayOffset.Add(new System.TimeSpan(0, 1, 0));
             }
 
             selectedState.SnapDuration = this.uiSnapDurationSelector.TimeValue;
